@@ -1,0 +1,20 @@
+using System;
+
+namespace DataTypes
+{
+    /// <summary>
+    /// Bit flags. The bit positions differ from BrokerFunctionality, so the two cannot be cast
+    /// between each other.
+    /// </summary>
+    [Flags]
+    public enum CustodianFunctionality : short
+    {
+        None = 0,
+        Signing = 0x01,
+        Navigator = 0x02,
+        Consolidation = 0x04,
+        Login = 0x08,
+        Ticker = 0x10,
+        UploadAndDownloadAsZip = 0x20
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Runtime.InteropServices;
+using Common;
+
+namespace DataTypes
+{
+	[Serializable]
+	public struct OMSTMCode : IDBInterface, IParsable<OMSTMCode>
+	{
+		/// <summary>
+		/// Longest code kept; longer input is cut to 140 characters.
+		/// </summary>
+		private const int m_nCapacity = 140;
+
+		/// <summary>
+		/// Marshalled with one extra character for the terminator.
+		/// </summary>
+		[MarshalAs(UnmanagedType.ByValTStr , SizeConst = m_nCapacity + 1)]
+		private string m_sOMSTMCode;
+
+		public static int Length
+		{
+			get
+			{
+				return m_nCapacity;
+			}
+		}
+
+		public OMSTMCode(string sOMSTMCode)
+		{
+			// Truncates without trimming or changing case; null input throws.
+			m_sOMSTMCode = sOMSTMCode.Substring (0, Math.Min(sOMSTMCode.Length, m_nCapacity));
+		}
+
+		public OMSTMCode(Char [] sOMSTMCode)
+		{
+			m_sOMSTMCode = new string(sOMSTMCode, 0, Math.Min(sOMSTMCode.Length, m_nCapacity));
+		}
+
+		public static implicit operator OMSTMCode(string sOMSTMCode)
+		{
+			return new OMSTMCode (sOMSTMCode);
+		}
+
+		public static implicit operator OMSTMCode(char [] sOMSTMCode)
+		{
+			return new OMSTMCode (sOMSTMCode);
+		}
+
+		public static implicit operator string(OMSTMCode stOMSAssetName)
+		{
+			if(stOMSAssetName.m_sOMSTMCode != null)
+				return stOMSAssetName.m_sOMSTMCode;
+			else
+				return string.Empty;
+		}
+
+		public override bool Equals(object obj)
+		{
+			if ((obj == null) || !(obj is OMSTMCode))
+			{
+				return false;
+			}
+
+			return (m_sOMSTMCode == ((OMSTMCode)obj).m_sOMSTMCode);
+		}
+
+		public override int GetHashCode()
+		{
+			if (m_sOMSTMCode != null)
+				return m_sOMSTMCode.GetHashCode();
+			else
+				return 0;
+		}
+
+		public static bool operator == (OMSTMCode stOMSAssetName1, OMSTMCode stOMSAssetName2) 
+		{
+			return (stOMSAssetName1.m_sOMSTMCode == stOMSAssetName2.m_sOMSTMCode);
+		}
+
+		public static bool operator == (OMSTMCode stOMSAssetName1, string sOMSTMCode) 
+		{
+			return (stOMSAssetName1.m_sOMSTMCode == sOMSTMCode);
+		}
+
+		public static bool operator != (OMSTMCode stOMSAssetName1, OMSTMCode stOMSAssetName2) 
+		{
+			return !(stOMSAssetName1.m_sOMSTMCode == stOMSAssetName2.m_sOMSTMCode);
+		}
+
+		public static bool operator != (OMSTMCode stOMSAssetName1, string sOMSTMCode) 
+		{
+			return !(stOMSAssetName1.m_sOMSTMCode == sOMSTMCode);
+		}
+
+		/// <summary>
+		/// Both branches return the field, so a default value gives null here, unlike ToDBString
+		/// and the string conversion, which give an empty string.
+		/// </summary>
+		public override string ToString()
+		{
+			if(m_sOMSTMCode != null)
+				return m_sOMSTMCode;
+			else
+				return (string)m_sOMSTMCode;
+		}
+
+        public string ToDBString()
+        {
+            if (m_sOMSTMCode != null)
+                return m_sOMSTMCode;
+            else
+                return string.Empty;
+        }
+        public static OMSTMCode Parse(string sTMCode)
+        {
+            return new OMSTMCode(sTMCode);
+        }
+
+
+
+
+        #region IParsable<OMSTMCode> Members
+
+        /// <summary>
+        /// formatString is ignored; the text is only truncated as in the constructor.
+        /// </summary>
+        public OMSTMCode Parse(string parseString, string formatString)
+        {
+            return new OMSTMCode(parseString);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,6 @@
+namespace Navigator.Common
+{
+	public partial class Convertor
+	{
+	}
+}
