@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>The outcome of an operation, handed back to its caller.</summary>
+    public interface IOperationResult
+    {
+        bool Success { get; set; }
+        string Message { get; set; }
+        object Obj { get; set; }
+    }
+}
