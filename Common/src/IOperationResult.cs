@@ -5,6 +5,8 @@ namespace Common
     {
         bool Success { get; set; }
         string Message { get; set; }
+        string ErrorMsg { get; set; }
         object Obj { get; set; }
+        OperationState OperationalState { get; set; }
     }
 }
