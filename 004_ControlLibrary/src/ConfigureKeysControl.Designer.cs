@@ -217,6 +217,7 @@ namespace ControlLibrary
 			this.Controls.Add(this.lblActions);
 			this.Controls.Add(this.trViewActions);
 			this.Name = "ConfigureKeysControl";
+			this.Load += new System.EventHandler(this.ConfigureKeysControl_Load);
 			this.Size = new System.Drawing.Size(317, 288);
 			this.Load += new System.EventHandler(this.ConfigureKeysControl_Load);
 			this.pnlShortCut.ResumeLayout(false);
@@ -275,7 +276,7 @@ namespace ControlLibrary
 		public ConfigureKeysControl(string fileName,MenuStrip strip)
 		{
 			InitializeComponent();
-			m_FileName="ShortCutConfig.xml";
+			m_FileName=fileName;
 			m_MenuStrip=strip;
 		}
 		#endregion

@@ -3,6 +3,7 @@ namespace ControlLibrary
     /// <summary>
     /// Input types defined. Used by numerical decorator.
     /// </summary>
+    [System.Flags]
     public enum AllowedInputTypes : short
     {
         /// <summary>
@@ -16,13 +17,19 @@ namespace ControlLibrary
         DECIMAL,
         DOUBLE,
         STRING,
-        NUMERIC
+        NUMERIC,
+        // The text boxes' kinds (bits, combined with |): letters, digits, or both.
+        Alphabetic = 0x100, Alphabets = Alphabetic, Char = Alphabetic,
+        Digit = 0x200, Numbers = Digit, Numeric = Digit, DateTime = Digit,
+        AlphaNumeric = Alphabetic | Digit, Alphabets_AllCases_and_Numbers = AlphaNumeric, Text = AlphaNumeric, URL = AlphaNumeric
     }
 
     public enum DateFormat
     {
         TWELVE,
-        TWENTY_FOUR
+        TWENTY_FOUR,
+        // Read back by name (OMSTimeStampWrapper.TimeFormat): any name but TWENTY_FOUR is 12-hour.
+        DateTime, None, Time12Hrs = TWELVE, yyyy_MM_dd_hh_mm_ss = TWELVE
     }
 
     public enum DateProfile
@@ -57,7 +64,9 @@ namespace ControlLibrary
         /// maps wrongly; convert by name instead.
         /// </summary>
         L,      // Long Format
-        M     // Medium Format
+        M,     // Medium Format
+        // Names the host grids set; OMSValue.Format itself is built from GridControlConfiguration.
+        Numeric, None, Absolute, EnhancedWithoutPrecision
     }
 
     /// <summary>
@@ -70,6 +79,7 @@ namespace ControlLibrary
         /// </summary>
         A,      // All Format
         L,      // Long Format
-        M     // Medium Format
+        M,     // Medium Format
+        Type2, None, Consider, RoundWithSuccessor
     }
 }

@@ -598,7 +598,7 @@ namespace ControlLibrary
                 // part of the pushed string, so it is removed together with the clause.
                 if (m_DataView.DataView.Filter != string.Empty)
                 {
-                    filter = "ÄND ";
+                    filter = "AND ";
                 }
                 Column column = flexDataGrid.Grid.Cols[col];
                 object value_ = flexDataGrid.Grid.Selection.Data;
@@ -1001,7 +1001,7 @@ namespace ControlLibrary
                 // An index of 2 preselects the CSV filter, because the filter index is 1-based.
                 saveFile.FilterIndex = 2;
                 saveFile.RestoreDirectory = true;
-                saveFile.InitialDirectory = Application.ExecutablePath;
+                saveFile.InitialDirectory = Application.StartupPath;
                 saveFile.FileName = m_InitialFileName;
                 if (saveFile.ShowDialog() == DialogResult.OK)
                 {
@@ -1108,9 +1108,9 @@ namespace ControlLibrary
                         continue;
                     data = data + col.Caption + strDelimiter;
                 }
-                // The header line is built with a trailing delimiter after each caption, and a
-                // newline follows.
-                data.Remove(data.Length - 1, 1);
+                // The header line is built with a delimiter after each caption; the last one is
+                // dropped and a newline follows.
+                data = data.Remove(data.Length - 1, 1);
                 data = data + Environment.NewLine;
                 #endregion
 

@@ -7,7 +7,9 @@ namespace ControlLibrary
     {
         TextDecorator,
         NumericalDecorator,
-        PriceDecorator
+        PriceDecorator,
+        IP,
+        None = TextDecorator
     }
 
     public interface IBaseForm

@@ -246,7 +246,7 @@ namespace ControlLibrary
                     }
                 }
                 //Perform NumericCharCheck
-                else if (!m_AllowNumericChars)
+                else if (!m_AllowNumericChars && char.IsDigit(kea.KeyChar))
                 {
                     //Check if it is numeric
                     if (char.IsDigit(kea.KeyChar))

@@ -15,6 +15,11 @@ namespace DataTypes
         iNavigator = 0x08,
         Login = 0x10,
         Ticker = 0x20,
-        UploadAndDownloadAsZip = 0x40
+        UploadAndDownloadAsZip = 0x40,
+        Download = 0x80,
+        CHFileDownloadByPass = 0x100,
+        ConvertCSVToISO = 0x200,
+        // A broker licence without the DP bit: every feature cleared.
+        NODP = None
     }
 }

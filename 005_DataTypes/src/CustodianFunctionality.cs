@@ -15,6 +15,7 @@ namespace DataTypes
         Consolidation = 0x04,
         Login = 0x08,
         Ticker = 0x10,
-        UploadAndDownloadAsZip = 0x20
+        UploadAndDownloadAsZip = 0x20,
+        Download = 0x40
     }
 }

@@ -14,6 +14,14 @@ namespace DataTypes
         MT103 = 103,
         IFN515 = 515,
         IFN540 = 540,
+        IFN541 = 541,
+        IFN542 = 542,
+        IFN543 = 543,
+        IFN544 = 544,
+        IFN545 = 545,
+        IFN546 = 546,
+        IFN547 = 547,
+        IFN548 = 548,
         IFN598 = 598
     }
 }

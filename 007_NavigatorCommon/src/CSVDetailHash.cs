@@ -1,7 +1,5 @@
 using System;
 using Interfaces;
-using Navigator.Common.Utility;
-using Navigator.Common.BaseClass;
 using Common;
 
 namespace Navigator.Common

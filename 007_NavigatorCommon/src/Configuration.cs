@@ -5,7 +5,7 @@ using System.Data;
 using Common;
 namespace Navigator.Common
 {
-   public class Configuration
+   public partial class Configuration
     {
        /// <summary>
        /// This is a public static field, not a read-only property, so every part of the program

@@ -1,7 +1,4 @@
 using Common;
-using ComplianceReporting.IMSVTSCommon.Constant;
-using Navigator.Common.DS;
-using Navigator.Common.Processor;
 using System;
 using System.Linq;
 using System.Text;
@@ -114,7 +111,7 @@ namespace Navigator.Common
                     }
 
                     // IsInvalidRow receives oprRes by ref, so it can add its own message.
-                    isValid = !IsInvalidRow(split, row, isISO, ref oprRes);
+                    isValid = !ValidateAndEvaluateCSV(split, row, isISO, ref oprRes);
 
                     if (!isValid.Value)
                     {

@@ -100,7 +100,7 @@ namespace Navigator.Common
                         }
                         else
                         {
-                            userData = (string[])ConvertToArray(csvRows[i]);
+                            userData = (string[])GetFields(csvRows[i]);
                             // Data rows copy the trimmed value of field 16 into the new column.
                             // This needs at least 17 fields after splitting, or the index throws.
                             csvRows[i] = csvRows[i].Substring(0, position) + userData[16].Trim() + "," + csvRows[i].Substring(position);
@@ -113,9 +113,9 @@ namespace Navigator.Common
                 // Upload mode writes into a fixed Output folder under the upload path. Every file
                 // found there is uploaded later, including files left from earlier runs.
                 if (bUpload)
-                    outputPath = Path.Combine(Configuration.Instance.UploadPath, "Output");
+                    outputPath = Path.Combine(Configuration.Instance.UploadFolder, "Output");
                 else
-                    outputPath = Configuration.Instance.OutputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Output";
+                    outputPath = Configuration.Instance.OutputFolderPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Output";
 
                 if (!Directory.Exists(outputPath))
                     Directory.CreateDirectory(outputPath);
@@ -123,11 +123,11 @@ namespace Navigator.Common
                 sbError = new StringBuilder();
                 // Parsing receives the rows already changed above, so the header it sees includes
                 // ACTX_ID_NBR when it was inserted.
-                dsData = ParseCsvIso(csvRows, ref oResult, ref sbError, false, null);
+                dsData = GetCsvIsoDS(Array.ConvertAll(csvRows, GetFields), ref oResult, ref sbError, false, null);
                 #endregion
 
                 #region Output Generation
-                if (oResult.IsPositive)
+                if (oResult.Success)
                 {
                     if (dsData.CsvIso.Rows.Count > 0)
                     {
@@ -156,7 +156,7 @@ namespace Navigator.Common
                                 // When the count passes the batch limit for the current batch
                                 // number, a new file name is started and the batch number goes up.
                                 // Later rows with that key then go to the new file.
-                                if (ExceedsBatch(count, (int)htMemberBatch[csvRow.MemberKey]))
+                                if (CreateNewFileSet(count, (int)htMemberBatch[csvRow.MemberKey]))
                                 {
                                     // The file name uses 12-hour "hh" time to the second. A
                                     // rollover within the same second, or the same clock time in
@@ -182,7 +182,7 @@ namespace Navigator.Common
                                 {
                                     htrecord[csvRow.DetailKey] = (int)htrecord[csvRow.DetailKey] + 1;
                                     count = (int)htrecord[csvRow.DetailKey];
-                                    if (ExceedsBatch(count, (int)htDetailBatch[csvRow.DetailKey]))
+                                    if (CreateNewFileSet(count, (int)htDetailBatch[csvRow.DetailKey]))
                                     {
                                         htDetailFile[csvRow.DetailKey] = csvRow.DetailKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv";
                                         htDetailBatch[csvRow.DetailKey] = (int)htDetailBatch[csvRow.DetailKey] + 1;
@@ -197,7 +197,7 @@ namespace Navigator.Common
                                 detailFile = htDetailFile[csvRow.DetailKey].ToString();
                             }
 
-                            cCustomer = new CCustomerSerialized((string[])ConvertToArray(csvRow.RawData));
+                            cCustomer = new CCustomerSerialized((string[])GetFields(csvRow.RawData));
 
                             if (bUpload)
                             {
@@ -206,7 +206,7 @@ namespace Navigator.Common
                                     cCustomer.WriteMemberFile(recordType, outputPath + "\\" + memberFile, false);
                                     // Links each output file back to its source CSV so later steps
                                     // can find where it came from.
-                                    CSVDetailHash.Instance.CSVDetailHashTable[memberFile] = csvFile;
+                                    CSVDetailHash.Instance.CSVDetailsHash[memberFile] = csvFile;
                                     // Remark holds a ';'-separated list of output files. Contains
                                     // is a substring test, so a name that is part of a longer name
                                     // already listed is skipped.
@@ -218,7 +218,7 @@ namespace Navigator.Common
                                     cCustomer.WriteDetailFile(recordType, outputPath + "\\" + detailFile, false, headerLength);
                                     if (!oResult.Remark.Contains(detailFile))
                                         oResult.Remark = oResult.Remark + ";" + detailFile;
-                                    CSVDetailHash.Instance.CSVDetailHashTable[detailFile] = csvFile;
+                                    CSVDetailHash.Instance.CSVDetailsHash[detailFile] = csvFile;
                                     // Groups detail files under their member file. A detail file
                                     // is added once for every row written to it, so the list can
                                     // hold duplicates.
@@ -251,10 +251,10 @@ namespace Navigator.Common
                         // only the exception message.
                         if (bUpload)
                         {
-                            archivePath = Configuration.Instance.ArchivePath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Processed";
+                            archivePath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Processed";
                             if (!Directory.Exists(archivePath))
                                 Directory.CreateDirectory(archivePath);
-                            ArchiveFile(archivePath, csvFile, Path.GetFileName(csvFile));
+                            GenericFunctions.MoveXLFile(archivePath, csvFile, Path.GetFileName(csvFile));
                             if (!oResult.Remark.Contains(archivePath))
                             {
                                 string[] archiveRemark = new string[5];
@@ -271,7 +271,7 @@ namespace Navigator.Common
                             // is not guaranteed to be sorted.
                             for (fileIndex = files.Length - 1; fileIndex >= 0; fileIndex--)
                             {
-                                GenericFunctions.Instance.UploadFile(Configuration.Instance.UploadPath, files[fileIndex]);
+                                GenericFunctions.Instance.UploadFile(Configuration.Instance.UploadFolder, files[fileIndex]);
                             }
                         }
                     }
@@ -288,7 +288,7 @@ namespace Navigator.Common
                         sbErrorOutput.Append(sbError.ToString());
                         sbErrorOutput.AppendLine();
 
-                        errorPath = Configuration.Instance.OutputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Error";
+                        errorPath = Configuration.Instance.OutputFolderPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Error";
                         if (!Directory.Exists(errorPath))
                             Directory.CreateDirectory(errorPath);
 
@@ -320,10 +320,10 @@ namespace Navigator.Common
                     // A failed parse archives the input under Rejected and writes no output files.
                     if (bUpload)
                     {
-                        rejectPath = Configuration.Instance.ArchivePath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Rejected";
+                        rejectPath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Rejected";
                         if (!Directory.Exists(rejectPath))
                             Directory.CreateDirectory(rejectPath);
-                        ArchiveFile(rejectPath, csvFile, Path.GetFileName(csvFile));
+                        GenericFunctions.MoveXLFile(rejectPath, csvFile, Path.GetFileName(csvFile));
                         if (!oResult.Remark.Contains(rejectPath))
                         {
                             string[] rejectRemark = new string[5];
@@ -346,7 +346,7 @@ namespace Navigator.Common
                         sbRejectOutput.Append(sbError.ToString());
                         sbRejectOutput.AppendLine();
 
-                        rejectErrorPath = Configuration.Instance.OutputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Error";
+                        rejectErrorPath = Configuration.Instance.OutputFolderPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\Error";
                         if (!Directory.Exists(rejectErrorPath))
                             Directory.CreateDirectory(rejectErrorPath);
 
@@ -378,8 +378,8 @@ namespace Navigator.Common
                 // Any exception marks the result as failed and replaces the whole Remark. Remark
                 // entries added earlier, such as output files, are lost, but files already written
                 // or archived stay in place.
-                oResult.IsPositive = false;
-                oResult.Remark = Core.GetExceptionMessage(error);
+                oResult.Success = false;
+                oResult.Remark = (string)GetExceptionMessage(error);
             }
         }
     }

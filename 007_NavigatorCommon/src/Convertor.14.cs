@@ -4,7 +4,6 @@ using Common;
 using System.Collections;
 using System.IO;
 using System.Windows.Forms;
-using CsvIsoDS;
 
 namespace Navigator.Common
 {
@@ -28,7 +27,7 @@ namespace Navigator.Common
 		{
 			try
 			{
-				CsvIsoDS.CsvIsoDS csv;
+				CsvIsoDS csv;
 				StringBuilder filteredLines = new StringBuilder();
 				string[] lines = File.ReadAllLines(csvFile);
 
@@ -66,7 +65,7 @@ namespace Navigator.Common
 						}
 						else
 						{
-							string[] fields = SplitCsvLine(lines[lineIndex]);
+							string[] fields = GetFields(lines[lineIndex]);
 							lines[lineIndex] = lines[lineIndex].Substring(0, position) + fields[16].Trim() + "" + lines[lineIndex].Substring(position);
 						}
 					}
@@ -74,9 +73,9 @@ namespace Navigator.Common
 
 				string outputFolder;
 				if (bUpload)
-					outputFolder = Configuration.Instance.UploadPath;
+					outputFolder = Configuration.Instance.UploadFolder;
 				else
-					outputFolder = Configuration.Instance.LocalPath + "" + DateTime.Now.ToString("") + "";
+					outputFolder = Configuration.Instance.OutputFolderPath + "" + DateTime.Now.ToString("") + "";
 
 				if (!Directory.Exists(outputFolder))
 					Directory.CreateDirectory(outputFolder);
@@ -84,18 +83,18 @@ namespace Navigator.Common
 				StringBuilder errors = new StringBuilder();
 				// Read54xFile parses the lines after the column insert, so with headerLength 31 it
 				// sees the widened layout.
-				csv = Read54xFile(lines, ref oResult, ref errors, true, Path.GetFileNameWithoutExtension(csvFile));
+				csv = ConvertCsvToArrayMCXNew(Array.ConvertAll(lines, GetFields), ref oResult, ref errors, true, Path.GetFileNameWithoutExtension(csvFile));
 
 				if (!oResult.Success)
 				{
 					if (bUpload)
 					{
-						string failedFolder = Configuration.Instance.BasePath + "" + DateTime.Now.ToString("") + "";
+						string failedFolder = Configuration.Instance.UploadHistoryFolder + "" + DateTime.Now.ToString("") + "";
 						if (!Directory.Exists(failedFolder))
 							Directory.CreateDirectory(failedFolder);
 
 						string failedFile = string.Concat(new string[] { Path.GetFileNameWithoutExtension(csvFile), "", DateTime.Now.ToString(""), "", DateTime.Now.ToString(""), Path.GetExtension(csvFile) });
-						CopyFile(failedFolder, csvFile, failedFile);
+						GenericFunctions.MoveXLFile(failedFolder, csvFile, failedFile);
 
 						if (!oResult.Message.Contains(failedFolder))
 						{
@@ -118,7 +117,7 @@ namespace Navigator.Common
 
 					for (int rowIndex = 0; rowIndex < csv.CsvIso.Rows.Count; rowIndex++)
 					{
-						CsvIsoRow row = (CsvIsoRow)csv.CsvIso.Rows[rowIndex];
+						CsvIsoDS.CsvIsoRow row = (CsvIsoDS.CsvIsoRow)csv.CsvIso.Rows[rowIndex];
 						bool isValid = row.IsValid;
 						int recordType = row.RecordType;
 
@@ -169,8 +168,8 @@ namespace Navigator.Common
 							row.Line = AdjustLine(row.Line);
 							if (row.Line == "")
 							{
-								string rejectedFolder = Configuration.Instance.BasePath + "" + DateTime.Now.ToString("") + "";
-								CopyFile(rejectedFolder, csvFile, Path.GetFileName(csvFile));
+								string rejectedFolder = Configuration.Instance.UploadHistoryFolder + "" + DateTime.Now.ToString("") + "";
+								GenericFunctions.MoveXLFile(rejectedFolder, csvFile, Path.GetFileName(csvFile));
 								throw new Exception(string.Concat(new string[] { "", Environment.NewLine, csvFile, "", rejectedFolder, "" }));
 							}
 
@@ -181,7 +180,7 @@ namespace Navigator.Common
 						}
 
 						string outputFile = Convert.ToString(outputFiles[row.Key]);
-						Record54x record = new Record54x(SplitCsvLine(row.Line));
+						Record54x record = new Record54x(GetFields(row.Line));
 
 						if (bUpload)
 						{
@@ -192,7 +191,7 @@ namespace Navigator.Common
 									oResult.Message = oResult.Message + "" + outputFile;
 								// This links each output file back to its source CSV. A later row
 								// with the same key overwrites the entry with the same value.
-								CSVDetailHash.Instance.IsoRecords[outputFile] = csvFile;
+								CSVDetailHash.Instance.CSVDetailsHash[outputFile] = csvFile;
 							}
 						}
 						else if (isValid)
@@ -206,12 +205,12 @@ namespace Navigator.Common
 					// The source is archived only when at least one row was parsed.
 					if (bUpload)
 					{
-						string processedFolder = Configuration.Instance.BasePath + "" + DateTime.Now.ToString("") + "";
+						string processedFolder = Configuration.Instance.UploadHistoryFolder + "" + DateTime.Now.ToString("") + "";
 						if (!Directory.Exists(processedFolder))
 							Directory.CreateDirectory(processedFolder);
 
 						string processedFile = string.Concat(new string[] { Path.GetFileNameWithoutExtension(csvFile), "", DateTime.Now.ToString(""), "", DateTime.Now.ToString(""), Path.GetExtension(csvFile) });
-						CopyFile(processedFolder, csvFile, processedFile);
+						GenericFunctions.MoveXLFile(processedFolder, csvFile, processedFile);
 
 						if (!oResult.Message.Contains(processedFolder))
 							oResult.Message = string.Concat(new string[] { oResult.Message, "", processedFile, "", processedFolder });
@@ -229,7 +228,7 @@ namespace Navigator.Common
 					errorText.Append(errors.ToString());
 					errorText.AppendLine();
 
-					string errorFolder = Configuration.Instance.BasePath + "" + DateTime.Now.ToString("") + "";
+					string errorFolder = Configuration.Instance.UploadHistoryFolder + "" + DateTime.Now.ToString("") + "";
 					if (!Directory.Exists(errorFolder))
 						Directory.CreateDirectory(errorFolder);
 
@@ -249,7 +248,7 @@ namespace Navigator.Common
 					filteredText.Append(filteredLines.ToString());
 					filteredText.AppendLine();
 
-					string filteredFolder = Configuration.Instance.BasePath + "" + DateTime.Now.ToString("") + "";
+					string filteredFolder = Configuration.Instance.UploadHistoryFolder + "" + DateTime.Now.ToString("") + "";
 					if (!Directory.Exists(filteredFolder))
 						Directory.CreateDirectory(filteredFolder);
 

@@ -20,7 +20,7 @@ namespace Navigator.Common
 				CsvIsoDS dsCsvFile = new CsvIsoDS();
 
 				//step #1 read from file.
-				string[] arLines = ReadCsvFileAsArrayOfStrings(csvFile);
+				string[] arLines = File.ReadAllLines(csvFile);
 
 				//step #2 the long format gets an extra column after the 26th separator.
 				if (headerLength == 29)
@@ -58,10 +58,10 @@ namespace Navigator.Common
 						}
 						else
 						{
-							string[] tokens = SplitCsvLine(arLines[i]);
+							string[] tokens = GetFields(arLines[i]);
 							// The inserted value comes from the 18th token of the line as it was
 							// before insertion, so tokens are split from the unmodified line.
-							arLines[i] = line.Substring(0, position) + GetColumnValue(tokens[17]) + "," + line.Substring(position);
+							arLines[i] = line.Substring(0, position) + GetClearingHouseCode(tokens[17]) + "," + line.Substring(position);
 						}
 					}
 				}
@@ -71,7 +71,7 @@ namespace Navigator.Common
 				if (bUpload)
 					outputFolder = Configuration.Instance.UploadFolder;
 				else
-					outputFolder = Configuration.Instance.OutputFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
+					outputFolder = Configuration.Instance.OutputFolderPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
 
 				if (!Directory.Exists(outputFolder))
 					Directory.CreateDirectory(outputFolder);
@@ -79,7 +79,7 @@ namespace Navigator.Common
 				//step #4 convert lines into rows.
 				StringBuilder sbErrors = new StringBuilder();
 				string fileName = Path.GetFileNameWithoutExtension(csvFile);
-				dsCsvFile = CreateDataSet(arLines, ref oResult, ref sbErrors, true, fileName);
+				dsCsvFile = ValidateCsvIso(arLines, ref oResult, ref sbErrors, true, fileName);
 
 				// A failed conversion stops here, before any output or error file is written; only
 				// an upload keeps a dated copy of the source.
@@ -88,12 +88,12 @@ namespace Navigator.Common
 					//keep a copy of the failed file.
 					if (bUpload)
 					{
-						string failedFolder = Configuration.Instance.ArchiveFolder + "\\Failed\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
+						string failedFolder = Configuration.Instance.UploadHistoryFolder + "\\Failed\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
 						if (!Directory.Exists(failedFolder))
 							Directory.CreateDirectory(failedFolder);
 
 						string failedFile = Path.GetFileNameWithoutExtension(csvFile) + "_" + DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") + Path.GetExtension(csvFile);
-						BackupFile(failedFolder, csvFile, failedFile);
+						GenericFunctions.MoveXLFile(failedFolder, csvFile, failedFile);
 
 						// The log check keeps a second note about the same failed folder from
 						// being added.
@@ -160,14 +160,14 @@ namespace Navigator.Common
 						}
 
 						string claimFile = htFilePerClaim[row.Claim].ToString();
-						IsoRecord record = new IsoRecord(SplitCsvLine(row.Line));
+						IsoRecord record = new IsoRecord(GetFields(row.Line));
 
 						if (bUpload)
 						{
 							if (isValid)
 							{
 								record.WriteToFile(recordType, outputFolder + "\\" + claimFile, false);
-								CSVDetailHash.Instance.Files[claimFile] = csvFile;
+								CSVDetailHash.Instance.CSVDetailsHash[claimFile] = csvFile;
 
 								// Each claim file name is logged once, however many rows it has.
 								if (!oResult.LogString.Contains(claimFile))
@@ -185,12 +185,12 @@ namespace Navigator.Common
 					//keep a copy of the processed file.
 					if (bUpload)
 					{
-						string processedFolder = Configuration.Instance.ArchiveFolder + "\\Processed\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
+						string processedFolder = Configuration.Instance.UploadHistoryFolder + "\\Processed\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
 						if (!Directory.Exists(processedFolder))
 							Directory.CreateDirectory(processedFolder);
 
 						string processedFile = Path.GetFileNameWithoutExtension(csvFile) + "_" + DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") + Path.GetExtension(csvFile);
-						BackupFile(processedFolder, csvFile, processedFile);
+						GenericFunctions.MoveXLFile(processedFolder, csvFile, processedFile);
 
 						if (!oResult.LogString.Contains(processedFolder))
 							oResult.LogString = oResult.LogString + "\r\nFile " + processedFile + " backed up to " + processedFolder;
@@ -208,7 +208,7 @@ namespace Navigator.Common
 					sbNAK.Append(sbErrors.ToString());
 					sbNAK.AppendLine();
 
-					string errorFolder = Configuration.Instance.ArchiveFolder + "\\Errors\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
+					string errorFolder = Configuration.Instance.UploadHistoryFolder + "\\Errors\\" + DateTime.Now.ToString("yyyyMMdd") + "\\";
 					if (!Directory.Exists(errorFolder))
 						Directory.CreateDirectory(errorFolder);
 

@@ -70,11 +70,11 @@ namespace Navigator.Common
                                 // SplitCsvLine is used for field 17, while the insert position
                                 // comes from plain delimiter counting. The two can disagree on
                                 // quoted fields that contain the delimiter.
-                                string[] splittedString = SplitCsvLine(rawInputLines[index]);
+                                string[] splittedString = GetFields(rawInputLines[index]);
                                 // The converted value of field 17 plus a trailing delimiter go in
                                 // at the computed position, so every data row gains one field,
                                 // just as the header does.
-                                rawInputLines[index] = string.Concat(rawInputLines[index].Substring(0, position), ConvertColumnValue(splittedString[17]), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59082), rawInputLines[index].Substring(position));
+                                rawInputLines[index] = string.Concat(rawInputLines[index].Substring(0, position), GetClearingHouseCode(splittedString[17]), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59082), rawInputLines[index].Substring(position));
                             }
                         }
                     }
@@ -86,7 +86,7 @@ namespace Navigator.Common
                     }
                     else
                     {
-                        uploadFolder = string.Concat(Configuration.Instance.OutputFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59088), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59094)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59114));
+                        uploadFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59088), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59094)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59114));
                     }
                     if (!Directory.Exists(uploadFolder))
                         Directory.CreateDirectory(uploadFolder);
@@ -94,9 +94,9 @@ namespace Navigator.Common
                     StringBuilder correctedData = new StringBuilder();
                     // The fourth and fifth arguments are false and null. Rejected lines come back
                     // through correctedData, and the overall verdict comes back through oResult.
-                    csvIso598DS = NewMethod(rawInputLines, ref oResult, ref correctedData, false, null);
+                    csvIso598DS = ValidateCsvIso(rawInputLines, ref oResult, ref correctedData, false, null);
 
-                    if (oResult.IsSuccessful)
+                    if (oResult.Success)
                     {
                         if (csvIso598DS.CsvIso.Rows.Count > 0)
                         {
@@ -126,7 +126,7 @@ namespace Navigator.Common
                                         // stamped from the current time. Rows that follow go to
                                         // that new file, and batchCounts records how many batches
                                         // the key has had.
-                                        if (IsNewBatch(rowCount, Convert.ToInt32(batchCounts[key])))
+                                        if (CreateNewFileSet(rowCount, Convert.ToInt32(batchCounts[key])))
                                         {
                                             // Two batches created within the resolution of the
                                             // time format would get the same id and share a file.
@@ -146,7 +146,7 @@ namespace Navigator.Common
                                     string historyId = Convert.ToString(historyIds[key]);
                                     // The record is built from the stored raw row. This happens
                                     // even when the row is invalid and will not be written.
-                                    IsoRecord isoRecord = CreateIsoRecord(SplitCsvLine(currentRow.RawData));
+                                    IsoRecord isoRecord = CreateIsoRecord(GetFields(currentRow.RawData));
 
                                     if (bUpload)
                                     {
@@ -157,7 +157,7 @@ namespace Navigator.Common
                                             WriteIsoRecord(isoRecord, recordLength, string.Concat(uploadFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59266), historyId), false);
                                             // This maps the batch id back to its source CSV. A
                                             // later file with the same id overwrites the entry.
-                                            CSVDetailHash.Instance.Details[historyId] = csvFile;
+                                            CSVDetailHash.Instance.CSVDetailsHash[historyId] = csvFile;
                                             // Each history id is added to the message only once,
                                             // no matter how many rows the batch holds.
                                             if (!oResult.Message.Contains(historyId))
@@ -199,7 +199,7 @@ namespace Navigator.Common
                                 // The source file is archived only when at least one row was
                                 // parsed and the run succeeded. A successful run with no rows
                                 // archives nothing.
-                                string processedFolder = string.Concat(Configuration.Instance.ArchiveFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59278), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59284)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59304));
+                                string processedFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59278), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59284)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59304));
                                 if (!Directory.Exists(processedFolder))
                                     Directory.CreateDirectory(processedFolder);
 
@@ -216,7 +216,7 @@ namespace Navigator.Common
 
                                 // The file is copied under its stamped name, so the source CSV
                                 // stays in place.
-                                CopyToFolder(processedFolder, csvFile, processedFileName);
+                                GenericFunctions.MoveXLFile(processedFolder, csvFile, processedFileName);
                                 if (!oResult.Message.Contains(processedFolder))
                                     oResult.Message = string.Concat(new string[] { oResult.Message, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59382), processedFileName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59408), processedFolder });
                             }
@@ -233,7 +233,7 @@ namespace Navigator.Common
                             badDataBuilder.Append(correctedData.ToString());
                             badDataBuilder.AppendLine();
 
-                            string badDataFolder = string.Concat(Configuration.Instance.OutputFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59446), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59452)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59472));
+                            string badDataFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59446), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59452)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59472));
                             if (!Directory.Exists(badDataFolder))
                                 Directory.CreateDirectory(badDataFolder);
 
@@ -256,10 +256,10 @@ namespace Navigator.Common
                         // failure of the same file can collide with it.
                         if (bUpload)
                         {
-                            string failedFolder = string.Concat(Configuration.Instance.ArchiveFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59670), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59676)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59696));
+                            string failedFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59670), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59676)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59696));
                             if (!Directory.Exists(failedFolder))
                                 Directory.CreateDirectory(failedFolder);
-                            CopyToFolder(failedFolder, csvFile, Path.GetFileName(csvFile));
+                            GenericFunctions.MoveXLFile(failedFolder, csvFile, Path.GetFileName(csvFile));
                             if (!oResult.Message.Contains(failedFolder))
                                 oResult.Message = string.Concat(new string[] { oResult.Message, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59728), csvFile, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59754), failedFolder });
                         }
@@ -273,7 +273,7 @@ namespace Navigator.Common
                             badDataBuilder.Append(correctedData.ToString());
                             badDataBuilder.AppendLine();
 
-                            string badDataFolder = string.Concat(Configuration.Instance.OutputFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59792), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59798)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59818));
+                            string badDataFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59792), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59798)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(59818));
                             if (!Directory.Exists(badDataFolder))
                                 Directory.CreateDirectory(badDataFolder);
 
@@ -296,7 +296,7 @@ namespace Navigator.Common
                     // Any exception, including a short line from the column insert or a locked
                     // output file, ends processing. The message is replaced with the exception
                     // text, which discards the ids and folders gathered so far.
-                    oResult.IsSuccessful = false;
+                    oResult.Success = false;
                     oResult.Message = ex.Message;
                 }
 

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using Navigator.Common.Constants;
-using Navigator.DataTypes;
 
 namespace Navigator.Common
 {

@@ -1,5 +1,3 @@
-using Navigator.Common.CommonDBTableAdapters;
-using Navigator.Common.Datalayer;
 using System;
 using System.Linq;
 using System.IO;

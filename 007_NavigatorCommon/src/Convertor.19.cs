@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 
-using Navigator.Common.Interface;
-using Navigator.Common.DataType;
 using System.Globalization;
 
 namespace Navigator.Common
@@ -37,119 +35,119 @@ namespace Navigator.Common
 
             writer.WriteLine(string.Concat(new string[]
             {
-                StringTable.Get(61844), entry.Format,
-                StringTable.Get(61856), entry.Version,
-                StringTable.Get(61864), entry.Source,
-                StringTable.Get(61872)
+                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61844), entry.Format,
+                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61856), entry.Version,
+                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61864), entry.Source,
+                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61872)
             }));
-            writer.WriteLine(StringTable.Get(61880));
-            writer.WriteLine(StringTable.Get(61902) + entry.Reference);
-            writer.WriteLine(StringTable.Get(61930));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61880));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61902) + entry.Reference);
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61930));
             // This is the date the file is written, not the transaction date.
-            writer.WriteLine(StringTable.Get(61952) + DateTime.Now.Date.ToString(StringTable.Get(61980)));
-            writer.WriteLine(StringTable.Get(62000));
-            writer.WriteLine(StringTable.Get(62022));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61952) + DateTime.Now.Date.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61980)));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62000));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62022));
 
             // Convert.ToString on a DateTime uses the current culture, so this line's layout
             // follows the machine settings.
-            dateLine = StringTable.Get(62050) + Convert.ToString(entry.TransactionDate.Date);
+            dateLine = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62050) + Convert.ToString(entry.TransactionDate.Date);
             writer.WriteLine(dateLine);
 
-            writer.WriteLine(StringTable.Get(62088) + Convert.ToString(entry.OpeningBalance));
-            writer.WriteLine(StringTable.Get(62116) + Convert.ToString(entry.ClosingBalance));
-            writer.WriteLine(StringTable.Get(62144) + Convert.ToString(entry.Quantity));
-            writer.WriteLine(StringTable.Get(62188) + entry.Currency);
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62088) + Convert.ToString(entry.OpeningBalance));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62116) + Convert.ToString(entry.ClosingBalance));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62144) + Convert.ToString(entry.Quantity));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62188) + entry.Currency);
 
-            if (entry.Format == StringTable.Get(62212) || entry.Format == StringTable.Get(62222))
-                writer.WriteLine(StringTable.Get(62232));
+            if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62212) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62222))
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62232));
 
-            writer.WriteLine(string.Concat(StringTable.Get(62266), entry.DebitAccount, StringTable.Get(62294), entry.CreditAccount));
-            writer.WriteLine(StringTable.Get(62300));
-            writer.WriteLine(StringTable.Get(62328));
+            writer.WriteLine(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62266), entry.DebitAccount, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62294), entry.CreditAccount));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62300));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62328));
 
             // The decimal point becomes a comma before the suffix test, so the test sees the
             // rewritten text. For example, "12.50" becomes "12,50".
             string amount = entry.Amount.Replace('.', ',');
             // Which of the two amount lines is written depends only on how the rewritten amount
             // ends.
-            if (amount.EndsWith(StringTable.Get(62350)))
-                writer.WriteLine(StringTable.Get(62356) + amount);
+            if (amount.EndsWith(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62350)))
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62356) + amount);
             else
-                writer.WriteLine(string.Concat(StringTable.Get(62394), amount, StringTable.Get(62432)));
+                writer.WriteLine(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62394), amount, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62432)));
 
-            writer.WriteLine(StringTable.Get(62438) + entry.Narration);
-            writer.WriteLine(StringTable.Get(62466));
-            writer.WriteLine(StringTable.Get(62488));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62438) + entry.Narration);
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62466));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62488));
 
             // Two formats write their own pair of lines here. Every other format writes the single
             // default line.
-            if (entry.Format == StringTable.Get(62514))
+            if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62514))
             {
-                writer.WriteLine(StringTable.Get(62524));
-                writer.WriteLine(StringTable.Get(62560));
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62524));
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62560));
             }
-            else if (entry.Format == StringTable.Get(62596))
+            else if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62596))
             {
-                writer.WriteLine(StringTable.Get(62606));
-                writer.WriteLine(StringTable.Get(62642));
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62606));
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62642));
             }
             else
             {
-                writer.WriteLine(StringTable.Get(62678));
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62678));
             }
 
-            writer.WriteLine(StringTable.Get(62714));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62714));
 
             // The entry type decides whether a bank code or an account number is written. Any
             // other entry type writes neither, and so does a format outside the listed pairs.
-            if (entry.EntryType == StringTable.Get(62742))
+            if (entry.EntryType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62742))
             {
-                if (entry.Format == StringTable.Get(62754) || entry.Format == StringTable.Get(62764))
-                    writer.WriteLine(StringTable.Get(62774) + entry.BankCode);
-                else if (entry.Format == StringTable.Get(62802) || entry.Format == StringTable.Get(62812))
-                    writer.WriteLine(StringTable.Get(62822) + entry.BankCode);
+                if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62754) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62764))
+                    writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62774) + entry.BankCode);
+                else if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62802) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62812))
+                    writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62822) + entry.BankCode);
             }
-            else if (entry.EntryType == StringTable.Get(62850))
+            else if (entry.EntryType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62850))
             {
-                if (entry.Format == StringTable.Get(62862) || entry.Format == StringTable.Get(62872))
-                    writer.WriteLine(StringTable.Get(62882) + entry.AccountNumber);
-                else if (entry.Format == StringTable.Get(62910) || entry.Format == StringTable.Get(62920))
-                    writer.WriteLine(StringTable.Get(62930) + entry.AccountNumber);
+                if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62862) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62872))
+                    writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62882) + entry.AccountNumber);
+                else if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62910) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62920))
+                    writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62930) + entry.AccountNumber);
             }
 
-            writer.WriteLine(StringTable.Get(62958));
-            writer.WriteLine(StringTable.Get(62986));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62958));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(62986));
 
-            if (entry.Format == StringTable.Get(63014) || entry.Format == StringTable.Get(63024))
-                writer.WriteLine(StringTable.Get(63034) + entry.AccountNumber);
-            else if (entry.Format == StringTable.Get(63062) || entry.Format == StringTable.Get(63072))
-                writer.WriteLine(StringTable.Get(63082) + entry.AccountNumber);
+            if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63014) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63024))
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63034) + entry.AccountNumber);
+            else if (entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63062) || entry.Format == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63072))
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63082) + entry.AccountNumber);
 
             // These fields are joined with no separator, and the date here keeps its time part,
             // unlike the date line above.
-            writer.WriteLine(string.Concat(StringTable.Get(63110), entry.AccountName, Convert.ToString(entry.TransactionDate), entry.Description));
-            writer.WriteLine(StringTable.Get(63138));
-            writer.WriteLine(StringTable.Get(63166));
+            writer.WriteLine(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63110), entry.AccountName, Convert.ToString(entry.TransactionDate), entry.Description));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63138));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63166));
 
             // The net amount goes through the same comma rewrite and suffix test as the amount.
             string netAmount = entry.NetAmount.Replace('.', ',');
-            if (netAmount.EndsWith(StringTable.Get(63186)))
-                writer.WriteLine(StringTable.Get(63192) + netAmount);
+            if (netAmount.EndsWith(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63186)))
+                writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63192) + netAmount);
             else
-                writer.WriteLine(string.Concat(StringTable.Get(63226), netAmount, StringTable.Get(63260)));
+                writer.WriteLine(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63226), netAmount, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63260)));
 
-            writer.WriteLine(StringTable.Get(63266));
-            writer.WriteLine(StringTable.Get(63286));
-            writer.WriteLine(StringTable.Get(63306) + Convert.ToString(entry.Fee));
-            writer.WriteLine(StringTable.Get(63340));
-            writer.WriteLine(StringTable.Get(63360));
-            writer.WriteLine(StringTable.Get(63380) + Convert.ToString(entry.Tax));
-            writer.WriteLine(StringTable.Get(63414));
-            writer.WriteLine(StringTable.Get(63434));
-            writer.WriteLine(StringTable.Get(63454) + Convert.ToString(entry.Total));
-            writer.WriteLine(StringTable.Get(63488));
-            writer.WriteLine(StringTable.Get(63508));
-            writer.WriteLine(StringTable.Get(63534));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63266));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63286));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63306) + Convert.ToString(entry.Fee));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63340));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63360));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63380) + Convert.ToString(entry.Tax));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63414));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63434));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63454) + Convert.ToString(entry.Total));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63488));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63508));
+            writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63534));
 
             // Closing the writer flushes its buffer. Without this, lines still in the buffer never
             // reach the file and the file stays open.

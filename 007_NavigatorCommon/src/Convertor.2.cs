@@ -73,13 +73,13 @@ namespace Navigator.Common
                 {
                     // Any failure reading or parsing the mapping stops the conversion before a row
                     // is touched, with the message added to oResult.
-                    oResult.Add(STPCommon.GetExceptionMsg(ex));
+                    oResult.AddInformation((string)GetExceptionMessage(ex));
                     oResult.Result = false;
                     return string.Empty;
                 }
                 catch (Exception ex)
                 {
-                    oResult.Add(STPCommon.GetExceptionMsg(ex));
+                    oResult.AddInformation((string)GetExceptionMessage(ex));
                     oResult.Result = false;
                     return string.Empty;
                 }
@@ -104,7 +104,7 @@ namespace Navigator.Common
                 for (int iRow = 0; iRow < csvFileRows.Length; iRow++)
                 {
                     csvFileColumns = csvFileRows[iRow].Split(new string[] { CSVCommon.COMMON_SEPERATEOR }, StringSplitOptions.None);
-                    ValidateCSVRow(csvFileColumns, iRow + 1, ref oResult);
+                    ValidateCsvRow(csvFileColumns, iRow + 1, ref oResult);
                 }
                 if (!oResult.Result)
                 {
@@ -190,7 +190,7 @@ namespace Navigator.Common
                                 IsStampDuty = false;
                         }
 
-                        string newRow = GetMessageRow(csvFileColumns, messageType, IsStampDuty, false);
+                        string newRow = invalidMsg(csvFileColumns, messageType, IsStampDuty, false);
                         if (newRow == GlobalConstants.FAIL)
                         {
                             strLogMsg = GlobalConstants.MsgInvalidCSVRowInFileCount + (i + 1) + GlobalConstants.MsgTransactionIsInvalid;
@@ -204,7 +204,7 @@ namespace Navigator.Common
                         sbRows = new StringBuilder();
 
                         // The first row of a group is always built with IsStampDuty false.
-                        string newRow = GetMessageRow(csvFileColumns, messageType, IsStampDuty, false);
+                        string newRow = invalidMsg(csvFileColumns, messageType, IsStampDuty, false);
                         if (newRow == GlobalConstants.FAIL)
                         {
                             strLogMsg = GlobalConstants.MsgInvalidCSVRowInFileCount + (i + 1) + GlobalConstants.MsgTransactionIsInvalid;
@@ -228,7 +228,7 @@ namespace Navigator.Common
                         WriteString(sbInvalidLog, strLogMsg);
 
                         RemoveLastSeperator(sbInvalidLog);
-                        oResult.Add(sbInvalidLog.ToString());
+                        oResult.AddInformation(sbInvalidLog.ToString());
 
                         isExistsInvalidRecrod = false;
                     }
@@ -302,13 +302,13 @@ namespace Navigator.Common
                 }
                 catch (FileNotFoundException ex)
                 {
-                    oResult.Add(STPCommon.GetExceptionMsg(ex));
+                    oResult.AddInformation((string)GetExceptionMessage(ex));
                     oResult.Result = false;
                     return string.Empty;
                 }
                 catch (Exception ex)
                 {
-                    oResult.Add(STPCommon.GetExceptionMsg(ex));
+                    oResult.AddInformation((string)GetExceptionMessage(ex));
                     oResult.Result = false;
                     return string.Empty;
                 }
@@ -330,7 +330,7 @@ namespace Navigator.Common
                 for (int iRow = 0; iRow < csvFileRows.Length; iRow++)
                 {
                     csvFileColumns = csvFileRows[iRow].Split(new string[] { CSVCommon.COMMON_SEPERATEOR }, StringSplitOptions.None);
-                    ValidateCSVRow(csvFileColumns, iRow + 1, ref oResult);
+                    ValidateCsvRow(csvFileColumns, iRow + 1, ref oResult);
                 }
                 // A row that fails validation here stops the file before strInvalidCSVContent is
                 // touched; only rows that fail conversion reach it.
@@ -411,7 +411,7 @@ namespace Navigator.Common
                                 IsStampDuty = false;
                         }
 
-                        string newRow = GetMessageRow(csvFileColumns, messageType, IsStampDuty, withoutStampDuty);
+                        string newRow = invalidMsg(csvFileColumns, messageType, IsStampDuty, withoutStampDuty);
                         if (newRow == GlobalConstants.FAIL)
                         {
                             strLogMsg = GlobalConstants.MsgInvalidCSVRowInFileCount + (i + 1) + GlobalConstants.MsgTransactionIsInvalid;
@@ -424,7 +424,7 @@ namespace Navigator.Common
                     {
                         sbRows = new StringBuilder();
 
-                        string newRow = GetMessageRow(csvFileColumns, messageType, IsStampDuty, withoutStampDuty);
+                        string newRow = invalidMsg(csvFileColumns, messageType, IsStampDuty, withoutStampDuty);
                         if (newRow == GlobalConstants.FAIL)
                         {
                             strLogMsg = GlobalConstants.MsgInvalidCSVRowInFileCount + (i + 1) + GlobalConstants.MsgTransactionIsInvalid;
@@ -450,7 +450,7 @@ namespace Navigator.Common
 
                         WriteString(sbInvalidLog, strLogMsg); //log content
                         RemoveLastSeperator(sbInvalidLog);
-                        oResult.Add(sbInvalidLog.ToString());
+                        oResult.AddInformation(sbInvalidLog.ToString());
 
                         isExistsInvalidRecrod = false;
                     }

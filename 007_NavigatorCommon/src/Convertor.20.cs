@@ -8,11 +8,11 @@ namespace Navigator.Common
         /// Appends one XML record for e to the file at path inFile; conv and upload_flag are not
         /// read here. inFile must be a string, since it is cast to one when the file is opened.
         /// </summary>
-        private static void Convert(ConvFile e, int conv, object inFile, bool upload_flag)
+        private static void WriteConvFile(ConvFile e, int conv, object inFile, bool upload_flag)
         {
             // When string-table entry 164 is blocked, nothing is opened or written and the file is
             // left untouched.
-            if (EncodedText.IsBlocked(164))
+            if (ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.zWhNugpynK(164))
             {
                 return;
             }
@@ -21,115 +21,115 @@ namespace Navigator.Common
             // Opening in Append mode creates the file if it is missing and keeps any earlier
             // records; the stream is closed again at once.
             FileStream fileStream = new FileStream((string)inFile, FileMode.Append, FileAccess.Write, FileShare.None);
-            CloseStream(fileStream);
+            FileStreamClose(fileStream);
 
             // Every WriteLine below goes through this one writer until CloseWriter, so the
             // record's lines come out in exactly the order of the calls.
-            StreamWriter streamWriter = (StreamWriter)OpenWriter(inFile);
+            StreamWriter streamWriter = (StreamWriter)AppendTextFile(inFile);
 
             // The header comment carries the record's title and block group.
-            WriteLine(streamWriter, Concat(new string[] { EncodedText.Get(63588), e.Title, EncodedText.Get(63610), e.BlockGroup, EncodedText.Get(63618) }));
-            WriteLine(streamWriter, EncodedText.Get(63626));
+            WriteTextLine(streamWriter, Concat(new string[] { ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63588), e.Title, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63610), e.BlockGroup, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63618) }));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63626));
 
             // The same channel, avail date and start time are written twice with different
             // property names, here and again below; the two calls must be kept in step.
-            propertyLine = (string)BuildProperty(EncodedText.Get(63648), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
-            WriteLine(streamWriter, propertyLine);
+            propertyLine = (string)BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63648), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
+            WriteTextLine(streamWriter, propertyLine);
 
-            WriteLine(streamWriter, EncodedText.Get(63676));
-            WriteLine(streamWriter, EncodedText.Get(63694));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63676));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63694));
             // Only the date part of the current time is written, formatted by a pattern from the
             // string table.
-            WriteLine(streamWriter, Concat(EncodedText.Get(63716), GetNow().Date.ToString(EncodedText.Get(63744))));
-            WriteLine(streamWriter, EncodedText.Get(63764));
-            WriteLine(streamWriter, EncodedText.Get(63786));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63716), GetNow().Date.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63744))));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63764));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63786));
 
-            propertyLine = (string)BuildProperty(EncodedText.Get(63820), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
-            WriteLine(streamWriter, propertyLine);
+            propertyLine = (string)BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63820), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
+            WriteTextLine(streamWriter, propertyLine);
 
-            WriteLine(streamWriter, EncodedText.Get(63848));
-            WriteLine(streamWriter, EncodedText.Get(63870));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63848));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63870));
 
             // ServiceId chooses at most one block; any other value writes neither.
-            if (TextEquals(e.ServiceId, EncodedText.Get(63892)))
+            if (TextEquals(e.ServiceId, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63892)))
             {
-                WriteLine(streamWriter, EncodedText.Get(63898));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63898));
             }
-            else if (TextEquals(e.ServiceId, EncodedText.Get(63934)))
+            else if (TextEquals(e.ServiceId, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63934)))
             {
-                WriteLine(streamWriter, EncodedText.Get(63940));
-                WriteLine(streamWriter, EncodedText.Get(63976));
-                WriteLine(streamWriter, Concat(EncodedText.Get(63998), e.EventType));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63940));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63976));
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63998), e.EventType));
                 // The media file line is written only for one event type.
-                if (TextEquals(e.EventType, EncodedText.Get(64026)))
+                if (TextEquals(e.EventType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64026)))
                 {
-                    WriteLine(streamWriter, Concat(EncodedText.Get(64038), e.MediaFile));
+                    WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64038), e.MediaFile));
                 }
-                WriteLine(streamWriter, EncodedText.Get(64066));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64066));
             }
 
-            WriteLine(streamWriter, EncodedText.Get(64088));
-            WriteLine(streamWriter, EncodedText.Get(64110));
-            WriteLine(streamWriter, EncodedText.Get(64132));
-            WriteLine(streamWriter, Concat(EncodedText.Get(64160), e.EventId));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64088));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64110));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64132));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64160), e.EventId));
 
             // A text replacement is applied to the source name before it is tested and written, so
             // both branches use the replaced value.
-            string sourceName = (string)ReplaceText(e.SourceName, EncodedText.Get(64184), EncodedText.Get(64190));
-            if (IsMatch(sourceName, EncodedText.Get(64196)))
+            string sourceName = (string)ReplaceText(e.SourceName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64184), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64190));
+            if (IsMatch(sourceName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64196)))
             {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64202), sourceName));
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64202), sourceName));
             }
             else
             {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64240), sourceName, EncodedText.Get(64278)));
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64240), sourceName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64278)));
             }
 
-            WriteLine(streamWriter, Concat(EncodedText.Get(64284), FormatDuration(e.Duration)));
-            WriteLine(streamWriter, Concat(EncodedText.Get(64318), e.ProductionDate));
-            WriteLine(streamWriter, EncodedText.Get(64346));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64284), FormatDuration(e.Duration)));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64318), e.ProductionDate));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64346));
 
             // ServerType chooses the trigger, block group and file path lines; a server type that
             // matches none of the compared values gets none of them.
-            if (TextEquals(e.ServerType, EncodedText.Get(64382)))
+            if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64382)))
             {
-                WriteLine(streamWriter, EncodedText.Get(64388));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64388));
             }
-            else if (TextEquals(e.ServerType, EncodedText.Get(64424)))
+            else if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64424)))
             {
-                WriteLine(streamWriter, EncodedText.Get(64430));
-            }
-
-            WriteLine(streamWriter, Concat(EncodedText.Get(64466), e.MediaUri));
-            WriteLine(streamWriter, Concat(EncodedText.Get(64494), BuildFileName(e.RequestId)));
-            WriteLine(streamWriter, EncodedText.Get(64522));
-
-            if (TextEquals(e.ServerType, EncodedText.Get(64550)))
-            {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64556), e.BlockGroup));
-            }
-            else if (TextEquals(e.ServerType, EncodedText.Get(64584)))
-            {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64590), e.BlockGroup));
+                WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64430));
             }
 
-            WriteLine(streamWriter, EncodedText.Get(64618));
-            WriteLine(streamWriter, EncodedText.Get(64646));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64466), e.MediaUri));
+            WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64494), BuildFileName(e.RequestId)));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64522));
 
-            if (TextEquals(e.ServerType, EncodedText.Get(64674)))
+            if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64550)))
             {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64680), e.FilePath));
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64556), e.BlockGroup));
             }
-            else if (TextEquals(e.ServerType, EncodedText.Get(64708)))
+            else if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64584)))
             {
-                WriteLine(streamWriter, Concat(EncodedText.Get(64714), e.FilePath));
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64590), e.BlockGroup));
             }
 
-            WriteLine(streamWriter, EncodedText.Get(64742));
-            WriteLine(streamWriter, EncodedText.Get(64770));
-            WriteLine(streamWriter, EncodedText.Get(64798));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64618));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64646));
 
-            CloseWriter(streamWriter);
+            if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64674)))
+            {
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64680), e.FilePath));
+            }
+            else if (TextEquals(e.ServerType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64708)))
+            {
+                WriteTextLine(streamWriter, Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64714), e.FilePath));
+            }
+
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64742));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64770));
+            WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(64798));
+
+            CloseTextWriter(streamWriter);
         }
     }
 }

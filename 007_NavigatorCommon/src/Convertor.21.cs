@@ -27,7 +27,7 @@ namespace Navigator.Common
 				// every line, including the header, before conversion.
 				if (headerLength == 31)
 				{
-					string delimiter = EncodedStrings.Get(57254);
+					string delimiter = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57254);
 					int insertAfter = 29;
 					for (int lineIndex = 0; lineIndex < lines.Length; lineIndex++)
 					{
@@ -55,14 +55,14 @@ namespace Navigator.Common
 
 						if (lineIndex == 0)
 						{
-							lines[lineIndex] = lines[lineIndex].Substring(0, position) + EncodedStrings.Get(57260) + lines[lineIndex].Substring(position);
+							lines[lineIndex] = lines[lineIndex].Substring(0, position) + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57260) + lines[lineIndex].Substring(position);
 						}
 						else
 						{
 							// Data rows copy their value from field 16, so any line with fewer
 							// than 17 fields fails here as well.
-							string[] fields = SplitCsvLine(lines[lineIndex]);
-							lines[lineIndex] = string.Concat(lines[lineIndex].Substring(0, position), FormatField(fields[16]), EncodedStrings.Get(57300), lines[lineIndex].Substring(position));
+							string[] fields = GetFields(lines[lineIndex]);
+							lines[lineIndex] = string.Concat(lines[lineIndex].Substring(0, position), GetClearingHouseCode(fields[16]), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57300), lines[lineIndex].Substring(position));
 						}
 					}
 				}
@@ -74,7 +74,7 @@ namespace Navigator.Common
 				}
 				else
 				{
-					outputFolder = string.Concat(Configuration.Instance.WorkingFolder, EncodedStrings.Get(57306), DateTime.Now.ToString(EncodedStrings.Get(57312)), EncodedStrings.Get(57332));
+					outputFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57306), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57312)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57332));
 				}
 				if (!string.IsNullOrEmpty(outputFolder))
 				{
@@ -84,7 +84,7 @@ namespace Navigator.Common
 				StringBuilder errors = new StringBuilder();
 				// This replaces the empty dataset created above. Conversion also sets
 				// oResult.Success and gathers rejected rows into errors.
-				dataSet = ConvertLines(lines, ref oResult, ref errors, false, null);
+				dataSet = ConvertCsvToArrayMCXNew(Array.ConvertAll(lines, GetFields), ref oResult, ref errors, false, null);
 
 				if (oResult.Success)
 				{
@@ -108,7 +108,7 @@ namespace Navigator.Common
 							{
 								if (bUpload)
 								{
-									string queueFile = string.Concat(GetQueueFolder(), EncodedStrings.Get(57356), Path.GetFileName(csvFile));
+									string queueFile = string.Concat(GetQueueFolder(), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57356), Path.GetFileName(csvFile));
 									bool writeHeader = !File.Exists(queueFile);
 									// Opening the stream with FileShare.None and closing it right
 									// away creates the file if needed and fails early if another
@@ -133,7 +133,7 @@ namespace Navigator.Common
 							if (!rowCounts.ContainsKey(groupKey))
 							{
 								rowCounts.Add(groupKey, 1);
-								fileNames.Add(groupKey, string.Concat(groupKey, EncodedStrings.Get(57402), DateTime.Now.ToString(EncodedStrings.Get(57408)), EncodedStrings.Get(57430)));
+								fileNames.Add(groupKey, string.Concat(groupKey, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57402), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57408)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57430)));
 								fileCounts.Add(groupKey, 1);
 							}
 							else
@@ -142,30 +142,30 @@ namespace Navigator.Common
 								// each read.
 								rowCounts[groupKey] = Convert.ToInt32(rowCounts[groupKey]) + 1;
 								int rowCount = Convert.ToInt32(rowCounts[groupKey]);
-								if (IsNewFileNeeded(rowCount, Convert.ToInt32(fileCounts[groupKey])))
+								if (CreateNewFileSet(rowCount, Convert.ToInt32(fileCounts[groupKey])))
 								{
-									fileNames[groupKey] = string.Concat(groupKey, EncodedStrings.Get(57362), DateTime.Now.ToString(EncodedStrings.Get(57368)), EncodedStrings.Get(57390));
+									fileNames[groupKey] = string.Concat(groupKey, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57362), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57368)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57390));
 									fileCounts[groupKey] = Convert.ToInt32(fileCounts[groupKey]) + 1;
 								}
 							}
 
 							string fileName = Convert.ToString(fileNames[groupKey]);
-							RecordFields record = ParseRecord(SplitCsvLine(row.Line));
+							RecordFields record = ParseRecord(GetFields(row.Line));
 
 							if (bUpload)
 							{
 								if (isValid)
 								{
-									WriteIsoRecord(record, recordType, string.Concat(outputFolder, EncodedStrings.Get(57442), fileName), false, headerLength);
+									WriteIsoRecord(record, recordType, string.Concat(outputFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57442), fileName), false, headerLength);
 									// Each batch file name is listed in the message only once,
 									// however many rows it holds.
 									if (!oResult.Message.Contains(fileName))
 									{
-										oResult.Message = string.Concat(oResult.Message, EncodedStrings.Get(57448), fileName);
+										oResult.Message = string.Concat(oResult.Message, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57448), fileName);
 									}
 									// Maps each batch file back to its source csv. Later rows in
 									// the same file overwrite the entry with the same value.
-									CSVDetailHash.Instance.FileTable[fileName] = csvFile;
+									CSVDetailHash.Instance.CSVDetailsHash[fileName] = csvFile;
 								}
 							}
 							else if (isValid)
@@ -178,7 +178,7 @@ namespace Navigator.Common
 						// empty dataset the source file is not copied.
 						if (bUpload)
 						{
-							string backupFolder = string.Concat(Configuration.Instance.BackupFolder, EncodedStrings.Get(57454), DateTime.Now.ToString(EncodedStrings.Get(57460)), EncodedStrings.Get(57480));
+							string backupFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57454), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57460)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57480));
 							// The Concat result is never null and always includes the backup
 							// folder setting, so in practice this check always passes.
 							if (!string.IsNullOrEmpty(backupFolder))
@@ -187,21 +187,21 @@ namespace Navigator.Common
 							}
 							string[] nameParts = new string[6];
 							nameParts[0] = Path.GetFileNameWithoutExtension(csvFile);
-							nameParts[1] = EncodedStrings.Get(57504);
-							nameParts[2] = DateTime.Now.ToString(EncodedStrings.Get(57510));
-							nameParts[3] = EncodedStrings.Get(57530);
-							nameParts[4] = DateTime.Now.ToString(EncodedStrings.Get(57536));
+							nameParts[1] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57504);
+							nameParts[2] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57510));
+							nameParts[3] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57530);
+							nameParts[4] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57536));
 							nameParts[5] = Path.GetExtension(csvFile);
 							string backupName = string.Concat(nameParts);
-							CopyToFolder(backupFolder, csvFile, backupName);
+							GenericFunctions.MoveXLFile(backupFolder, csvFile, backupName);
 							if (!oResult.Message.Contains(backupFolder))
 							{
 								oResult.Message = string.Concat(new string[]
 								{
 									oResult.Message,
-									EncodedStrings.Get(57558),
+									ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57558),
 									backupName,
-									EncodedStrings.Get(57584),
+									ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57584),
 									backupFolder
 								});
 							}
@@ -217,26 +217,26 @@ namespace Navigator.Common
 						report.AppendLine();
 						report.Append(errors.ToString());
 						report.AppendLine();
-						string reportFolder = string.Concat(Configuration.Instance.WorkingFolder, EncodedStrings.Get(57622), DateTime.Now.ToString(EncodedStrings.Get(57628)), EncodedStrings.Get(57648));
+						string reportFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57622), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57628)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57648));
 						if (!string.IsNullOrEmpty(reportFolder))
 						{
 							Directory.CreateDirectory(reportFolder);
 						}
 						string[] reportParts = new string[6];
 						reportParts[0] = Path.GetFileNameWithoutExtension(csvFile.ToString());
-						reportParts[1] = EncodedStrings.Get(57678);
-						reportParts[2] = DateTime.Now.ToString(EncodedStrings.Get(57684));
-						reportParts[3] = EncodedStrings.Get(57704);
-						reportParts[4] = DateTime.Now.ToString(EncodedStrings.Get(57710));
+						reportParts[1] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57678);
+						reportParts[2] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57684));
+						reportParts[3] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57704);
+						reportParts[4] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57710));
 						reportParts[5] = Path.GetExtension(csvFile.ToString());
 						string reportName = string.Concat(reportParts);
-						File.WriteAllText(string.Concat(reportFolder, EncodedStrings.Get(57732), reportName), report.ToString());
+						File.WriteAllText(string.Concat(reportFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57732), reportName), report.ToString());
 						oResult.Message = string.Concat(new string[]
 						{
 							oResult.Message,
-							EncodedStrings.Get(57738),
+							ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57738),
 							reportFolder,
-							EncodedStrings.Get(57840),
+							ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57840),
 							reportName
 						});
 					}
@@ -247,20 +247,20 @@ namespace Navigator.Common
 					// folder. Rows are not written in this case.
 					if (bUpload)
 					{
-						string failedFolder = string.Concat(Configuration.Instance.BackupFolder, EncodedStrings.Get(57846), DateTime.Now.ToString(EncodedStrings.Get(57852)), EncodedStrings.Get(57872));
+						string failedFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57846), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57852)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57872));
 						if (!string.IsNullOrEmpty(failedFolder))
 						{
 							Directory.CreateDirectory(failedFolder);
 						}
-						CopyToFolder(failedFolder, csvFile, Path.GetFileName(csvFile));
+						GenericFunctions.MoveXLFile(failedFolder, csvFile, Path.GetFileName(csvFile));
 						if (!oResult.Message.Contains(failedFolder))
 						{
 							oResult.Message = string.Concat(new string[]
 							{
 								oResult.Message,
-								EncodedStrings.Get(57904),
+								ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57904),
 								csvFile,
-								EncodedStrings.Get(57930),
+								ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57930),
 								failedFolder
 							});
 						}
@@ -273,26 +273,26 @@ namespace Navigator.Common
 						report.AppendLine();
 						report.Append(errors.ToString());
 						report.AppendLine();
-						string reportFolder = string.Concat(Configuration.Instance.WorkingFolder, EncodedStrings.Get(57968), DateTime.Now.ToString(EncodedStrings.Get(57974)), EncodedStrings.Get(57994));
+						string reportFolder = string.Concat(Configuration.Instance.OutputFolderPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57968), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57974)), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(57994));
 						if (!string.IsNullOrEmpty(reportFolder))
 						{
 							Directory.CreateDirectory(reportFolder);
 						}
 						string[] reportParts = new string[6];
 						reportParts[0] = Path.GetFileNameWithoutExtension(csvFile.ToString());
-						reportParts[1] = EncodedStrings.Get(58024);
-						reportParts[2] = DateTime.Now.ToString(EncodedStrings.Get(58030));
-						reportParts[3] = EncodedStrings.Get(58050);
-						reportParts[4] = DateTime.Now.ToString(EncodedStrings.Get(58056));
+						reportParts[1] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58024);
+						reportParts[2] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58030));
+						reportParts[3] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58050);
+						reportParts[4] = DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58056));
 						reportParts[5] = Path.GetExtension(csvFile.ToString());
 						string reportName = string.Concat(reportParts);
-						File.WriteAllText(string.Concat(reportFolder, EncodedStrings.Get(58078), reportName), report.ToString());
+						File.WriteAllText(string.Concat(reportFolder, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58078), reportName), report.ToString());
 						oResult.Message = string.Concat(new string[]
 						{
 							oResult.Message,
-							EncodedStrings.Get(58084),
+							ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58084),
 							reportFolder,
-							EncodedStrings.Get(58186),
+							ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(58186),
 							reportName
 						});
 					}

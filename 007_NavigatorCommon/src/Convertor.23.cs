@@ -36,7 +36,7 @@ namespace Navigator.Common
 
             // Blank lines are dropped by RemoveEmptyEntries, so row numbers in errors count only
             // non-empty lines.
-            string[] messagerLines = csvFile.Trim().Split(new string[] { StringTable.Get(66048) }, StringSplitOptions.RemoveEmptyEntries);
+            string[] messagerLines = csvFile.Trim().Split(new string[] { ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(66048) }, StringSplitOptions.RemoveEmptyEntries);
             result = false;
             withoutStampDuty = false;
             StringBuilder sbRecords = new StringBuilder();
@@ -58,7 +58,7 @@ namespace Navigator.Common
             }
             if (columnMismatch)
             {
-                oResult.Message = StringTable.Get(66054);
+                oResult.Message = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(66054);
                 return false;
             }
 
@@ -66,7 +66,7 @@ namespace Navigator.Common
             // before the per-column name check.
             if (headerFields.Length != 36 && headerFields.Length != 35 && headerFields.Length != 34)
             {
-                oResult.Message = StringTable.Get(66174);
+                oResult.Message = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(66174);
                 return false;
             }
 
@@ -76,9 +76,9 @@ namespace Navigator.Common
                 {
                     // The full layout trims each header cell before comparing it. The shorter
                     // layouts compare the upper-cased cell without trimming.
-                    if (headerFields[i].ToUpper().Trim() != StringTable.Get(fullHeaderColumnIds[i]))
+                    if (headerFields[i].ToUpper().Trim() != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(fullHeaderColumnIds[i]))
                     {
-                        oResult.Message = StringTable.Get(68250);
+                        oResult.Message = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68250);
                         return false;
                     }
                 }
@@ -89,9 +89,9 @@ namespace Navigator.Common
                 {
                     // One name table covers both short layouts. A 34-column header is checked
                     // against its first 34 entries.
-                    if (headerFields[i].ToUpper() != StringTable.Get(shortHeaderColumnIds[i]))
+                    if (headerFields[i].ToUpper() != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(shortHeaderColumnIds[i]))
                     {
-                        oResult.Message = StringTable.Get(67208);
+                        oResult.Message = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(67208);
                         return false;
                     }
                 }
@@ -104,7 +104,7 @@ namespace Navigator.Common
             if (headerFields.Length != 36)
             {
                 withoutStampDuty = true;
-                string separator = StringTable.Get(68298);
+                string separator = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68298);
                 for (int lineIndex = 0; lineIndex < messagerLines.Length; lineIndex++)
                 {
                     string line = messagerLines[lineIndex];
@@ -131,13 +131,13 @@ namespace Navigator.Common
                         // A 35-column line gets the extra value spliced in after its 34th
                         // separator, so later fields keep the same index as in the 36-column
                         // layout.
-                        messagerLines[lineIndex] = messagerLines[lineIndex].Substring(0, position) + StringTable.Get(68304) + messagerLines[lineIndex].Substring(position);
+                        messagerLines[lineIndex] = messagerLines[lineIndex].Substring(0, position) + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68304) + messagerLines[lineIndex].Substring(position);
                     }
                     else if (headerFields.Length == 34)
                     {
                         // A 34-column line gets the padding appended at the end instead, since no
                         // existing field follows the insertion point.
-                        messagerLines[lineIndex] = messagerLines[lineIndex] + StringTable.Get(68312);
+                        messagerLines[lineIndex] = messagerLines[lineIndex] + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68312);
                     }
                 }
             }
@@ -153,10 +153,10 @@ namespace Navigator.Common
             {
                 errorMsg = string.Empty;
                 currentLine = messagerLines[row];
-                fields = messagerLines[row].Split(new string[] { StringTable.Get(68320) }, StringSplitOptions.None);
+                fields = messagerLines[row].Split(new string[] { ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68320) }, StringSplitOptions.None);
                 // fields and columnCount split on table entries of their own. The checks below use
                 // columnCount to decide which indexes of fields exist.
-                columnCount = currentLine.Split(new string[] { StringTable.Get(68326) }, StringSplitOptions.None).Length;
+                columnCount = currentLine.Split(new string[] { ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68326) }, StringSplitOptions.None).Length;
 
                 // Row checks apply only to Deal messages. Other message types send every row to
                 // the valid output.
@@ -179,7 +179,7 @@ namespace Navigator.Common
                             {
                                 // With remarks, index 35 must be non-empty, and only columns from
                                 // index 36 onward are checked for trailing content.
-                                if (fields[35] == "" || (fields[column] != "" && fields[column] != StringTable.Get(68412)))
+                                if (fields[35] == "" || (fields[column] != "" && fields[column] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68412)))
                                 {
                                     errorMsg = RowError(68418, row + 1, 68448);
                                     rowInvalid = true;
@@ -193,7 +193,7 @@ namespace Navigator.Common
                             // be empty or hold the allowed value too.
                             for (int column = 35; column < columnCount; column++)
                             {
-                                if (fields[column] != "" && fields[column] != StringTable.Get(68502))
+                                if (fields[column] != "" && fields[column] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(68502))
                                 {
                                     errorMsg = RowError(68508, row + 1, 68538);
                                     rowInvalid = true;
@@ -228,17 +228,17 @@ namespace Navigator.Common
                                 errorMsg = RowError(68952, row + 1, 68982);
                                 rowInvalid = true;
                             }
-                            else if (fields[12] != StringTable.Get(69058) && fields[12] != StringTable.Get(69070))
+                            else if (fields[12] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69058) && fields[12] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69070))
                             {
                                 errorMsg = RowError(69082, row + 1, 69112);
                                 rowInvalid = true;
                             }
-                            else if (fields[13] != StringTable.Get(69184) && fields[13] != StringTable.Get(69196))
+                            else if (fields[13] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69184) && fields[13] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69196))
                             {
                                 errorMsg = RowError(69208, row + 1, 69238);
                                 rowInvalid = true;
                             }
-                            else if (fields[23] != StringTable.Get(69314) && fields[23] != StringTable.Get(69326))
+                            else if (fields[23] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69314) && fields[23] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69326))
                             {
                                 errorMsg = RowError(69338, row + 1, 69368);
                                 rowInvalid = true;
@@ -273,7 +273,7 @@ namespace Navigator.Common
                             // For a padded file without remarks, a row must have exactly 35
                             // columns and a non-empty index 34 that differs from the listed table
                             // value.
-                            if (columnCount != 35 || fields[34] == "" || fields[34] == StringTable.Get(69706))
+                            if (columnCount != 35 || fields[34] == "" || fields[34] == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(69706))
                             {
                                 errorMsg = RowError(69712, row + 1, 69742);
                                 rowInvalid = true;
@@ -307,12 +307,12 @@ namespace Navigator.Common
                                 errorMsg = RowError(70252, row + 1, 70282);
                                 rowInvalid = true;
                             }
-                            else if (fields[12] != StringTable.Get(70358) && fields[12] != StringTable.Get(70370))
+                            else if (fields[12] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70358) && fields[12] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70370))
                             {
                                 errorMsg = RowError(70382, row + 1, 70412);
                                 rowInvalid = true;
                             }
-                            else if (fields[13] != StringTable.Get(70484) && fields[13] != StringTable.Get(70496))
+                            else if (fields[13] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70484) && fields[13] != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70496))
                             {
                                 errorMsg = RowError(70508, row + 1, 70538);
                                 rowInvalid = true;
@@ -362,7 +362,7 @@ namespace Navigator.Common
             if (strValidCSVContent.ToString() == "" && invalidRowCount == messagerLines.Length)
             {
                 result = false;
-                strValidCSVContent.Append(StringTable.Get(70794));
+                strValidCSVContent.Append(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70794));
             }
 
             if (result)
@@ -372,7 +372,7 @@ namespace Navigator.Common
                     // Runs only if at least one row was accepted. Every line after the first must
                     // split into as many columns as the last row validated in the loop, or the
                     // whole file is reported as failed.
-                    if (columnCount != messagerLines[i].Split(new string[] { StringTable.Get(70842) }, StringSplitOptions.None).Length)
+                    if (columnCount != messagerLines[i].Split(new string[] { ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70842) }, StringSplitOptions.None).Length)
                     {
                         result = false;
                     }
@@ -388,7 +388,7 @@ namespace Navigator.Common
         /// </summary>
         private static string RowError(int prefixId, int rowNumber, int suffixId)
         {
-            return string.Concat(StringTable.Get(prefixId), rowNumber, StringTable.Get(suffixId));
+            return string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(prefixId), rowNumber, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(suffixId));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using Navigator.Common.SchemaGenerator;
 
 using DataTypes;
 namespace Navigator.Common

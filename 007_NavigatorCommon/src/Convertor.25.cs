@@ -281,7 +281,7 @@ namespace Navigator.Common
 							{
 								// The archive's message depends on the Code of the last result,
 								// which comes from the last ConvertFile call when conversion ran.
-								if (result.Code == 1)
+								if (result.ErrorCode == 1)
 								{
 									fileRow["STR_73308"] = "STR_73340";
 								}
@@ -361,7 +361,7 @@ namespace Navigator.Common
 				compressor = null;
 				extractor = null;
 			}
-			result.Data = filesStatusTable;
+			result.Obj = filesStatusTable;
 			return result;
 		}
 		#endregion

@@ -19,7 +19,7 @@ namespace Navigator.Common
         public static IOperationResult ConsolidateDataAndSignature(string dataPath, string outputPath, bool IsFirstTime, bool zipFile)
         {
             OperationResult convertOperationResult = new OperationResult(true);
-            convertOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_73766));
+            convertOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(73766));
 
             string header = string.Empty;
             int codeLength = 0;
@@ -27,7 +27,7 @@ namespace Navigator.Common
 
             try
             {
-                header = Convertor.GetHeader(dataPath);
+                header = GenericFunctions.ReadFileData(dataPath);
 
                 // Only a header holding " Start:" at a position above zero is written; a match at
                 // position 0 or no match takes the else branch.
@@ -43,12 +43,12 @@ namespace Navigator.Common
 
                     if (!IsFirstTime)
                     {
-                        header = string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_73842), header);
+                        header = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(73842), header);
                     }
 
                     // The byte count passed is header.Length, so it matches the ASCII byte array
                     // only while every character is a single byte.
-                    result = Convertor.STPCreateFile(outputPath, Encoding.ASCII.GetBytes(header), 0, header.Length, IsFirstTime);
+                    result = GenericFunctions.CopyFileContent(outputPath, Encoding.ASCII.GetBytes(header), 0, header.Length, IsFirstTime);
                 }
                 else
                 {
@@ -60,21 +60,21 @@ namespace Navigator.Common
                     if (zipFile)
                     {
                         convertOperationResult.SetResult(false);
-                        convertOperationResult.SetErrorCode(1);
-                        convertOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_73850));
+                        convertOperationResult.ErrorCode = 1;
+                        convertOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(73850));
                     }
                     else
                     {
                         convertOperationResult.SetResult(false);
-                        convertOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_73918));
+                        convertOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(73918));
                     }
                 }
 
                 if (!result)
                 {
                     convertOperationResult.SetResult(false);
-                    convertOperationResult.AddInformation(string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_73986), outputPath));
-                    convertOperationResult.AddError(string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74070), outputPath));
+                    convertOperationResult.AddInformation(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(73986), outputPath));
+                    convertOperationResult.AddError(string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74070), outputPath));
                 }
             }
             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace Navigator.Common
         {
             OperationResult fileOperationResult = new OperationResult(true);
 
-            fileOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74154));
+            fileOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74154));
 
             string containerName = string.Empty;
             string tmpContainerName = string.Empty;
@@ -107,7 +107,7 @@ namespace Navigator.Common
             // One timestamp is taken per call, so all containers from this call share it; iCount
             // is what tells apart names from separate calls.
             DateTime TT = DateTime.Now;
-            string datetime = TT.ToString(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74222));
+            string datetime = TT.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74222));
 
             try
             {
@@ -115,12 +115,12 @@ namespace Navigator.Common
 
                 try
                 {
-                    dicFileSplitData = Convertor.STPFileSpilting(Convertor.GetHeader(dataPath), dataPath);
+                    dicFileSplitData = Convertor.STPFileSpilting(GenericFunctions.ReadFileData(dataPath), dataPath);
                 }
                 catch (Exception)
                 {
                     fileOperationResult.SetResult(false);
-                    fileOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74246));
+                    fileOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74246));
                 }
 
                 // An empty dictionary covers both a split that threw above and a file with no
@@ -128,7 +128,7 @@ namespace Navigator.Common
                 if (dicFileSplitData.Count <= 0)
                 {
                     fileOperationResult.SetResult(false);
-                    fileOperationResult.AddInformation(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74446));
+                    fileOperationResult.AddInformation(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74446));
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Navigator.Common
 
                             string msgHeader = Path.GetExtension(dataPath);
 
-                            if (!msgType.Equals(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74520)))
+                            if (!msgType.Equals(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74520)))
                             {
                                 string[] msgArray = msgType.Split(',');
 
@@ -180,18 +180,18 @@ namespace Navigator.Common
                                 // are caught by the outer handler.
                                 containerName = msgArray[2].ToString();
 
-                                tmpContainerName = string.Concat(outputPath, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74550), datetime, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74556), containerName, msgType.Trim(), Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74562), iCount, msgHeader);
+                                tmpContainerName = string.Concat(outputPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74550), datetime, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74556), containerName, msgType.Trim(), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74562), iCount, msgHeader);
                             }
                             else
                             {
                                 // The special-key branch reuses containerName from the last named
                                 // type, so it is empty if this type is handled first.
-                                tmpContainerName = string.Concat(outputPath, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74568), datetime, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74574), containerName, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74580), msgType);
+                                tmpContainerName = string.Concat(outputPath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74568), datetime, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74574), containerName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74580), msgType);
                             }
 
                             try
                             {
-                                Convertor.STPCreateFile(tmpContainerName, freezeStr, msgType);
+                                GenericFunctions.STPFileWrite(tmpContainerName, freezeStr, msgType);
                             }
                             catch (Exception ex)
                             {
@@ -232,17 +232,17 @@ namespace Navigator.Common
 
             try
             {
-                strCSVFileName = string.Concat(Path.GetDirectoryName(strFilePath), Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74586), Path.GetFileNameWithoutExtension(strFilePath), Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74592));
+                strCSVFileName = string.Concat(Path.GetDirectoryName(strFilePath), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74586), Path.GetFileNameWithoutExtension(strFilePath), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74592));
 
                 // The first comparison checks the extension exactly and the second in lower case,
                 // so mixed-case extensions are still matched.
-                if (extension.Equals(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74604)) || extension.ToLower().Equals(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74616)))
+                if (extension.Equals(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74604)) || extension.ToLower().Equals(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74616)))
                 {
-                    headerStr = string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74628), strFilePath, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74722));
+                    headerStr = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74628), strFilePath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74722));
                 }
-                else if (extension.Equals(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74820)) || extension.ToLower().Equals(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74834)))
+                else if (extension.Equals(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74820)) || extension.ToLower().Equals(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74834)))
                 {
-                    headerStr = string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74848), strFilePath, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_74944));
+                    headerStr = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74848), strFilePath, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(74944));
                 }
 
                 // If neither extension matches, headerStr stays empty and opening the connection
@@ -257,7 +257,7 @@ namespace Navigator.Common
                 cmd.Connection = conn;
 
                 OleDbDataAdapter xlsAdapter = new OleDbDataAdapter(cmd);
-                DataTable xslData = new DataTable(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_75044));
+                DataTable xslData = new DataTable(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(75044));
 
                 conn.Open();
                 DataTable dbSchema = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
@@ -266,7 +266,7 @@ namespace Navigator.Common
                 // schema table has no rows throws here.
                 string firstSheetName = dbSchema.Rows[0]["TABLE_NAME"].ToString();
 
-                cmd.CommandText = string.Concat(Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_75080), firstSheetName, Localization.TranslationManager.Instance.Translate(Localization.ResourceBundles.Messages.ID_ERR_75114));
+                cmd.CommandText = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(75080), firstSheetName, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(75114));
                 xlsAdapter.SelectCommand = cmd;
                 xlsAdapter.Fill(xslData);
 
@@ -279,7 +279,7 @@ namespace Navigator.Common
                 {
                     // A false return from Write fails the result without adding a message, unlike
                     // the exception path below.
-                    if (!Write(xslData, strCSVFileName))
+                    if (!GenericFunctions.WriteDataTabletoCSV(xslData, strCSVFileName))
                         operationResult.SetResult(false);
                 }
                 catch (Exception csvEx)

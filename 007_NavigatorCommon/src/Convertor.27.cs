@@ -151,7 +151,7 @@ namespace Navigator.Common
               // and second date, or gender and format.
               temp_cnt2++;
               tempMonth = string.Concat("<gender error prefix>", (i + 1).ToString(), "<gender error suffix>", excelConnection.DataSource.Trim());
-              Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+              System.Diagnostics.Trace.WriteLine(tempMonth);
             }
 
             // The configured format and the current culture's short date pattern must both match
@@ -169,7 +169,7 @@ namespace Navigator.Common
               {
                 temp_cnt2++;
                 tempMonth = string.Concat("<first date error prefix>", (i + 1).ToString(), "<first date error suffix>", excelConnection.DataSource.Trim());
-                Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+                System.Diagnostics.Trace.WriteLine(tempMonth);
               }
 
               if (Convert.ToString(dataTable.Rows[i][7]).Contains("<date separator>"))
@@ -180,7 +180,7 @@ namespace Navigator.Common
               {
                 temp_cnt2++;
                 tempMonth = string.Concat("<second date error prefix>", (i + 1).ToString(), "<second date error suffix>", excelConnection.DataSource.Trim());
-                Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+                System.Diagnostics.Trace.WriteLine(tempMonth);
               }
             }
             else if (StringUtility.Equals(StringUtility.ToUpper(oTRAge), "<configured date format 2>") && StringUtility.Equals(StringUtility.ToUpper(datePattern), "<culture date pattern 2>"))
@@ -193,7 +193,7 @@ namespace Navigator.Common
               {
                 temp_cnt2++;
                 tempMonth = string.Concat("<first date error prefix>", (i + 1).ToString(), "<first date error suffix>", excelConnection.DataSource.Trim());
-                Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+                System.Diagnostics.Trace.WriteLine(tempMonth);
               }
 
               if (Convert.ToString(dataTable.Rows[i][7]).Contains("<date separator>"))
@@ -204,14 +204,14 @@ namespace Navigator.Common
               {
                 temp_cnt2++;
                 tempMonth = string.Concat("<second date error prefix>", (i + 1).ToString(), "<second date error suffix>", excelConnection.DataSource.Trim());
-                Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+                System.Diagnostics.Trace.WriteLine(tempMonth);
               }
             }
             else
             {
               temp_cnt2++;
               tempMonth = string.Concat("<date format error prefix>", (i + 1).ToString(), "<date format error suffix>", excelConnection.DataSource.Trim());
-              Framework.Log.LogHelper.LogToSystemChannel(tempMonth);
+              System.Diagnostics.Trace.WriteLine(tempMonth);
             }
           }
 
@@ -228,7 +228,7 @@ namespace Navigator.Common
         {
           excelHeaderResult.Success = false;
           excelHeaderResult.Message = ex.Message;
-          excelHeaderResult.UserMessage = ex.Message;
+          excelHeaderResult.ErrorMsg = ex.Message;
           return excelHeaderResult;
         }
 
@@ -257,7 +257,7 @@ namespace Navigator.Common
 
         try
         {
-          ToDataTable(dataTable, outputfilename);
+          GenericFunctions.WriteDataTabletoCSV(dataTable, outputfilename);
         }
         catch (Exception ex)
         {
@@ -269,7 +269,7 @@ namespace Navigator.Common
       {
         excelHeaderResult.Success = false;
         excelHeaderResult.Message = except.Message;
-        excelHeaderResult.UserMessage = except.Message;
+        excelHeaderResult.ErrorMsg = except.Message;
         return excelHeaderResult;
       }
       return excelHeaderResult;

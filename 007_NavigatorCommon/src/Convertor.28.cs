@@ -22,7 +22,7 @@ namespace Navigator.Common
         {
             string path = Convert.ToString(Configuration.Instance.ConversionLog);
             string[] strDirPath = new string[6];
-            strDirPath[0] = Configuration.Instance.LogFilePath;
+            strDirPath[0] = Configuration.Instance.ErrorLogFolder;
             strDirPath[1] = OMSNavConstants.ADDTAG_SLASH_SEPERATOR;
             strDirPath[2] = path.Trim();
             strDirPath[3] = OMSNavConstants.ADDTAG_SLASH_SEPERATOR;
@@ -55,7 +55,7 @@ namespace Navigator.Common
             }
             string finalMessage = string.Empty;
             finalMessage = logTimeText + " --> " + message + "\r\n";
-            AppendLogFile(fullPath, finalMessage);
+            GenericFunctions.WriteDealXLStoCSVLogFile(fullPath, finalMessage);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Navigator.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IOperationResult ConsolidateMultipleFilesIntoSingleFile(string[] dataPath, string outputPath)
         {
-            IOperationResult objOperationResult = new OperationResult(true);
+            OperationResult objOperationResult = new OperationResult(true);
             string finalData = string.Empty;
             try
             {
@@ -79,9 +79,9 @@ namespace Navigator.Common
                     }
                     catch (Exception ea)
                     {
-                        objOperationResult.OperationStatus = false;
-                        objOperationResult.ListOfErrors.Add(ea.Message);
-                        objOperationResult.ListOfErrorsDetail.Add(ea.Message);
+                        objOperationResult.Success = false;
+                        objOperationResult.AddInformation(ea.Message);
+                        objOperationResult.AddError(ea.Message);
                     }
                 }
                 // The length passed is that of finalData alone, not including the scheme code that
@@ -92,16 +92,16 @@ namespace Navigator.Common
                 // false.
                 if (!iswrote)
                 {
-                    objOperationResult.OperationStatus = false;
-                    objOperationResult.ListOfErrors.Add(CommonConstants.NAVIGATOR_PATH + outputPath);
-                    objOperationResult.ListOfErrorsDetail.Add(CommonConstants.NAVIGATOR_PATH + outputPath);
+                    objOperationResult.Success = false;
+                    objOperationResult.AddInformation(CommonConstants.NAVIGATOR_PATH + outputPath);
+                    objOperationResult.AddError(CommonConstants.NAVIGATOR_PATH + outputPath);
                 }
             }
             catch (Exception ex)
             {
-                objOperationResult.OperationStatus = false;
-                objOperationResult.ListOfErrors.Add(ex.Message);
-                objOperationResult.ListOfErrorsDetail.Add(ex.Message);
+                objOperationResult.Success = false;
+                objOperationResult.AddInformation(ex.Message);
+                objOperationResult.AddError(ex.Message);
             }
          return objOperationResult;
         }
@@ -367,7 +367,7 @@ namespace Navigator.Common
                             throw ex;
                         }
                         oFinalData.ReceiverInfo = (OMSSebiRegNo)ReceiverSebiRegNo;
-                        oFinalData.FileContent = tradingMessageString + Environment.NewLine + OMS.Constants.OMSConstants.OMS_END_FILE;
+                        oFinalData.FileContent = tradingMessageString + Environment.NewLine + STPConstants.ADDTAG_END_FILE;
 
                         // The STP suffix keeps these keys apart from the keys SpilFiles produces
                         // for the same header fields.

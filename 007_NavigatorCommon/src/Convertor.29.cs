@@ -106,7 +106,7 @@ namespace Navigator.Common
         {
             // Direction is chosen by mode, not by this method's name. The value is passed
             // unchanged to Cryptic.
-            return global::Common.Cryption.Cryptic((string)strValue, mode);
+            return global::Common.AESEncryptDecrypt.Cryptic((string)strValue, mode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -742,7 +742,7 @@ namespace Navigator.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCSV59854XHash(object hash)
         {
-            return ((CSV59854xHash)hash).CSV59854XHash;
+            return ((CSV59854xHash)hash).CSV59854xHashTable;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using CitrusUtils;
 using Common;
-using Navigator.DataTypes;
 
 
 

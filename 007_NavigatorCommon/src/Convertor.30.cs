@@ -11,17 +11,17 @@ namespace Navigator.Common
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void ApplyRecord54x(Convertor.CsvRecord54x record, int index, object value, bool flag, int count)
 		{
-			WA6VI3QEs6(record, index, value, flag, count);
+			AppendRecordLine(record, value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static Convertor.CsvRecord598 ReadRecord598(object source)
 		{
-			return n9ZVSqpMju(source);
+			return (Convertor.CsvRecord598)FillRecord(new Convertor.CsvRecord598(), source);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void ApplyRecord598(Convertor.CsvRecord598 record, int index, object value, bool flag)
 		{
-			AFvVq6EYZA(record, index, value, flag);
+			AppendRecordLine(record, value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetMapinCode(object exchange)
@@ -31,12 +31,12 @@ namespace Navigator.Common
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object ConvertValueA(object value)
 		{
-			return SbmVv7OG8l(value);
+			return CleanField(value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object ConvertValueB(object value)
 		{
-			return dqZVOIkGyE(value);
+			return CleanField(value);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object ReplaceChar(object text, char oldChar, char newChar)

@@ -11,10 +11,10 @@ namespace Navigator.Common
         /// found by their enumColCSV54x value, so the file's column order must match that enum. A
         /// row shorter than the highest index used throws, and a null cell throws on ToString.
         /// </summary>
-        private static Convertor.CsvTradeRecord ParseCsvRow(object row)
+        private static Convertor.CsvRecord54x ParseCsvRow(object row)
         {
             object[] values = (object[])row;
-            Convertor.CsvTradeRecord record = new Convertor.CsvTradeRecord();
+            Convertor.CsvRecord54x record = new Convertor.CsvRecord54x();
             // Each value is trimmed before CleanField sees it, so CleanField never gets leading or
             // trailing whitespace from the file.
             record.Status = CleanField(values[(int)Convertor.enumColCSV54x.Status].ToString().Trim());

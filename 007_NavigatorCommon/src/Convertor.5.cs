@@ -31,43 +31,43 @@ namespace Navigator.Common
             if (messageType == "" && (!Configuration.Instance.AllowBlankMessageType || !isNKill))
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45312), StringTable.Get(45318), incr, StringTable.Get(45342));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45312), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45318), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45342));
             }
             else if (!validMessageTypes.Contains(messageType) && messageType != "")
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45392), StringTable.Get(45398), incr, StringTable.Get(45422));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45392), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45398), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45422));
             }
             else if (dipDisNo == "" && (!Configuration.Instance.AllowBlankDIPDISNo || !isNKill))
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45538), StringTable.Get(45544), incr, StringTable.Get(45568));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45538), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45544), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45568));
             }
             else if (dipDisNo == "")
             {
                 string dipDisMessage = string.Empty;
                 bool dipDisFailed;
-                SaveDIPDIS(out dipDisMessage, false, (string)Configuration.Instance.DIPDISFormat, Configuration.Instance.DIPDISStart, out dipDisFailed);
+                SaveDIPDIS(ref dipDisMessage, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, out dipDisFailed);
                 if (dipDisFailed)
                 {
                     result = true;
-                    value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45612), StringTable.Get(45618), incr, StringTable.Get(45642));
+                    value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45612), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45618), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45642));
                 }
             }
-            else if (buySell == StringTable.Get(45796) && (messageType == StringTable.Get(45802) || messageType == StringTable.Get(45812)))
+            else if (buySell == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45796) && (messageType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45802) || messageType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45812)))
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45822), StringTable.Get(45828), incr, StringTable.Get(45852));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45822), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45828), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45852));
             }
-            else if (buySell == StringTable.Get(45932) && (messageType == StringTable.Get(45938) || messageType == StringTable.Get(45948)))
+            else if (buySell == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45932) && (messageType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45938) || messageType == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45948)))
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(45958), StringTable.Get(45964), incr, StringTable.Get(45988));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45958), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45964), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(45988));
             }
             else if (Convert.ToString(row[(int)enumColCSV.BrokerSebiNo]) == "" && Convert.ToString(row[(int)enumColCSV.CustMapInId]) == "")
             {
                 result = true;
-                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : StringTable.Get(46068), StringTable.Get(46074), incr, StringTable.Get(46098));
+                value = string.Concat(value, string.IsNullOrEmpty(value) ? "" : ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(46068), ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(46074), incr, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(46098));
             }
 
             if (result)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Navigator.Common
 {
-    public class Convertor
+    public partial class Convertor
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetAllRejectionCodes()

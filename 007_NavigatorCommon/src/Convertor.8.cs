@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Navigator.DataLayer.DataEntities;
 using Common;
 
 namespace Navigator.Common
@@ -57,7 +56,7 @@ namespace Navigator.Common
                         bool isValidHeader = true;
                         for (int col = 0; col < HeaderColumnIds.Length; col++)
                         {
-                            if (((string)GetValidValue(singleRecordArr[col])).Trim() != Global.Instance.GetString(HeaderColumnIds[col]))
+                            if (((string)GetValidValue(singleRecordArr[col])).Trim() != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(HeaderColumnIds[col]))
                             {
                                 isValidHeader = false;
                                 break;
@@ -67,7 +66,7 @@ namespace Navigator.Common
                         if (isValidHeader) continue;
 
                         result.Result = false;
-                        result.ErrorMessage = Global.Instance.GetString(49526);
+                        result.ErrorMessage = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(49526);
                         // On a bad header every record, header included, is echoed into
                         // errorMessages so the user gets the whole file back.
                         for (int i = 0; i < records.Length; i++)
@@ -81,14 +80,14 @@ namespace Navigator.Common
 
                     // Records with this status are skipped before sender checks, so they do not
                     // count as invalid senders.
-                    if (status == Global.Instance.GetString(48066)) continue;
+                    if (status == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48066)) continue;
 
                     #region Sender validation
                     // An empty sender number is reported separately from an unregistered one; both
                     // add to invalidSenderCount and skip the record.
                     if (fhSEBINo == "")
                     {
-                        string message = string.Concat(Global.Instance.GetString(48588), inx, Global.Instance.GetString(48618));
+                        string message = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48588), inx, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48618));
                         StringBuilder builder = new StringBuilder();
                         builder.Append(result.ErrorMessage);
                         builder.AppendLine();
@@ -103,7 +102,7 @@ namespace Navigator.Common
                     // field checks run.
                     if (!LicenseConstants.Instance.SenderInfo.Contains(fhSEBINo))
                     {
-                        string message = string.Concat(Global.Instance.GetString(48514), inx, Global.Instance.GetString(48538));
+                        string message = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48514), inx, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48538));
                         StringBuilder builder = new StringBuilder();
                         builder.Append(result.ErrorMessage);
                         builder.AppendLine();
@@ -121,9 +120,9 @@ namespace Navigator.Common
                     recordIndex = inx;
 
                     #region Field and scheme validation
-                    if (status == Global.Instance.GetString(48082) || status == Global.Instance.GetString(48116))
+                    if (status == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48082) || status == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48116))
                     {
-                        if (HasInvalidFields(singleRecordArr, recordIndex, bypassValidation, ref result, out validateScheme))
+                        if (CheckColumns(singleRecordArr, recordIndex, bypassValidation, ref result, out validateScheme))
                         {
                             isOtherFieldsValid = false;
                             errorMessages.Append(records[inx].ToString());
@@ -134,14 +133,14 @@ namespace Navigator.Common
                             isOtherFieldsValid = true;
                         }
 
-                        if (acceptReject == Global.Instance.GetString(48144))
+                        if (acceptReject == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48144))
                         {
                             // validateScheme comes out of HasInvalidFields, and it is declared
                             // outside the loop, so a record that skips that call keeps the
                             // previous record's value.
                             if (validateScheme)
                             {
-                                if (HasInvalidScheme(singleRecordArr, recordIndex, bypassValidation, ref result))
+                                if (ValidateAndEvaluateCSV(singleRecordArr, recordIndex, bypassValidation, ref result))
                                 {
                                     isSchemeValid = false;
                                     if (isOtherFieldsValid == true)
@@ -158,7 +157,7 @@ namespace Navigator.Common
                                 }
                             }
                         }
-                        else if (acceptReject == Global.Instance.GetString(48150))
+                        else if (acceptReject == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48150))
                         {
                             isSchemeValid = false;
                         }
@@ -170,12 +169,12 @@ namespace Navigator.Common
                             isSchemeValid = false;
                         }
                     }
-                    else if (status == Global.Instance.GetString(48156) || status == Global.Instance.GetString(48190))
+                    else if (status == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48156) || status == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48190))
                     {
                         // For these statuses only the scheme is checked; the record can still be
                         // added through the scheme-only branch.
                         isOtherFieldsValid = false;
-                        if (HasInvalidScheme(singleRecordArr, recordIndex, bypassValidation, ref result))
+                        if (ValidateAndEvaluateCSV(singleRecordArr, recordIndex, bypassValidation, ref result))
                         {
                             isSchemeValid = false;
                             errorMessages.Append(records[inx].ToString());
@@ -190,7 +189,7 @@ namespace Navigator.Common
                     {
                         // An unknown status leaves both flags false, so after the error is logged
                         // the record is not added.
-                        string message = string.Concat(Global.Instance.GetString(48218), inx, Global.Instance.GetString(48242));
+                        string message = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48218), inx, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48242));
                         StringBuilder builder = new StringBuilder();
                         builder.Append(result.ErrorMessage);
                         builder.AppendLine();
@@ -212,19 +211,19 @@ namespace Navigator.Common
                         {
                             fileName = string.Concat(new string[]
                             {
-                                Global.Instance.GetString(48320), fhSEBINo,
-                                Global.Instance.GetString(48338), brokerSEBINo,
-                                Global.Instance.GetString(48344), scheme,
-                                Global.Instance.GetString(48350), DateTime.Now.ToString(Global.Instance.GetString(48356))
+                                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48320), fhSEBINo,
+                                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48338), brokerSEBINo,
+                                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48344), scheme,
+                                ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48350), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48356))
                             });
                         }
                         else
                         {
-                            fileName = string.Concat(Global.Instance.GetString(48282), DateTime.Now.ToString(Global.Instance.GetString(48300)));
+                            fileName = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48282), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48300)));
                         }
                         // Removes the given text from the whole name, including the part built
                         // from the timestamp.
-                        fileName = fileName.Replace(Global.Instance.GetString(48376), "");
+                        fileName = fileName.Replace(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48376), "");
 
                         // HasValue is always true here because the flag starts false; a scheme
                         // failure only clears Result and still adds the row.
@@ -236,18 +235,18 @@ namespace Navigator.Common
                                 {
                                     replyFileName = string.Concat(new string[]
                                     {
-                                        Global.Instance.GetString(48418), messageType,
-                                        Global.Instance.GetString(48428), fhSEBINo,
-                                        Global.Instance.GetString(48434), custSEBINo,
-                                        Global.Instance.GetString(48440), scheme,
-                                        Global.Instance.GetString(48446), DateTime.Now.ToString(Global.Instance.GetString(48452))
+                                        ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48418), messageType,
+                                        ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48428), fhSEBINo,
+                                        ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48434), custSEBINo,
+                                        ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48440), scheme,
+                                        ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48446), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48452))
                                     });
                                 }
                                 else
                                 {
-                                    replyFileName = string.Concat(Global.Instance.GetString(48382), messageType, Global.Instance.GetString(48392), DateTime.Now.ToString(Global.Instance.GetString(48398)));
+                                    replyFileName = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48382), messageType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48392), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48398)));
                                 }
-                                replyFileName = replyFileName.Replace(Global.Instance.GetString(48472), "");
+                                replyFileName = replyFileName.Replace(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48472), "");
                             }
                             else
                             {
@@ -268,7 +267,7 @@ namespace Navigator.Common
                     }
                     else if (isSchemeValid.Value)
                     {
-                        replyFileName = string.Concat(Global.Instance.GetString(48478), messageType, Global.Instance.GetString(48488), DateTime.Now.ToString(Global.Instance.GetString(48494)));
+                        replyFileName = string.Concat(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48478), messageType, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48488), DateTime.Now.ToString(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48494)));
 
                         CsvIsoDS.CsvIsoRow isoDSRow = (CsvIsoDS.CsvIsoRow)csvIsoDS.CsvIso.NewRow();
                         isoDSRow.ItemArray = (object[])records[inx];
@@ -289,7 +288,7 @@ namespace Navigator.Common
             catch (Exception)
             {
                 result.Result = false;
-                result.ErrorMessage = Global.Instance.GetString(49594);
+                result.ErrorMessage = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(49594);
             }
 
             // Trim() here assumes ErrorMessage is not null; a null message at this point throws
@@ -297,7 +296,7 @@ namespace Navigator.Common
             if (csvIsoDS.CsvIso.Rows.Count == 0 && result.ErrorMessage.Trim() == "")
             {
                 result.Result = false;
-                result.ErrorMessage = Global.Instance.GetString(49656);
+                result.ErrorMessage = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(49656);
             }
             // Counts every non-header record as a sender failure: with N records including the
             // header, all N-1 data rows failed the sender check. Example: 5 records, 4 invalid
@@ -306,7 +305,7 @@ namespace Navigator.Common
             if (csvIsoDS.CsvIso.Rows.Count == 0 && invalidSenderCount == records.Length - 1 && !bypassValidation)
             {
                 result.Result = false;
-                result.ErrorMessage = result.ErrorMessage + Global.Instance.GetString(49718);
+                result.ErrorMessage = result.ErrorMessage + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(49718);
             }
             // Result is finally decided by whether any row was added, overriding every earlier
             // false set inside the loop.

@@ -1,7 +1,4 @@
 using global::Common;
-using Navigator.Common.DataTypes;
-using Navigator.Common.DataTypes.ClientProfile;
-using Navigator.Common.Interfaces;
 using System;
 using System.Text;
 
@@ -60,7 +57,7 @@ namespace Navigator.Common
                         }
                         if (!headerValid)
                         {
-                            oResult.success = false;
+                            oResult.Success = false;
                             oResult.comment = "The input file header is not in the expected format";
                             // With a bad header, every input line, the header included, goes to
                             // the error log, and no records are returned.
@@ -105,7 +102,7 @@ namespace Navigator.Common
                     // sends the line to the error log.
                     if (status == "A" || status == "P")
                     {
-                        if (HasInvalidColumns(memData, rowIndex, ref oResult))
+                        if (CheckColumns598(memData, rowIndex, ref oResult))
                         {
                             bIsValid = false;
                             sb.Append(((object[])memDataData)[cnt].ToString());
@@ -181,7 +178,7 @@ namespace Navigator.Common
             }
             // Success depends only on whether at least one line was accepted. This overrides any
             // earlier value.
-            oResult.success = ds.CsvIso.Rows.Count > 0;
+            oResult.Success = ds.CsvIso.Rows.Count > 0;
             return ds;
         }
     }

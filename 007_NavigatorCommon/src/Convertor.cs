@@ -37,12 +37,12 @@ namespace Navigator.Common
 
                     // The second identifying value depends on the receiver: column 15 for SWIFT,
                     // column 1 for HOST.
-                    if (Configuration.Instance.ReceiverType == RECIEVERTYPE.SWIFT)
+                    if (Configuration.Instance.RecieverType == RECIEVERTYPE.SWIFT)
                     {
                         outputXml.Append("" + (String)messageType + "" + SwiftMsg[0].ToString() +
                             "" + SwiftMsg[15].ToString() + "");
                     }
-                    else if (Configuration.Instance.ReceiverType == RECIEVERTYPE.HOST)
+                    else if (Configuration.Instance.RecieverType == RECIEVERTYPE.HOST)
                     {
                         outputXml.Append("" + (String)messageType + "" + SwiftMsg[0].ToString() +
                             "" + SwiftMsg[1].ToString() + "");
@@ -80,7 +80,7 @@ namespace Navigator.Common
                 // Start from the last other party tag
                 for (int index = 0; index < MessageTags.Count; index++)
                 {
-                    if (MessageTags[index].Key.Equals(STPConstants.STR_OTHRPRTY))
+                    if (MessageTags[index].Qualifier.Equals(STPConstants.STR_OTHRPRTY))
                         startIndex = index;
                 }
             }
@@ -105,7 +105,7 @@ namespace Navigator.Common
                     // this child key, so a child may sit before or after its parent.
                     for (int j = 0; ChildTag == null; j++)
                     {
-                        if (MessageTags[j].Key.Equals(TagCheck.ChildQ[childIndex]))
+                        if (MessageTags[j].Qualifier.Equals(TagCheck.ChildQ[childIndex]))
                             ChildTag = MessageTags[j];
                     }
 
@@ -116,9 +116,9 @@ namespace Navigator.Common
                             // An index equal to the record length is skipped. A parse failure or
                             // out-of-range index is swallowed by the catch and leaves
                             // allChildsEmpty unchanged.
-                            if (SwiftMsg.Length != Int32.Parse(ChildTag.CSVColumnIndex[k]))
+                            if (SwiftMsg.Length != ChildTag.CSVColumnIndex[k])
                             {
-                                if ((String)SwiftMsg[Int32.Parse(ChildTag.CSVColumnIndex[k])] != String.Empty)
+                                if ((String)SwiftMsg[ChildTag.CSVColumnIndex[k]] != String.Empty)
                                     allChildsEmpty = false;
                             }
                         }
@@ -134,48 +134,48 @@ namespace Navigator.Common
                 if (allChildsEmpty)
                     continue;
 
-                if (TagCheck.Type == TagType.ContentOptional || TagCheck.Type == TagType.Content ||
-                    TagCheck.Type == TagType.Mandatory || TagCheck.Type == TagType.Static)
+                if (TagCheck.TagType == TagType.ContentOptional || TagCheck.TagType == TagType.Content ||
+                    TagCheck.TagType == TagType.Mandatory || TagCheck.TagType == TagType.Static)
                 {
-                    String value = TagCheck.OpenTag;
+                    String value = TagCheck.Qualifier;
 
                     bool isEmpty = true;
                     for (int col = 0; col < TagCheck.CSVColumnIndex.Count; col++)
                     {
-                        if (TagCheck.Type == TagType.ContentOptional)
+                        if (TagCheck.TagType == TagType.ContentOptional)
                         {
                             // A ContentOptional tag counts as filled when the record merely has
                             // that column, whatever its text. Content, Mandatory and Static tags
                             // need a non-empty value.
-                            if (SwiftMsg.Length > Int32.Parse(TagCheck.CSVColumnIndex[col]))
+                            if (SwiftMsg.Length > TagCheck.CSVColumnIndex[col])
                             {
                                 isEmpty = false;
                                 break;
                             }
                         }
-                        else if ((String)SwiftMsg[Int32.Parse(TagCheck.CSVColumnIndex[col])] != String.Empty)
+                        else if ((String)SwiftMsg[TagCheck.CSVColumnIndex[col]] != String.Empty)
                         {
                             isEmpty = false;
                             break;
                         }
                     }
 
-                    if (isEmpty && TagCheck.Type == TagType.ContentOptional)
+                    if (isEmpty && TagCheck.TagType == TagType.ContentOptional)
                         continue;
 
-                    value = value + generateXmlNodes(TagCheck, SwiftMsg);
+                    value = value + TagCheck.GetValue(Array.ConvertAll(SwiftMsg, Convert.ToString));
 
                     // A fragment that contains this marker without one of the two expected endings
                     // is discarded entirely, keeping only the line break.
                     if (value.Contains("") && !value.EndsWith("") && !value.EndsWith(""))
                         value = "";
 
-                    bool isContent = TagCheck.Type == TagType.Content || TagCheck.Type == TagType.ContentOptional;
+                    bool isContent = TagCheck.TagType == TagType.Content || TagCheck.TagType == TagType.ContentOptional;
                     // Content tags are written only when something beyond the open tag remains
                     // after trimming. Non-content tags are always written.
                     if (isContent &&
-                        value.Replace(TagCheck.OpenTag, String.Empty).Trim() != String.Empty &&
-                        value.Replace(TagCheck.OpenTag, String.Empty).Trim() != "")
+                        value.Replace(TagCheck.Qualifier, String.Empty).Trim() != String.Empty &&
+                        value.Replace(TagCheck.Qualifier, String.Empty).Trim() != "")
                     {
                         // contentMatched stays true for the rest of the record. Later dependent
                         // Static tags then read column 0 instead of column 11.
@@ -195,40 +195,40 @@ namespace Navigator.Common
                     // Each processed tag ends its own line, even when nothing was appended for it.
                     outputXml.AppendLine(String.Empty);
                 }
-                else if (TagCheck.Type == TagType.OptionalDependingOnOther)
+                else if (TagCheck.TagType == TagType.OptionalDependingOnOther)
                 {
-                    String dependValue = SwiftMsg[TagCheck.ValueColumnIndex].ToString();
+                    String dependValue = SwiftMsg[TagCheck.ParentCSVColumn].ToString();
                     // Every value tag whose value equals the driving column is written, so several
                     // entries can appear for one tag. Value tags with a dependent tag are ignored
                     // here.
                     foreach (ValueTag VTag in TagCheck.ValueTag)
                     {
-                        if (VTag.HasDependentTag)
+                        if (VTag.IsNested)
                             continue;
 
-                        if (VTag.Value == dependValue && VTag.Type != TagType.Static)
+                        if (VTag.ParentValue == dependValue && VTag.TagType != TagType.Static)
                         {
                             // The field is written only when it is non-empty after the
                             // replacement, so a blank field adds no bare element.
                             if (SwiftMsg[VTag.CSVColumnIndex[0]].ToString().Replace("", "") != String.Empty)
-                                outputXml.Append(VTag.Tag + SwiftMsg[VTag.CSVColumnIndex[0]].ToString().Replace("", ""));
+                                outputXml.Append(VTag.Qualifier + SwiftMsg[VTag.CSVColumnIndex[0]].ToString().Replace("", ""));
                         }
-                        else if (VTag.Value == dependValue && VTag.Type == TagType.Static)
+                        else if (VTag.ParentValue == dependValue && VTag.TagType == TagType.Static)
                         {
-                            outputXml.Append(VTag.Tag);
+                            outputXml.Append(VTag.Qualifier);
                         }
                     }
                     outputXml.AppendLine(String.Empty);
                 }
-                else if (TagCheck.Type == TagType.ValueBased)
+                else if (TagCheck.TagType == TagType.ValueBased)
                 {
-                    String tagValue = SwiftMsg[TagCheck.ValueColumnIndex].ToString();
+                    String tagValue = SwiftMsg[TagCheck.ParentCSVColumn].ToString();
                     foreach (ValueTag VTag in TagCheck.ValueTag)
                     {
-                        if (!VTag.HasDependentTag)
+                        if (!VTag.IsNested)
                         {
                             String compareValue = tagValue;
-                            if (VTag.IndOn != String.Empty && VTag.IndOn == "")
+                            if (VTag.ValueType != String.Empty && VTag.ValueType == "")
                             {
                                 // compareValue holds the integer form of tagValue, for example
                                 // "05" becomes "5". The value-match checks below still use the raw
@@ -238,10 +238,10 @@ namespace Navigator.Common
                                     compareValue = parsedValue.ToString();
                             }
 
-                            if (VTag.Value == tagValue && VTag.Type != TagType.Static)
-                                outputXml.Append(VTag.Tag + SwiftMsg[VTag.CSVColumnIndex[0]].ToString().Replace("", ""));
-                            else if (VTag.Value == tagValue && VTag.Type == TagType.Static)
-                                outputXml.Append(VTag.Tag);
+                            if (VTag.ParentValue == tagValue && VTag.TagType != TagType.Static)
+                                outputXml.Append(VTag.Qualifier + SwiftMsg[VTag.CSVColumnIndex[0]].ToString().Replace("", ""));
+                            else if (VTag.ParentValue == tagValue && VTag.TagType == TagType.Static)
+                                outputXml.Append(VTag.Qualifier);
 
                             // For these values the scan moves on to the next value tag. Any other
                             // value appends a closing entry and ends the scan for this tag.
@@ -254,37 +254,37 @@ namespace Navigator.Common
 
                         // A value tag with a dependent tag is handled only when its value matches.
                         // Afterwards the scan always continues with the next value tag.
-                        if (VTag.Value == tagValue)
+                        if (VTag.ParentValue == tagValue)
                         {
-                            Tag DependentTag = VTag.DependentTag;
+                            Tag DependentTag = VTag.NestedTag;
                             foreach (ValueTag DepVTag in DependentTag.ValueTag)
                             {
-                                String depValue = DepVTag.Value;
-                                String msgValue = SwiftMsg[DependentTag.ValueColumnIndex].ToString();
+                                String depValue = DepVTag.ParentValue;
+                                String msgValue = SwiftMsg[DependentTag.ParentCSVColumn].ToString();
                                 // Both sides are normalised as integers when they parse, so "007"
                                 // and "7" compare equal. A side that does not parse is compared as
                                 // text.
-                                if (DepVTag.IndOn != String.Empty && DepVTag.IndOn == "")
+                                if (DepVTag.ValueType != String.Empty && DepVTag.ValueType == "")
                                 {
                                     int parsedDepValue = -1;
                                     int parsedMsgValue = -1;
-                                    if (int.TryParse(DepVTag.Value, out parsedDepValue))
+                                    if (int.TryParse(DepVTag.ParentValue, out parsedDepValue))
                                         depValue = parsedDepValue.ToString();
-                                    if (int.TryParse(SwiftMsg[DependentTag.ValueColumnIndex].ToString(), out parsedMsgValue))
+                                    if (int.TryParse(SwiftMsg[DependentTag.ParentCSVColumn].ToString(), out parsedMsgValue))
                                         msgValue = parsedMsgValue.ToString();
                                 }
 
-                                if (depValue == msgValue && DepVTag.Type != TagType.Static)
+                                if (depValue == msgValue && DepVTag.TagType != TagType.Static)
                                 {
                                     // The text comes from the first value tag's first column when
                                     // one is configured. Otherwise it comes from the dependent
                                     // tag's own value column.
                                     if (DependentTag.ValueTag.Count > 0 && DependentTag.ValueTag[0].CSVColumnIndex.Count > 0)
-                                        outputXml.Append(DepVTag.Tag + SwiftMsg[DependentTag.ValueTag[0].CSVColumnIndex[0]].ToString().Replace("", ""));
+                                        outputXml.Append(DepVTag.Qualifier + SwiftMsg[DependentTag.ValueTag[0].CSVColumnIndex[0]].ToString().Replace("", ""));
                                     else
-                                        outputXml.Append(DepVTag.Tag + SwiftMsg[DependentTag.ValueColumnIndex].ToString().Replace("", ""));
+                                        outputXml.Append(DepVTag.Qualifier + SwiftMsg[DependentTag.ParentCSVColumn].ToString().Replace("", ""));
                                 }
-                                else if (DepVTag.Type == TagType.Static)
+                                else if (DepVTag.TagType == TagType.Static)
                                 {
                                     // Four cases cross a value match with contentMatched. Each
                                     // appends at most one entry and stops scanning this dependent
@@ -292,12 +292,12 @@ namespace Navigator.Common
                                     bool isMatch = depValue == msgValue;
                                     if (isMatch && contentMatched)
                                     {
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[0].ToString());
                                             break;
                                         }
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[0].ToString());
                                             break;
@@ -305,12 +305,12 @@ namespace Navigator.Common
                                     }
                                     else if (isMatch)
                                     {
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[11].ToString());
                                             break;
                                         }
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[11].ToString());
                                             break;
@@ -318,12 +318,12 @@ namespace Navigator.Common
                                     }
                                     else if (contentMatched)
                                     {
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[0].ToString());
                                             break;
                                         }
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[0].ToString());
                                             break;
@@ -331,12 +331,12 @@ namespace Navigator.Common
                                     }
                                     else
                                     {
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[11].ToString());
                                             break;
                                         }
-                                        if (DepVTag.Tag.Contains(""))
+                                        if (DepVTag.Qualifier.Contains(""))
                                         {
                                             outputXml.Append("" + SwiftMsg[11].ToString());
                                             break;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Common;
 
-using NISE = Navigator.Common.ExceptionHandler;
 using DataTypes;
 
 
@@ -312,12 +311,12 @@ namespace Navigator.Common
 
                 xmlDoc.LoadXml(strDecryptedData);
 
-                LicenseConstants.Instance.EntityId = Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_ENTITYID, xmlDoc);
+                LicenseConstants.Instance.EntityId = Convert.ToInt32(Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_ENTITYID, xmlDoc));
 
                 // EntityType is only assigned when an entity id is present. With an empty id it
                 // keeps any value from an earlier call, and the checks below test that older
                 // value.
-                if (LicenseConstants.Instance.EntityId.ToUpper() != "")
+                if (LicenseConstants.Instance.EntityId.ToString().ToUpper() != "")
                   LicenseConstants.Instance.EntityType = (ENTITYTYPE)(Convert.ToInt32(Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_ENTITYTYPE, xmlDoc)));
 
                 // Convert.ToInt32 throws FormatException on an empty or non-numeric string, so a
@@ -370,9 +369,9 @@ namespace Navigator.Common
                     if (LicenseConstants.Instance.EntityType == ENTITYTYPE.BROKER)
                         LicenseConstants.Instance.Broker = (BrokerFunctionality)(Convert.ToInt32(Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_Broker_1, xmlDoc)));
 
-                    if (HelperFunctions.IsBroker() == true)
+                    if (LicenseConstants.Instance.EntityType == ENTITYTYPE.BROKER)
                     {
-                        Configuration.Instance.BrokerID = LicenseConstants.Instance.EntityId;
+                        Configuration.Instance.BrokerID = LicenseConstants.Instance.EntityId.ToString();
                     }
 
                     if (LicenseConstants.Instance.EntityType == ENTITYTYPE.FUNDHOUSE)
@@ -380,7 +379,7 @@ namespace Navigator.Common
 
                     // FundHouseid gets the entity id for every entity type, not only for fund
                     // houses.
-                    Configuration.Instance.FundHouseid = LicenseConstants.Instance.EntityId;
+                    Configuration.Instance.FundHouseid = LicenseConstants.Instance.EntityId.ToString();
 
                     // Convert.ToBoolean accepts only "True" or "False" in any case, with
                     // surrounding spaces allowed. "1", "yes" or an empty string throw

@@ -112,17 +112,17 @@ namespace Navigator.Common{
             // Both configuration sets are plain static fields with no locking, so every caller and
             // thread shares one DataSet instance.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return dlJATYaMw; }
+            get { return m_ConfigDataSet; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { dlJATYaMw = value; }
+            set { m_ConfigDataSet = value; }
         }
 
         public static DataSet ServiceConfiguration
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return ewgMFwqWN; }
+            get { return m_XmlDataSet; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { ewgMFwqWN = value; }
+            set { m_XmlDataSet = value; }
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using DataTypes;
 using System.Data;
 using System.Windows.Forms;
-using Navigator.Common.ErrorHandling;
 
 
 namespace Navigator.Common

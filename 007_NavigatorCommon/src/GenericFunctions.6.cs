@@ -1,6 +1,5 @@
 using Common;
 using DataTypes;
-using Interfaces.Logging;
 using System;
 using System.Data;
 using System.IO;
@@ -12,13 +11,11 @@ using System.Security.Cryptography;
 using System.ServiceProcess;
 using System.Timers;
 using System.Windows.Forms;
-using DataTypes.AzureAd.Entra;
 
 using CAPICOM;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Runtime.CompilerServices;
-using Extensions;
 
 namespace Navigator.Common
 {

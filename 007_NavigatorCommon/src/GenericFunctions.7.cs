@@ -90,8 +90,8 @@ namespace Navigator.Common
                     reader.Close();
                     xmlDoc = new XmlDocument();
                     xmlDoc.InnerXml = str;
-                    GetElementValueByNode("Listener/ConsolidationTime", xmlDoc).InnerXml = Configuration.Instance.ConsolidationTime;
-                    GetElementValueByNode("InactivePeriodOnWarnings", xmlDoc).InnerXml = Configuration.Instance.InactivePeriodOnWarnings;
+                    xmlDoc.SelectSingleNode("//Listener/ConsolidationTime").InnerXml = Configuration.Instance.ConsolidationTime;
+                    xmlDoc.SelectSingleNode("//InactivePeriodOnWarnings").InnerXml = Configuration.Instance.InactivePeriodOnWarnings;
                     EncryptedXMLWriter writer = new EncryptedXMLWriter(ApplicationPath + @"\Settings\NavigatorConfig.xml");
                     writer.Write(xmlDoc);
                     writer.Close();

@@ -51,7 +51,7 @@ namespace Navigator.Common
         private const string MSG598 = "MSG598";
         private const string OTHRPRTY = "OTHRPRTY";
        
-        public static GenericFunctions Instance;
+        public static GenericFunctions Instance = new GenericFunctions();
 
         private static string m_ApplicationPath;
 
@@ -195,10 +195,10 @@ namespace Navigator.Common
             FileStream ojFileStream;
             string[] strLogFolderParts;
 
-            strDisplayTitle = Configuration.Instance.DisplayTitle;
+            strDisplayTitle = LicenseConstants.Instance.DisplayTitle;
 
             strLogFolderParts = new string[6];
-            strLogFolderParts[0] = Configuration.Instance.ApplicationPath;
+            strLogFolderParts[0] = ApplicationPath;
             strLogFolderParts[1] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(752);
             strLogFolderParts[2] = RemoveSpecialChar(strDisplayTitle).ToString();
             strLogFolderParts[3] = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(758);

@@ -203,5 +203,10 @@ namespace Navigator.Common {
                 this.messageTypes = value;
             }
         }
+
+        /// <summary>The text of the first element of that name (GenericFunctions.GetElementValueByNode).</summary>
+        public string getElementValueByNode(string node, XmlDocument xmlDoc) {
+            return GenericFunctions.GetElementValueByNode(node, xmlDoc);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Navigator.Common
     /// Holds the application-wide licence, session and proxy settings. Every property is a plain
     /// field wrapper, apart from the two date strings, which also parse into DateTime values.
     /// </summary>
-    public class LicenseConstants
+    public partial class LicenseConstants
     {
         /// <summary>
         /// One shared instance for the whole application. The constructor is private, but this

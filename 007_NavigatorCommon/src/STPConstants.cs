@@ -1,8 +1,6 @@
 #if NSE_SPECIFIC
 using System;
 
-using Navigator.DataTypes;
-
 using Microsoft.Win32;
 namespace Navigator.Common
 {
@@ -257,6 +255,13 @@ namespace Navigator.Common
         public const string TAG_DATA = "<Data>";
         public const string TAG_ENDDATA = "<EndData>";
 
+        // Message splitting (Convertor.SpilFiles): the types a header may name, the scheme-code
+        // tag, the tag closing each message and the key suffix of STP files.
+        public const string VALID_MESSAGE_TYPES = "IFN515|IFN598|IFN540|IFN541|IFN542|IFN543|IFN544|IFN545|IFN546|IFN547|IFN548";
+        public const string ADDTAG_SCHEMECDE = STR_ISO_TAG_97A;
+        public const string ADDTAG_END_FILE = STR_ISO_TAG_END_OF_BLOCK;
+        public const string STP_FILE_KEY_SUFFIX = "_STP";
+
         public const string STR_CONSOLIDATION_XLS_HEADER = "Sender Service Provider ,Receiver SEBI Reg No ,Sender Sebi No. ,Mapin No ,Contract Ref No/DIP-DIS No ,TradeDate ,Settlement Date ,TransactionType ,Mode of Settlement ,Instrument Name ,Quantity ,Exchange ,Settlement No ,Market Price ,Settlement Amt ,STT Amt ,Source File Name ,Target File Name ,Date";
 
         public static string STR_IFN515;
@@ -280,17 +285,17 @@ namespace Navigator.Common
 
         static STPConstants()
         {
-            STR_IFN515 = "0";
-            STR_IFN598 = "1";
-            STR_IFN540 = "2";
-            STR_IFN541 = "3";
-            STR_IFN542 = "4";
-            STR_IFN543 = "5";
-            STR_IFN544 = "6";
-            STR_IFN545 = "7";
-            STR_IFN546 = "8";
-            STR_IFN547 = "9";
-            STR_IFN548 = "10";
+            STR_IFN515 = "IFN515";
+            STR_IFN598 = "IFN598";
+            STR_IFN540 = "IFN540";
+            STR_IFN541 = "IFN541";
+            STR_IFN542 = "IFN542";
+            STR_IFN543 = "IFN543";
+            STR_IFN544 = "IFN544";
+            STR_IFN545 = "IFN545";
+            STR_IFN546 = "IFN546";
+            STR_IFN547 = "IFN547";
+            STR_IFN548 = "IFN548";
 
             STR_OTHRPRTY = "11";
 
@@ -391,7 +396,17 @@ namespace Navigator.Common
         {
             Exception = 0,
             Information = 1,
-            Partial = 2
+            Partial = 2,
+            // The names the forms use: one value for one kind of entry.
+            Error = Exception, ERROR = Exception, ERROR_LOG = Exception, Error_Messages = Exception,
+            INFO = Information, Info = Information, Normal = Information, Standard = Information, GENERIC = Information,
+            Warning = 3,
+            Service = 4,
+            Application = 5,
+            Status_Messages = 6,
+            Incoming = 7,
+            Success = Incoming,
+            Debug = 8
         }
 
         public enum enum515ColCSV

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Management;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using Navigator.Common.T4HELPER;
 
 namespace Navigator.Common
 {
