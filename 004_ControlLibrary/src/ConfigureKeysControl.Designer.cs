@@ -217,7 +217,6 @@ namespace ControlLibrary
 			this.Controls.Add(this.lblActions);
 			this.Controls.Add(this.trViewActions);
 			this.Name = "ConfigureKeysControl";
-			this.Load += new System.EventHandler(this.ConfigureKeysControl_Load);
 			this.Size = new System.Drawing.Size(317, 288);
 			this.Load += new System.EventHandler(this.ConfigureKeysControl_Load);
 			this.pnlShortCut.ResumeLayout(false);

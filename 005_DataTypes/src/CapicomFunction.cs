@@ -9,6 +9,12 @@ namespace DataTypes
         SelectCertificate,
         SignVerification,
         Signing,
-        OpenZip
+        OpenZip,
+        // frmMain's names for signing files and verifying signatures.
+        Sign = Signing,
+        Verifiy = SignVerification,
+        // frmSigning's names for its modes, and the callers' names for its certificate picker.
+        SelectCert = SelectCertificate, Select = SelectCertificate, SignCertificate = SelectCertificate, ALL = SelectCertificate,
+        File = Signing, Verify = SignVerification, IndividualZipContents = OpenZip
     }
 }

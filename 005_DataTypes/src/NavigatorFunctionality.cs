@@ -6,6 +6,8 @@ namespace DataTypes
     [Flags]
     public enum NavigatorFunctionality : short
     {
-        None = 0
+        None = 0,
+        // The digital-signature subscription: set, the certificate is not picked on the form.
+        STP_DIGITAL_SIGNATURE = 0x01
     }
 }

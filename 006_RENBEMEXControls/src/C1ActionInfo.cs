@@ -9,7 +9,9 @@ namespace RENBEMEX.Controls
         AlphaNumeric,
         Numeric,
         DateTime,
-        Object
+        Object,
+        // The names the forms use: a cell equal to the value, or starting with it.
+        And = Object, Equal = Object, Equals = Object, Like = AlphaNumeric
     }
     
     public enum ActionType
@@ -17,7 +19,9 @@ namespace RENBEMEX.Controls
         Row,
         Column,
         Cell,
-        Grid
+        Grid,
+        // The names the forms use: colour the whole row, or the one cell.
+        ColorChange = Row, ForeColor = Row, Color = Row, CELL = Cell
     }
     
     public enum ExpressionType
@@ -29,7 +33,9 @@ namespace RENBEMEX.Controls
         LessThanAndEqualTo,
         Between,
         Like,
-        Having
+        Having,
+        // The names the forms use for an equality test.
+        Condition = EqualTo, AND = EqualTo, Equality = EqualTo
     }
     
     /// <summary>

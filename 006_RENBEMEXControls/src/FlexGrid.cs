@@ -2475,10 +2475,10 @@ namespace RENBEMEX.Controls
         {
             if (m_AllTimeHiddenColumns != null)
             {
-                // True means the column is in the always-hidden list. A null list gives false.
-                return m_AllTimeHiddenColumns.Contains(ColName);
+                // A column in the always-hidden list is not offered in the profile.
+                return !m_AllTimeHiddenColumns.Contains(ColName);
             }
-            return false;
+            return true;
         }
 
 		public bool IsHiddenColumn(String ColumnName)

@@ -168,12 +168,11 @@ namespace Navigator.Common
                 {
                     array = new string[5];
                     array[0] = FilePath;
-                    // The directory part already ends in a separator, so "C:\x\abc.tif" becomes
-                    // "C:\x\\Files\abc_DWNLDtif" with a doubled backslash and no dot before the
-                    // extension.
-                    array[1] = "\\Files\\";
+                    // The signature sits beside the data file: "C:\x\abc.txt" gives
+                    // "C:\x\abc_Signature.txt", the name the forms skip and clean up.
+                    array[1] = "";
                     array[2] = strGetSignImageName[0];
-                    array[3] = "_DWNLD";
+                    array[3] = "_Signature.";
                     array[4] = strGetSignImageName[1];
                     strSignPath = string.Concat(array);
                 }

@@ -6,6 +6,7 @@ namespace Navigator.UI
     public enum ConsolidationFunction
     {
         AllFilesInOneFile,
+        Equity_Consolidation = AllFilesInOneFile,
         DataAndSignatureInSingleFile,
         CSVToISO,
         STPFileToFTFormat,

@@ -24,6 +24,9 @@ namespace Navigator.UI
         [STAThread]
         static void Main()
         {
+            // Every file the program reads or writes beside the executable is found through this.
+            GenericFunctions.ApplicationPath = Application.StartupPath;
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
@@ -161,8 +164,9 @@ namespace Navigator.UI
             logsMessage.Exception = ((Exception)e.ExceptionObject).Message.ToString();
             logsMessage.LogMessageType = STPConstants.LogMessageType.Information;
 
-            // m_MDI is null if the failure happens before it is created.
-            if (m_MDI != null)
+            // m_MDI is null if the failure happens before it is created, and its Manager until it
+            // is attached.
+            if (m_MDI != null && m_MDI.Manager != null)
             {
                 m_MDI.Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
             }
@@ -180,7 +184,7 @@ namespace Navigator.UI
             logsMessage.Exception = e.Exception.Message.ToString();
             logsMessage.LogMessageType = STPConstants.LogMessageType.Information;
             
-            if (m_MDI != null)
+            if (m_MDI != null && m_MDI.Manager != null)
             {
                 m_MDI.Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
             }

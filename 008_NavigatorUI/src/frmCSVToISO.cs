@@ -15,6 +15,7 @@ using PelteVex;
 using BaseForms;
 using RENBEMEX.Controls;
 using ControlLibrary;
+using LogMessageType = Navigator.Common.STPConstants.LogMessageType;
 
 #endregion
 

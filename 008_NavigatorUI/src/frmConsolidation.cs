@@ -10,7 +10,6 @@ using ControlLibrary;
 using Common;
 using RENBEMEXCommon = Common;
 using RENBEMEX.Controls;
-using Cert;
 using UserControl= ControlLibrary.UserControlBase;
 using Navigator.Common;
 using System.Text;
@@ -1048,7 +1047,7 @@ namespace Navigator.UI
                         this.checkBoxZip.Visible = true;
                         // The certificate picker is shown only when the STP_DIGITAL_SIGNATURE bit
                         // is not set in the subscription flags.
-                        if ((LicenseConstants.Instance.SubscribedFunctionality & (short)SubscribedFunctionality.STP_DIGITAL_SIGNATURE) != (short)SubscribedFunctionality.STP_DIGITAL_SIGNATURE)
+                        if ((LicenseConstants.Instance.SubscribedFunctionality & DataTypes.NavigatorFunctionality.STP_DIGITAL_SIGNATURE) != DataTypes.NavigatorFunctionality.STP_DIGITAL_SIGNATURE)
                         {
                             this.panelCert.Enabled = true;
                             this.panelCert.Visible = true;
@@ -2735,7 +2734,7 @@ namespace Navigator.UI
                         objLogsMessage = new LogsMessage();
                         objLogsMessage.DisplayMessage = "Error occured while accessing file - " + oResult.Message;
                         this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
-                        this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + oResult.Message, "Consolidate Data");
+                        this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + oResult.Message, "Consolidate Data");
                         frmMain.objErrorDialoge.DisplayActivityInfo
                                                       ("ERROR In Consoldation Process :-" + oResult.Message, STPConstants.LogMessageType.Error);
                         UpdatedEventHandler(this, new UsableEventArgs(oResult));
@@ -2785,8 +2784,8 @@ namespace Navigator.UI
                         FlushAndClose(strFileSuffix);
                     }
                     countFSelect = m_FilesTable.Rows.Count;
-                    this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + countFSelect.ToString(), "ConolidateData");
-                    this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + countFProcessedCompSuccess, "ConolidateData");
+                    this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + countFSelect.ToString(), "ConolidateData");
+                    this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + countFProcessedCompSuccess, "ConolidateData");
                 }
                 catch (IOException err)
                 {
@@ -2796,7 +2795,7 @@ namespace Navigator.UI
                     objLogsMessage = new LogsMessage();
                     objLogsMessage.DisplayMessage = err.Message;
                     this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
-                    this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", err.Message, "Consolidate Data");
+                    this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", err.Message, "Consolidate Data");
                     frmMain.objErrorDialoge.DisplayActivityInfo
                                                      ("ERROR In Consoldation Process :-" + oResult.Message, STPConstants.LogMessageType.Error);
                 }
@@ -2808,7 +2807,7 @@ namespace Navigator.UI
                     objLogsMessage = new LogsMessage();
                     objLogsMessage.DisplayMessage = err.Message;
                     this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
-                    this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", err.Message, "Consolidate Data");
+                    this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", err.Message, "Consolidate Data");
                     frmMain.objErrorDialoge.DisplayActivityInfo
                                                      ("ERROR In Consoldation Process :-" + oResult.Message, STPConstants.LogMessageType.Error);
                 }
@@ -2865,7 +2864,7 @@ namespace Navigator.UI
                     {
                         if (dtTemp.Rows[Trv]["Action Status"].ToString() == ((int)DataTypes.StatusFlag.COMPLETE).ToString())
                         {
-                            this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
+                            this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
                             if (Path.GetExtension(dtTemp.Rows[Trv]["File Name"].ToString()).ToString().ToUpper() != ".ZIP")
                             {
                                 fileCountProcessedCompSuccessfullyCSO++;
@@ -2873,12 +2872,12 @@ namespace Navigator.UI
                         }
                         else if (dtTemp.Rows[Trv]["Action Status"].ToString() == ((int)DataTypes.StatusFlag.ERROR).ToString())
                         {
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
                             fail = true;
                         }
                         else
                         {
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", dtTemp.Rows[Trv]["File Name"].ToString() + " - " + dtTemp.Rows[Trv]["Message Status"].ToString(), "CopyDataInOne");
                         }
                     }
                 }
@@ -2921,7 +2920,7 @@ namespace Navigator.UI
                                 oResult.Message = "Transformation completed";
                                 strEntireFile = string.Empty;
                                 fileCountProcessedCompSuccessfullyCSO++;// For Counting File Processed With Out ERROR
-                                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "File - " + dtNonZipFilesCSO.Rows[i]["File Name"] + " processed successfully", "CopyDataInOne");
+                                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "File - " + dtNonZipFilesCSO.Rows[i]["File Name"] + " processed successfully", "CopyDataInOne");
                             }
                             else
                             {
@@ -2933,7 +2932,7 @@ namespace Navigator.UI
                                 objLogsMessage.DisplayMessage = oResult.Message;
                                 this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                                 oResult.Message = oResult.Message;
-                                this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + dtNonZipFilesCSO.Rows[i]["File Name"] + " processing failed", "CopyDataInOne");
+                                this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + dtNonZipFilesCSO.Rows[i]["File Name"] + " processing failed", "CopyDataInOne");
                             }
                         }
                         catch (IOException objIOEx)
@@ -2946,7 +2945,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = "Error occured while accessing file - " + dtNonZipFilesCSO.Rows[i]["File Name"].ToString(); ;
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = "Operation completed with errors";
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", objLogsMessage.DisplayMessage, "CopyDataInOne");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", objLogsMessage.DisplayMessage, "CopyDataInOne");
 
                         }
                         catch (Exception err)
@@ -2959,7 +2958,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = "Error occured while transforming file - " + dtNonZipFilesCSO.Rows[i]["File Name"].ToString(); ;
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = "Operation completed with errors.";
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", objLogsMessage.DisplayMessage, "CopyDataInOne");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", objLogsMessage.DisplayMessage, "CopyDataInOne");
                         }
                     }
                     #endregion
@@ -2976,8 +2975,8 @@ namespace Navigator.UI
                     m_FilesTable.LoadDataRow(dtNonZipFilesCSO.Rows[Trv].ItemArray, LoadOption.OverwriteChanges);
                 }
                 fileCountSeletedCSO = dtZipFilesCSO.Rows.Count + dtNonZipFilesCSO.Rows.Count;
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedCSO.ToString(), "CopyDataInOne");
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + fileCountProcessedCompSuccessfullyCSO, "CopyDataInOne");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedCSO.ToString(), "CopyDataInOne");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + fileCountProcessedCompSuccessfullyCSO, "CopyDataInOne");
             }
             #endregion
             #region UNCExpressTask
@@ -3013,7 +3012,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = "Transformation completed";
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = "Transformation completed";
-                            this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + " processed successfully", "STPFileToFTFormat");
+                            this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + " processed successfully", "STPFileToFTFormat");
                             strEntireFile = string.Empty;
                         }
                         else
@@ -3026,7 +3025,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = oResult.Message;
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = oResult.Message;
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
                         }
                     }
                     catch (IOException objIOEx)
@@ -3039,7 +3038,7 @@ namespace Navigator.UI
                         objLogsMessage.DisplayMessage = "Error occured while accessing file - " + m_FilesTable.Rows[i]["File Name"].ToString(); ;
                         this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                         oResult.Message = "Operation completed with errors";
-                        this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
+                        this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
                     }
                     catch (Exception err)
                     {
@@ -3051,11 +3050,11 @@ namespace Navigator.UI
                         objLogsMessage.DisplayMessage = "Error occured while transforming file - " + m_FilesTable.Rows[i]["File Name"].ToString(); ;
                         this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                         oResult.Message = "Operation completed with errors.";
-                        this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
+                        this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "STPFileToFTFormat");
                     }
                 }
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedSTP.ToString(), "STPFileToFTFormat");
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + fileCountProcessedCompSuccessfullySTP, "STPFileToFTFormat");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedSTP.ToString(), "STPFileToFTFormat");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + fileCountProcessedCompSuccessfullySTP, "STPFileToFTFormat");
             }
             #endregion
             #region DealXLStoCSV
@@ -3092,7 +3091,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = "Transformation completed";
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = "Transformation completed";
-                            this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + " processed successfully", "DealXLStoCSV");
+                            this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + " processed successfully", "DealXLStoCSV");
                             strEntireFile = string.Empty;
                         }
                         else
@@ -3105,7 +3104,7 @@ namespace Navigator.UI
                             objLogsMessage.DisplayMessage = oResult.Message;
                             this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                             oResult.Message = oResult.Message;
-                            this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
+                            this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
                         }
                     }
                     catch (IOException objIOEx)
@@ -3118,7 +3117,7 @@ namespace Navigator.UI
                         objLogsMessage.DisplayMessage = "Error occured while accessing file - " + m_FilesTable.Rows[i]["File Name"].ToString(); ;
                         this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                         oResult.Message = "Operation completed with errors";
-                        this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
+                        this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
                     }
                     catch (Exception err)
                     {
@@ -3130,11 +3129,11 @@ namespace Navigator.UI
                         objLogsMessage.DisplayMessage = "Error occured while transforming file - " + m_FilesTable.Rows[i]["File Name"].ToString(); ;
                         this.Manager.LogsAddedMethod(null, new UsableEventArgs(objLogsMessage));
                         oResult.Message = "Operation completed with errors.";
-                        this.WriteLog(DataTypes.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
+                        this.WriteLog(STPConstants.LogMessageType.Error, "DoOperation", "File - " + m_FilesTable.Rows[i]["File Name"].ToString() + m_FilesTable.Rows[i]["Message Status"].ToString(), "DealXLStoCSV");
                     }
                 }
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedDXTOSTP.ToString(), "DealXLStoCSV");
-                this.WriteLog(DataTypes.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + FileCountProcessedCompSuccessfullyDXTOSTP, "DealXLStoCSV");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) selected: " + fileCountSeletedDXTOSTP.ToString(), "DealXLStoCSV");
+                this.WriteLog(STPConstants.LogMessageType.Info, "DoOperation", "No. of file(s) processed successfully: " + FileCountProcessedCompSuccessfullyDXTOSTP, "DealXLStoCSV");
             }
             #endregion
             #region CSVToISOConvert
@@ -3802,7 +3801,7 @@ namespace Navigator.UI
         {
         }
 
-        protected void WriteLog(DataTypes.LogMessageType logMessageType,
+        protected void WriteLog(STPConstants.LogMessageType logMessageType,
                                       string methodName, string displayMessage, string ModuleName)
         {
             LogsMessage objLogsMessage = new LogsMessage();

@@ -598,6 +598,7 @@ namespace Navigator.UI
                             Configuration.Instance.STPGateCode = txtSTPGateCodeNew.Text.ToString().Trim().ToUpper();
 
                             frmChangePassword changePassword = new frmChangePassword();
+                            changePassword.Manager = this.Manager;
                             changePassword.MdiParent = this.MdiParent;
                             changePassword.StartPosition = FormStartPosition.CenterScreen;
                             changePassword.Show();

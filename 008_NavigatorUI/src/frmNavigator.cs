@@ -1527,7 +1527,7 @@ namespace Navigator.UI
             // 
             this.tickerNavigator.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.tickerNavigator.Caption = "Welcome To Navigator";
-            this.tickerNavigator.Direction = PelteVex.ScrollDirection.Left;
+            this.tickerNavigator.Direction = PelteVex.ScrollDirection.RightToLeft;
             this.tickerNavigator.IsScrolling = false;
             this.tickerNavigator.Location = new System.Drawing.Point(0, 0);
             this.tickerNavigator.Name = "tickerNavigator";

@@ -9,6 +9,7 @@ using Common;
 using Navigator.Common;
 using System.IO;
 using ControlLibrary;
+using LogMessageType = Navigator.Common.STPConstants.LogMessageType;
 
 namespace Navigator.UI
 {

@@ -23,7 +23,7 @@ namespace Navigator.UI
     using Interfaces;
     using ControlLibrary;
     using RENBEMEX.Controls;
-    using FlexGrid;
+    using LogMessageType = Navigator.Common.STPConstants.LogMessageType;
 
     public class frmSigning : NavigatorBaseForm
     {
@@ -611,8 +611,8 @@ namespace Navigator.UI
                     buttonOperation.Text = "Sig&n";
                     buttonBrowse.Visible = true;
 
-                    if ((LicenseConstants.Instance.BrokerSubscribedFunctionality & SubscribedFunctionality.Signature) == SubscribedFunctionality.Signature || (LicenseConstants.Instance.FundHouseSubscribedFunctionality & SubscribedFunctionality.Signature) == SubscribedFunctionality.Signature
-                       || (LicenseConstants.Instance.CustodianSubscribedFunctionality & SubscribedFunctionality.Signature) == SubscribedFunctionality.Signature)
+                    if ((LicenseConstants.Instance.BrokerSubscribedFunctionality & BrokerFunctionality.Signing) == BrokerFunctionality.Signing || (LicenseConstants.Instance.FundHouseSubscribedFunctionality & FundHouseFunctionality.Signing) == FundHouseFunctionality.Signing
+                       || (LicenseConstants.Instance.CustodianSubscribedFunctionality & CustodianFunctionality.Signing) == CustodianFunctionality.Signing)
                        
                     {
                         panelCert.Visible = true;

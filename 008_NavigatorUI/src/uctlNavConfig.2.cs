@@ -430,7 +430,7 @@ namespace Navigator.UI
         }
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			j(sender, e);
+			m_CancelClick(sender, e);
 		}
 		private void optProxyManual_CheckedChanged(object sender, EventArgs e)
 		{
@@ -522,13 +522,13 @@ namespace Navigator.UI
         #region Events
 
         /// <summary>
-        /// Subscribers are stored in j, which the Cancel button invokes with its own sender and
+        /// Subscribers are stored in m_CancelClick, which the Cancel button invokes with its own sender and
         /// arguments.
         /// </summary>
         public event OnCancelClick OnCancel
         {
-            add { j += value; }
-            remove { j -= value; }
+            add { m_CancelClick += value; }
+            remove { m_CancelClick -= value; }
         }
 
         #endregion  

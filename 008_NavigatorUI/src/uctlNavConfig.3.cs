@@ -240,8 +240,8 @@ namespace Navigator.UI
                     // nextNo is passed by ref and set to empty before the call. Whatever
                     // SaveDIPDIS writes into it is what gets logged as the next number.
                     nextNo = string.Empty;
-                    // refreshMemory is passed by ref but is not read again in this method.
-                    Convertor.SaveDIPDIS(ref nextNo, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, ref refreshMemory);
+                    // refreshMemory is an out argument that is not read again in this method.
+                    Convertor.SaveDIPDIS(ref nextNo, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, out refreshMemory);
 
                     WriteLog("Next DIPDIS No. : " + nextNo, STPConstants.LogMessageType.Information);
                 }

@@ -7,7 +7,6 @@ using System.Data;
 using Common;
 using DataTypes;
 using Navigator.Common;
-using BaseForms.CustomForms;
 using PelteVex;
 using System.Text.RegularExpressions;
 using System.IO;
@@ -821,7 +820,7 @@ namespace Navigator.UI
 
         private void buttonSelectCertificate_Click(object sender, EventArgs e)
         {
-            BaseForms.CustomForms.frmSigning signatureForm = new BaseForms.CustomForms.frmSigning();
+            frmSigning signatureForm = new frmSigning();
 
             signatureForm.Functionality = DataTypes.CapicomFunction.ALL;
             signatureForm.CertificateSelected += new EventHandler(signatureForm_CertificateSelected);

@@ -49,7 +49,6 @@ namespace Navigator.UI
 
         #region Public Definitions
 
-        public delegate void OnCancelClick(object sender, System.EventArgs e);
 
         #endregion
 

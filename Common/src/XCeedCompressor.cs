@@ -9,6 +9,7 @@ namespace Common
     public enum xcdError
     {
         xcdSuccessful,
+        SUCCESS = xcdSuccessful,
         xcdFileNotFound,
         xcdNotAZipFile
     }

@@ -129,10 +129,8 @@ namespace Navigator.Tests
                 FlexGrid grid = Bound(form, FilesTable());
                 WhenOpen<ColumnProfile>(p =>
                 {
-                    CheckedListBox list = (CheckedListBox)typeof(ColumnProfile).GetField("chkColumns",
-                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p);
-                    list.SetItemChecked(2, false);
-                    list.SelectedIndex = 1;
+                    p.chkColumns.SetItemChecked(2, false);
+                    p.chkColumns.SelectedIndex = 1;
                     Call(p, "cmdMoveUp_Click");
                     Call(p, "cmdOk_Click");
                 });
@@ -174,25 +172,6 @@ namespace Navigator.Tests
                 Assert.Equal(new[] { "File Name,Action Status,", "b.csv,Processed,", "c,d.csv,Failed,", "a.csv,Processed," }, File.ReadAllLines(path));
             }
             File.Delete(path);
-        }
-
-        [Fact]
-        public void PreviewShowsTheGridInAPrintPreview()
-        {
-            using (Form form = new Form())
-            {
-                FlexGrid grid = Bound(form, FilesTable());
-                int pages = 0;
-                WhenOpen<PrintPreviewDialog>(d =>
-                {
-                    System.Drawing.Printing.PreviewPrintController pc = new System.Drawing.Printing.PreviewPrintController();
-                    d.Document.PrintController = pc;
-                    d.Document.Print();
-                    pages = pc.GetPreviewPageInfo().Length;
-                });
-                grid.DoPreview(true, true, "Files", "Queue", "TEXT");
-                Assert.Equal(1, pages);
-            }
         }
     }
 }

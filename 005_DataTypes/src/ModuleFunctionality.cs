@@ -1,0 +1,22 @@
+namespace DataTypes
+{
+    // The module bits of a licence, kept in the same subscription value as the functionality
+    // flags (frmLogin tests them against LicenseConstants.*SubscribedFunctionality): each is the
+    // first bit its functionality enum leaves free. Set, the licence lets sub-users (STP-Gate
+    // codes other than the entity code) log in.
+
+    public static class BrokerModuleFunctionality
+    {
+        public const BrokerFunctionality ALLOW_SUB_USERS_BROKER = (BrokerFunctionality)0x400;
+    }
+
+    public static class FundHouseModuleFunctionality
+    {
+        public const FundHouseFunctionality ALLOW_SUB_USERS_UTIAMC = (FundHouseFunctionality)0x1000;
+    }
+
+    public static class CustodianModuleFunctionality
+    {
+        public const CustodianFunctionality ALLOW_SUB_USERS_CUSTODIAN = (CustodianFunctionality)0x80;
+    }
+}
