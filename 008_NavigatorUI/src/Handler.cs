@@ -51,11 +51,11 @@ namespace Navigator
             {
                 if (ProcessName == STR_UPLOAD)
                 {
-                    Transfers.Upload(m_STPGateCode, m_StopEvent);
+                    Transfers.Upload(this, m_STPGateCode, m_StopEvent);
                 }
                 else
                 {
-                    Transfers.Download(m_STPGateCode, m_StopEvent);
+                    Transfers.Download(this, m_STPGateCode, m_StopEvent);
                 }
             }
             while (m_Auto && !m_StopEvent.WaitOne(wait));

@@ -60,8 +60,9 @@ namespace Navigator
         /// <summary>
         /// Appends the LogsMessage in e.Args to today's log file of the logged code,
         /// "&lt;ErrorLogFolder&gt;\&lt;CODE&gt;\&lt;CODE&gt;_&lt;yyyyMMdd&gt;.enc", one encrypted line
-        /// each, and hands it to the log subscribers. An entry the activity log control already
-        /// shows (it is the sender) is only written.
+        /// each. The lines of the upload and download processes (the sender is their Handler) go
+        /// to the log subscribers instead, when there are any: the activity log shows each and hands
+        /// it back here to be written. The forms' own lines are already on screen.
         /// </summary>
         public void LogsAddedMethod(object sender, UsableEventArgs e)
         {
@@ -71,12 +72,14 @@ namespace Navigator
                 return;
             }
 
-            WriteLog(message);
-
             UsableEventHandler logsAdded = m_LogsAdded;
-            if (logsAdded != null && !(sender is Navigator.UI.uctlLog))
+            if (logsAdded != null && sender is Handler)
             {
                 logsAdded(sender, e);
+            }
+            else
+            {
+                WriteLog(message);
             }
         }
 
@@ -167,7 +170,8 @@ namespace Navigator
                 return;
             }
 
-            bool auto = message.UploadDownloadFunctions == UploadDownloadFunctions.BOTH;
+            // The auto button of an IsTORRELIACust licence sends DOWNLOAD, having set AutoMode first.
+            bool auto = message.UploadDownloadFunctions == UploadDownloadFunctions.BOTH || Configuration.Instance.AutoMode;
             bool upload = message.UploadDownloadFunctions != UploadDownloadFunctions.DOWNLOAD;
             bool download = message.UploadDownloadFunctions != UploadDownloadFunctions.UPLOAD;
             bool start = message.OPERATIONS == Operations.GET;

@@ -41,18 +41,27 @@ namespace Navigator.UI
                 string fileName = row["File Name"].ToString();
                 string message;
                 bool signed;
-                if (Path.GetExtension(fileName).ToUpper() == ".ZIP")
+                try
                 {
-                    signed = SignZip(fileName, outputPath, details, out message);
-                }
-                else
-                {
-                    List<string> written = new List<string>();
-                    signed = SignData(Path.GetFileNameWithoutExtension(fileName), GenericFunctions.ReadFileData(fileName), outputPath, written, out message);
-                    if (signed && m_Zip)
+                    if (Path.GetExtension(fileName).ToUpper() == ".ZIP")
                     {
-                        ZipFiles(written, Path.Combine(outputPath, Path.GetFileNameWithoutExtension(fileName) + "_Signed.zip"));
+                        signed = SignZip(fileName, outputPath, details, out message);
                     }
+                    else
+                    {
+                        List<string> written = new List<string>();
+                        signed = SignData(Path.GetFileNameWithoutExtension(fileName), GenericFunctions.ReadFileData(fileName), outputPath, written, out message);
+                        if (signed && m_Zip)
+                        {
+                            ZipFiles(written, Path.Combine(outputPath, Path.GetFileNameWithoutExtension(fileName) + "_Signed.zip"));
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // A file that cannot be read, split or written fails alone.
+                    signed = false;
+                    message = ex.Message;
                 }
                 row["Message Status"] = message;
                 row["Action Status"] = signed ? StatusFlag.Processed : StatusFlag.Failed;

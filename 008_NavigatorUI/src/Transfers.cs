@@ -65,12 +65,12 @@ namespace Navigator
                 + "&STPPwd=" + LicenseConstants.Instance.STPPassword + more, true));
         }
 
-        private static void Log(string text, STPConstants.LogMessageType type)
+        private static void Log(Handler sender, string text, STPConstants.LogMessageType type)
         {
             LogsMessage message = new LogsMessage();
             message.DisplayMessage = text;
             message.LogMessageType = type;
-            Manager.GetInstance().LogsAddedMethod(null, new UsableEventArgs(message));
+            Manager.GetInstance().LogsAddedMethod(sender, new UsableEventArgs(message));
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Navigator
         /// ZipUpload is set, else as it is to UploadPortalURL), and moves each file the server took
         /// to UploadHistoryFolder. A file the server refuses stays for the next pass.
         /// </summary>
-        public static void Upload(string stpGateCode, WaitHandle stop)
+        public static void Upload(Handler sender, string stpGateCode, WaitHandle stop)
         {
             Configuration config = Configuration.Instance;
             try
@@ -123,17 +123,17 @@ namespace Navigator
                             File.Delete(history);
                         }
                         File.Move(file, history);
-                        Log("File " + Path.GetFileName(file) + " uploaded.", STPConstants.LogMessageType.Normal);
+                        Log(sender, "File " + Path.GetFileName(file) + " uploaded.", STPConstants.LogMessageType.Normal);
                     }
                     else
                     {
-                        Log("File " + Path.GetFileName(file) + " not uploaded: " + reply, STPConstants.LogMessageType.Error);
+                        Log(sender, "File " + Path.GetFileName(file) + " not uploaded: " + reply, STPConstants.LogMessageType.Error);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Log("Upload failed: " + ex.Message, STPConstants.LogMessageType.Error);
+                Log(sender, "Upload failed: " + ex.Message, STPConstants.LogMessageType.Error);
             }
         }
 
@@ -143,7 +143,7 @@ namespace Navigator
         /// Download&lt;type&gt; set, then the inbox and CSV files when DownloadInbox and DownloadCSV
         /// ask for them).
         /// </summary>
-        public static void Download(string stpGateCode, WaitHandle stop)
+        public static void Download(Handler sender, string stpGateCode, WaitHandle stop)
         {
             Configuration config = Configuration.Instance;
             LicenseConstants licence = LicenseConstants.Instance;
@@ -162,19 +162,19 @@ namespace Navigator
 
             try
             {
-                Fetch(licence.DownloadPortalURL, stpGateCode, folder, folders, stop);
+                Fetch(sender, licence.DownloadPortalURL, stpGateCode, folder, folders, stop);
                 if (config.DownloadInbox)
                 {
-                    Fetch(licence.InboxDownloadPortalURL, stpGateCode, folder, null, stop);
+                    Fetch(sender, licence.InboxDownloadPortalURL, stpGateCode, folder, null, stop);
                 }
                 if (config.DownloadCSV)
                 {
-                    Fetch(licence.CSVDownloadPortalURL, stpGateCode, folder, null, stop);
+                    Fetch(sender, licence.CSVDownloadPortalURL, stpGateCode, folder, null, stop);
                 }
             }
             catch (Exception ex)
             {
-                Log("Download failed: " + ex.Message, STPConstants.LogMessageType.Error);
+                Log(sender, "Download failed: " + ex.Message, STPConstants.LogMessageType.Error);
             }
         }
 
@@ -182,14 +182,14 @@ namespace Navigator
         /// Asks the URL for the list of waiting files (one relative path a line), then fetches each
         /// (FN=path) into folder\path; with prefixes, only the paths that start with one of them.
         /// </summary>
-        private static void Fetch(string url, string stpGateCode, string folder, List<string> prefixes, WaitHandle stop)
+        private static void Fetch(Handler sender, string url, string stpGateCode, string folder, List<string> prefixes, WaitHandle stop)
         {
             using (WebClient client = CreateClient())
             {
                 string list = client.DownloadString(url + Param(stpGateCode, string.Empty));
                 if (list.StartsWith("ERROR"))
                 {
-                    Log(list, STPConstants.LogMessageType.Error);
+                    Log(sender, list, STPConstants.LogMessageType.Error);
                     return;
                 }
                 foreach (string line in list.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
@@ -207,7 +207,7 @@ namespace Navigator
                     string target = Path.Combine(folder, relative);
                     Directory.CreateDirectory(Path.GetDirectoryName(target));
                     client.DownloadFile(url + Param(stpGateCode, "&FN=" + Uri.EscapeDataString(path)), target);
-                    Log("File " + relative + " downloaded.", STPConstants.LogMessageType.Normal);
+                    Log(sender, "File " + relative + " downloaded.", STPConstants.LogMessageType.Normal);
                 }
             }
         }

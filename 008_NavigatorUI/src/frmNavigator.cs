@@ -843,7 +843,7 @@ namespace Navigator.UI
                                     // already set the text to "Stop" when starting auto mode, so
                                     // "Start" here means the request came from the manual Download
                                     // Start.
-                                    if (buttonAuto.Text.Equals("Start"))
+                                    if (buttonAuto.Text.Equals("Stop"))
                                     {
                                         pbAuto.Image = global::Navigator.UI.Properties.Resources.Auto;
                                         uctlActivityLog.ActivityLog("Download Process Started In Auto mode", STPConstants.LogMessageType.Normal);

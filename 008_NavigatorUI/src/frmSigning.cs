@@ -528,7 +528,7 @@ namespace Navigator.UI
             {
                 LogsMessage logsMessage = new LogsMessage();
                 logsMessage.DisplayMessage = ex.Message.ToString();
-                this.Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
+                Navigator.Manager.GetInstance().LogsAddedMethod(null, new UsableEventArgs(logsMessage));
             }
         }
 
