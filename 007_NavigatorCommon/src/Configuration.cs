@@ -699,8 +699,12 @@ namespace Navigator.Common
             // The three download delays start at 1000. The other int settings start at zero.
             _torreLiaDownloadDelay = _serviceDownloadDelay = _delayDownload=1000;            
             
-            _startTimeDownload = _endTimeDownload = _serviceDownloadStartTime=_serviceDownloadEndTime=_dIPDISChar=_dealFormat=_dealDateFormat=_dealTradeType= _downloadStartTime = _downloadEndTime =
+            _startTimeDownload = _endTimeDownload = _dIPDISChar=_dealFormat=_dealDateFormat=_dealTradeType= _downloadStartTime = _downloadEndTime =
             _serialNo = String.Empty;
+
+            // The service download window is kept as "hh:mm:ss", the form Service Manager reads back;
+            // until one is saved it is the whole day from midnight.
+            _serviceDownloadStartTime = _serviceDownloadEndTime = "00:00:00";
 
             _dIPDISUpdateDate = _bUYMsgType = _sELLMsgType = _currentDIPDIS = _MACAddress = String.Empty;
 

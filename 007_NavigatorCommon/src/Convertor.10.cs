@@ -110,7 +110,7 @@ namespace Navigator.Common
                         continue;
                     }
 
-                    // IsInvalidRow receives oprRes by ref, so it can add its own message.
+                    // ValidateAndEvaluateCSV receives oprRes by ref, so it can add its own message.
                     isValid = !ValidateAndEvaluateCSV(split, row, isISO, ref oprRes);
 
                     if (!isValid.Value)

@@ -81,7 +81,7 @@ namespace Navigator.Common
 					Directory.CreateDirectory(outputFolder);
 
 				StringBuilder errors = new StringBuilder();
-				// Read54xFile parses the lines after the column insert, so with headerLength 31 it
+				// ConvertCsvToArrayMCXNew parses the lines after the column insert, so with headerLength 31 it
 				// sees the widened layout.
 				csv = ConvertCsvToArrayMCXNew(Array.ConvertAll(lines, GetFields), ref oResult, ref errors, true, Path.GetFileNameWithoutExtension(csvFile));
 

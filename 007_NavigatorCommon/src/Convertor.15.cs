@@ -50,7 +50,7 @@ namespace Navigator.Common
 						}
 
 						// Only the first line is treated as the header; every other line, blank
-						// ones included, goes through SplitCsvLine and tokens[17].
+						// ones included, goes through GetFields and tokens[17].
 						if (i == 0)
 						{
 							//header line gets the name of the new column.

@@ -67,7 +67,7 @@ namespace Navigator.Common
                             }
                             else
                             {
-                                // SplitCsvLine is used for field 17, while the insert position
+                                // GetFields is used for field 17, while the insert position
                                 // comes from plain delimiter counting. The two can disagree on
                                 // quoted fields that contain the delimiter.
                                 string[] splittedString = GetFields(rawInputLines[index]);
@@ -122,7 +122,7 @@ namespace Navigator.Common
                                         // boundaries.
                                         rowCounts[key] = Convert.ToInt32(rowCounts[key]) + 1;
                                         int rowCount = Convert.ToInt32(rowCounts[key]);
-                                        // When IsNewBatch reports a boundary, a new history id is
+                                        // When CreateNewFileSet reports a boundary, a new history id is
                                         // stamped from the current time. Rows that follow go to
                                         // that new file, and batchCounts records how many batches
                                         // the key has had.

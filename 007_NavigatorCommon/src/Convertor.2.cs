@@ -251,7 +251,7 @@ namespace Navigator.Common
 
         /// <summary>
         /// Works like the overload above, with three differences. It trims every column first,
-        /// passes withoutStampDuty to GetMessageRow, and appends the raw text of each failed row to
+        /// passes withoutStampDuty to invalidMsg, and appends the raw text of each failed row to
         /// strInvalidCSVContent.
         /// </summary>
         public static string CreateFile(string csvFile, string messageType, ref global::Common.OperationResult oResult, ref StringBuilder strInvalidCSVContent, bool withoutStampDuty)

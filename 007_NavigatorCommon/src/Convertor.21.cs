@@ -128,7 +128,7 @@ namespace Navigator.Common
 
 							// The first row of a group starts its batch file and sets both
 							// counters to 1. Later rows increase the row count, and
-							// IsNewFileNeeded decides from the row and file counts when to roll
+							// CreateNewFileSet decides from the row and file counts when to roll
 							// over to a new file.
 							if (!rowCounts.ContainsKey(groupKey))
 							{

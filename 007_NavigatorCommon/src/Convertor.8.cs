@@ -135,7 +135,7 @@ namespace Navigator.Common
 
                         if (acceptReject == ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(48144))
                         {
-                            // validateScheme comes out of HasInvalidFields, and it is declared
+                            // validateScheme comes out of CheckColumns, and it is declared
                             // outside the loop, so a record that skips that call keeps the
                             // previous record's value.
                             if (validateScheme)
@@ -291,8 +291,6 @@ namespace Navigator.Common
                 result.ErrorMessage = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(49594);
             }
 
-            // Trim() here assumes ErrorMessage is not null; a null message at this point throws
-            // outside the try block.
             if (csvIsoDS.CsvIso.Rows.Count == 0 && result.ErrorMessage.Trim() == "")
             {
                 result.Result = false;

@@ -313,9 +313,8 @@ namespace Navigator.Common
 
                 LicenseConstants.Instance.EntityId = Convert.ToInt32(Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_ENTITYID, xmlDoc));
 
-                // EntityType is only assigned when an entity id is present. With an empty id it
-                // keeps any value from an earlier call, and the checks below test that older
-                // value.
+                // EntityId is a number: an empty or non-numeric id makes Convert.ToInt32 throw
+                // FormatException above, and any id read passes this test.
                 if (LicenseConstants.Instance.EntityId.ToString().ToUpper() != "")
                   LicenseConstants.Instance.EntityType = (ENTITYTYPE)(Convert.ToInt32(Helper.Instance.getElementValueByNode(LicenseConstants.STR_NODE_ENTITYTYPE, xmlDoc)));
 

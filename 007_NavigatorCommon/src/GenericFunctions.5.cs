@@ -96,7 +96,7 @@ namespace Navigator.Common
 
             // The map file must sit beside the executable; a missing file throws to the caller,
             // since nothing here catches it.
-            strRejectionCodeMapFile = File.ReadAllText(Application.StartupPath + "\\Rejection_Code_Map.txt");
+            strRejectionCodeMapFile = File.ReadAllText(Application.StartupPath + "\\Rejections_Codes.txt");
 
             foreach (string str in strRejectionCodeMapFile.Split(CRChar))
             {

@@ -25,7 +25,7 @@ namespace Navigator.Common
         public const string g_strNavigator_STPConfig_File_Name = "\\STPConfig.xml";
         public const string g_strNavigator_ServiceConfig_File_Name = "\\ServiceConfig.xml";
         public const string g_strNavigator_STPLicense_File_Name = "\\license.lic";
-        public const string g_strNavigator_Rejection_Code_File_Name = "\\RejectionCodeFile.txt";
+        public const string g_strNavigator_Rejection_Code_File_Name = "\\Rejections_Codes.txt";
 
 
 

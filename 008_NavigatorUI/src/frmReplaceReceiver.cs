@@ -119,7 +119,8 @@ namespace Navigator.UI
             logsMessage.LogMessageType = logMessageType;
             logsMessage.MethodName = methodName;
             logsMessage.DisplayMessage = displayMessage;
-            Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
+            // The constructor logs before frmMain sets Manager, so the program's Manager is used.
+            Navigator.Manager.GetInstance().LogsAddedMethod(null, new UsableEventArgs(logsMessage));
         }
         #endregion WriteLog
 

@@ -673,15 +673,15 @@ namespace Navigator.UI
                 }
 
             }
-            // This reads the static selectedZipFile and ds that the parent verify form set. Its
-            // binding is then replaced by the m_FilesTable binding a few lines below.
+            // This reads the static selectedZipFile and ds that the parent verify form set; the
+            // zip's table is then bound like the form's own a few lines below.
             if (m_Functionality == CapicomFunction.IndividualZipContents)
             {
                 // The file name without extension is used as the key, matching the table name set
                 // in DoOperation.
                 string indivZipFileName = Path.GetFileNameWithoutExtension(selectedZipFile.Remove(0, selectedZipFile.LastIndexOf("\\") + 1));
 
-                gridControl1.DataSource = ds.Tables[indivZipFileName];
+                m_FilesTable = ds.Tables[indivZipFileName];
             }
             
             // The handler is attached to DoubleClick, so a single click does not select a

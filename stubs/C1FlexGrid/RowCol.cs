@@ -35,7 +35,8 @@ namespace C1.Win.C1FlexGrid
         }
 
         public string Name { get; internal set; }
-        public string Caption { get; set; }
+        // An unbound column's caption is empty, not null.
+        public string Caption { get; set; } = string.Empty;
         public Type DataType { get; internal set; }
         public string Format { get; set; }
         public SortFlags Sort { get; set; }

@@ -25,28 +25,28 @@ namespace C1.Win.C1FlexGrid
         public Color BackColor
         {
             get { return _back ?? (_base != null ? _base.BackColor : SystemColors.Window); }
-            set { _back = value; _grid.Invalidate(); }
+            set { _back = value; _grid.Restyled(); }
         }
         public Color ForeColor
         {
             get { return _fore ?? (_base != null ? _base.ForeColor : SystemColors.WindowText); }
-            set { _fore = value; _grid.Invalidate(); }
+            set { _fore = value; _grid.Restyled(); }
         }
         public Font Font
         {
             get { return _font ?? (_base != null ? _base.Font : _grid.Font); }
-            set { _font = value; _grid.Invalidate(); }
+            set { _font = value; _grid.Restyled(); }
         }
         public TextAlignEnum TextAlign
         {
             get { return _align ?? (_base != null ? _base.TextAlign : TextAlignEnum.LeftCenter); }
-            set { _align = value; _grid.Invalidate(); }
+            set { _align = value; _grid.Restyled(); }
         }
         public TextEffectEnum TextEffect { get; set; }
         public bool WordWrap
         {
             get { return _wrap ?? (_base != null && _base.WordWrap); }
-            set { _wrap = value; _grid.Invalidate(); }
+            set { _wrap = value; _grid.Restyled(); }
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the program's server (sign-in, change of password, ticker, upload, download and
 // status pages), which can't be had. A console program on http://127.0.0.1:<port>/ that does the
-// work from what it is sent. Full description: /work/team/server-protocol.md.
+// work from what it is sent.
 //
 //   NavigatorServer.exe <port> <usersFile> <uploadFolder> <downloadFolder>
 //

@@ -8,7 +8,7 @@ namespace Navigator.Tests
     /// <summary>
     /// Puts a self-signed test certificate with its private key in the current user's "My" store
     /// (and in its trusted roots, so a verify of the certificate passes), made with openssl and
-    /// imported with Mono's certmgr as /work/team/cert-howto.md describes, and gives its serial number.
+    /// imported with Mono's certmgr as the README describes, and gives its serial number.
     /// </summary>
     internal static class TestCertificate
     {
