@@ -19,6 +19,12 @@ namespace DataTypes
         Download = 0x80,
         CHFileDownloadByPass = 0x100,
         ConvertCSVToISO = 0x200,
+        // The module and configuration bits of the same licence value (ModuleFunctionality.cs,
+        // SubscribedFunctionalityFlags.cs): named here, or ToString gives a number and the menus,
+        // which read the flags back by name, find none.
+        ALLOW_SUB_USERS_BROKER = 0x400,
+        FeatureDownloadConfigSaveLogin = 0x800,
+        FeatureDownloadConfigPGPEncryption = 0x1000,
         // A broker licence without the DP bit: every feature cleared.
         NODP = None
     }

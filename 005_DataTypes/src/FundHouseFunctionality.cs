@@ -21,7 +21,11 @@ namespace DataTypes
         Ticker = 0x80,
         DealConfirmationFunctionality = 0x100,
         CHFileDownloadByPass = 0x200,
-        CopyDataInOneFile = 0x400,
-        Proficient = 0x800
+        // The module and configuration bits of the same licence value (ModuleFunctionality.cs,
+        // SubscribedFunctionalityFlags.cs): named here, or ToString gives a number and the menus,
+        // which read the flags back by name, find none.
+        ALLOW_SUB_USERS_UTIAMC = 0x1000,
+        FeatureDownloadConfigSaveLogin = 0x2000,
+        FeatureDownloadConfigPGPEncryption = 0x4000
     }
 }

@@ -961,8 +961,8 @@ namespace Navigator.UI
                 for (int i = 0; i < SubscribedFunctionality.Length; i++)
                 {
                     if (SubscribedFunctionality[i].ToString().Trim() == "Signing" || SubscribedFunctionality[i].ToString().Trim() == 
-                        "Proficient" || SubscribedFunctionality[i].ToString().Trim() == "Consolidation" || 
-                        SubscribedFunctionality[i].ToString().Trim() == "CopyDataInOneFile")
+                        "ConvertCSVtoISO" || SubscribedFunctionality[i].ToString().Trim() == "Consolidation" || 
+                        SubscribedFunctionality[i].ToString().Trim() == "AckBackupVerification")
                     {
                         m_Signing = (frmSigning)DisplayForm(m_Signing, FormTypes.Signing);
                         break;
@@ -980,8 +980,8 @@ namespace Navigator.UI
             for (int i = 0; i < SubscribedFunctionality.Length; i++)
             {
                 if (SubscribedFunctionality[i].ToString().Trim() == "Signing" || SubscribedFunctionality[i].ToString().Trim() == 
-                    "Proficient" || SubscribedFunctionality[i].ToString().Trim() == "Consolidation" || 
-                    SubscribedFunctionality[i].ToString().Trim() == "CopyDataInOneFile")
+                    "ConvertCSVtoISO" || SubscribedFunctionality[i].ToString().Trim() == "Consolidation" || 
+                    SubscribedFunctionality[i].ToString().Trim() == "AckBackupVerification")
                 {
                     m_VerifySig = (frmSigning)DisplayForm(m_VerifySig, FormTypes.SingVerification);
                     break;
@@ -1045,7 +1045,7 @@ namespace Navigator.UI
 
             for (int i = 0; i < SubscribedFunctionality.Length; i++)
             {
-                if (SubscribedFunctionality[i].ToString().Trim() == "Proficient" || SubscribedFunctionality[i].ToString().Trim() == "CopyDataInOneFile")
+                if (SubscribedFunctionality[i].ToString().Trim() == "ConvertCSVtoISO" || SubscribedFunctionality[i].ToString().Trim() == "AckBackupVerification")
                 {
 
                     ShowConsolidationForm(ConsolidationFunction.DataAndSignatureInSingleFile);
@@ -1188,7 +1188,7 @@ namespace Navigator.UI
 
             for (int i = 0; i < SubscribedFunctionality.Length; i++)
             {
-                if (SubscribedFunctionality[i].ToString().Trim() == "Dimex" || SubscribedFunctionality[i].ToString().Trim() == "Proficient")
+                if (SubscribedFunctionality[i].ToString().Trim() == "ConvertCSVToISO" || SubscribedFunctionality[i].ToString().Trim() == "ConvertCSVtoISO")
                 {
                     m_CSVToISO = (frmCSVToISO)DisplayForm(m_CSVToISO, FormTypes.CSVToISO);
                     break;

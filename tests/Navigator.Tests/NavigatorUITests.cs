@@ -109,6 +109,29 @@ namespace Navigator.Tests
             }
         }
 
+        // Each conversion or signing item a licence shows opens its own form when clicked, also
+        // with the licence's module and configuration bits set.
+        [Fact]
+        public void ShownItemsOpenTheirForms()
+        {
+            FormJob.Open(FormTypes.ViewLogs).Dispose();
+            foreach (Func<frmMain> open in new Func<frmMain>[] {
+                () => MainWindow(ENTITYTYPE.Broker, BrokerFunctionality.Signing | BrokerFunctionality.ConvertCSVToISO | BrokerFunctionality.ALLOW_SUB_USERS_BROKER, 0, 0),
+                () => MainWindow(ENTITYTYPE.FundHouse, 0, FundHouseFunctionality.ConvertCSVtoISO | FundHouseFunctionality.DealXLStoCSV | FundHouseFunctionality.FeatureDownloadConfigSaveLogin, 0),
+                () => MainWindow(ENTITYTYPE.FundHouse, 0, FundHouseFunctionality.AckBackupVerification, 0),
+                () => MainWindow(ENTITYTYPE.Custodian, 0, 0, CustodianFunctionality.Consolidation | CustodianFunctionality.ALLOW_SUB_USERS_CUSTODIAN) })
+                using (frmMain main = open())
+                    foreach (string menu in new[] { "signingToolStripMenuItem", "dataTransformationToolStripMenuItem" })
+                        foreach (ToolStripItem item in ((ToolStripMenuItem)Find(main.MainMenuStrip.Items, menu)).DropDownItems.Cast<ToolStripItem>().Where(i => i.Available))
+                        {
+                            Form[] before = main.MdiChildren;
+                            FormJob.Answer(f => { }, item.PerformClick);
+                            BaseForms.BaseForm opened = (BaseForms.BaseForm)Assert.Single(main.MdiChildren.Except(before));
+                            Assert.EndsWith(opened.ViewName, item.Text.Replace("&", ""), StringComparison.OrdinalIgnoreCase);
+                            opened.Dispose();
+                        }
+        }
+
         // A line logged through the Manager is written to the day's .enc log, which View Logs
         // (frmLogs, its file dialog answered by a timer) shows.
         [Fact]
