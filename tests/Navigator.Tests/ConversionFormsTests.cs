@@ -41,7 +41,7 @@ namespace Navigator.Tests
 
         public static Form Open(FormTypes type, ENTITYTYPE entity = ENTITYTYPE.Custodian)
         {
-            if (s_Main == null)
+            if (s_Main == null || s_Main.IsDisposed)
             {
                 GenericFunctions.ApplicationPath = Folder();
                 DataSet settings = new DataSet("NavigatorConfig");
