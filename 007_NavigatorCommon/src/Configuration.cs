@@ -716,21 +716,20 @@ namespace Navigator.Common
         {
             try
             {
-                // Save needs the shared NavigatorConfiguration DataSet to hold an
-                // ApplicationSetting table with at least one row. Only row 0 is written; if the
+                // Save needs the shared NavigatorConfiguration DataSet (STPConfig.xml) to hold its
+                // NavigatorConfig table with at least one row. Only row 0 is written; if the
                 // table or row is missing, the exception reaches the caller through the catch
                 // below.
-                DataRow dr = GenericFunctions.NavigatorConfiguration.Tables["ApplicationSetting"].Rows[0];
+                DataRow dr = GenericFunctions.NavigatorConfiguration.Tables[STPConstants.g_strNavigator_Table_Name].Rows[0];
 
-                dr["SplitFolder"] = SplitFolder;
-                dr["UploadFolder"] = UploadFolder;
-                dr["DownloadFolder"] = DownloadFolder;
-                dr["UploadHistoryFolder"] = UploadHistoryFolder;
-                // The column names differ from the property names here. InvalidFileFolder is kept
-                // under "CSVPath" and ErrorLogFolder under "BankDownloadFolder", so loading code
-                // has to read the same columns back into these properties.
-                dr["CSVPath"] = InvalidFileFolder;
-                dr["BankDownloadFolder"] = ErrorLogFolder;
+                dr["SplitPath"] = SplitFolder;
+                dr["UploadPath"] = UploadFolder;
+                dr["DownloadPath"] = DownloadFolder;
+                dr["UploadHistoryPath"] = UploadHistoryFolder;
+                // The column names differ from the property names here, as the configuration
+                // screen's FillControls reads them back.
+                dr["InValidFilePath"] = InvalidFileFolder;
+                dr["ErrorLogPath"] = ErrorLogFolder;
                 dr["OutputFolderPath"] = OutputFolderPath;
                 dr["STPGateCode"] = STPGateCode;
 
@@ -760,148 +759,145 @@ namespace Navigator.Common
 
                 dr["ConversionPath"] = ConversionPath;
                 dr["SignPath"] = SignPath;
-                dr["SigAndDataPath"] = SigAndDataPath;
-                dr["OutputFilePath"] = AllFilesInOnePath;
-                dr["FileConversionPath"] = STPFileConvpath;
-                dr["XLSConversionPath"] = DealXLSFileConvpath;
-                dr["ISOPath"] = ISOFolderPath;
-                dr["XLSPath"] = XLSFolderPath;
+                dr["SigAndDatpath"] = SigAndDataPath;
+                dr["AllFilesPath"] = AllFilesInOnePath;
+                dr["STPFileConvpath"] = STPFileConvpath;
+                dr["DealXLSFileConvpath"] = DealXLSFileConvpath;
+                dr["ISOFolderPath"] = ISOFolderPath;
+                dr["XLSFolderPath"] = XLSFolderPath;
 
                 // These two flags are stored as booleans, unlike the download and zip switches
-                // below, which are written as 1 or 0.
-                dr["SaveLogin"] = IsLoginDetailsSaved;
+                // below, which are written as Y or N.
+                dr["SaveLoginDetails"] = IsLoginDetailsSaved;
                 dr["ReadWithRemarks"] = IsReadWithRemarks;
 
-                // Download switches are stored as 1 or 0 rather than true or false. That keeps
-                // them in the numeric form the other switch columns use in the XML.
+                // Download switches are stored as Y or N rather than true or false, the form the
+                // configuration screen writes and reads back.
                 if (DownloadCSV)
                 {
-                    dr["DownloadCSV"] = 1;
+                    dr["Download59854X"] = "Y";
                 }
                 else
                 {
-                    dr["DownloadCSV"] = 0;
+                    dr["Download59854X"] = "N";
                 }
 
                 if (DownloadInbox)
                 {
-                    dr["DownloadInbox"] = 1;
+                    dr["DownloadInbox"] = "Y";
                 }
                 else
                 {
-                    dr["DownloadInbox"] = 0;
+                    dr["DownloadInbox"] = "N";
                 }
 
                 if (Download515)
                 {
-                    dr["Download515"] = 1;
+                    dr["Download515"] = "Y";
                 }
                 else
                 {
-                    dr["Download515"] = 0;
+                    dr["Download515"] = "N";
                 }
 
-                // Download598 is kept under the "AllowPDFDownload" column. Convert.ToInt32 on a
-                // bool gives 1 or 0, the same encoding the if/else blocks below write for the
-                // other switches.
-                dr["AllowPDFDownload"] = Convert.ToInt32(Download598);
+                dr["Download598"] = Download598 ? "Y" : "N";
 
                 if (Download540)
                 {
-                    dr["Download540"] = 1;
+                    dr["Download540"] = "Y";
                 }
                 else
                 {
-                    dr["Download540"] = 0;
+                    dr["Download540"] = "N";
                 }
                 if (Download541)
                 {
-                    dr["Download541"] = 1;
+                    dr["Download541"] = "Y";
                 }
                 else
                 {
-                    dr["Download541"] = 0;
+                    dr["Download541"] = "N";
                 }
                 if (Download542)
                 {
-                    dr["Download542"] = 1;
+                    dr["Download542"] = "Y";
                 }
                 else
                 {
-                    dr["Download542"] = 0;
+                    dr["Download542"] = "N";
                 }
                 if (Download543)
                 {
-                    dr["Download543"] = 1;
+                    dr["Download543"] = "Y";
                 }
                 else
                 {
-                    dr["Download543"] = 0;
+                    dr["Download543"] = "N";
                 }
                 if (Download544)
                 {
-                    dr["Download544"] = 1;
+                    dr["Download544"] = "Y";
                 }
                 else
                 {
-                    dr["Download544"] = 0;
+                    dr["Download544"] = "N";
                 }
                 if (Download545)
                 {
-                    dr["Download545"] = 1;
+                    dr["Download545"] = "Y";
                 }
                 else
                 {
-                    dr["Download545"] = 0;
+                    dr["Download545"] = "N";
                 }
                 if (Download546)
                 {
-                    dr["Download546"] = 1;
+                    dr["Download546"] = "Y";
                 }
                 else
                 {
-                    dr["Download546"] = 0;
+                    dr["Download546"] = "N";
                 }
                 if (Download547)
                 {
-                    dr["Download547"] = 1;
+                    dr["Download547"] = "Y";
                 }
                 else
                 {
-                    dr["Download547"] = 0;
+                    dr["Download547"] = "N";
                 }
                 if (Download548)
                 {
-                    dr["Download548"] = 1;
+                    dr["Download548"] = "Y";
                 }
                 else
                 {
-                    dr["Download548"] = 0;
+                    dr["Download548"] = "N";
                 }
 
                 if (ZipDownload)
                 {
-                    dr["ZipDownload"] = 1;
+                    dr["ZipDownload"] = "Y";
                 }
                 else
                 {
-                    dr["ZipDownload"] = 0;
+                    dr["ZipDownload"] = "N";
                 }
 
                 if (ZipUpload)
                 {
-                    dr["ZipUpload"] = 1;
+                    dr["ZipUpload"] = "Y";
                 }
                 else
                 {
-                    dr["ZipUpload"] = 0;
+                    dr["ZipUpload"] = "N";
                 }
 
-                // The file is always Configuration.xml under the application path, written through
+                // The file is always STPConfig.xml under the application path, written through
                 // the encrypted writer, so it is not readable as plain XML on disk.
-                EncryptedXMLWriter writer = new EncryptedXMLWriter(GenericFunctions.ApplicationPath + "\\Configuration.xml");
+                EncryptedXMLWriter writer = new EncryptedXMLWriter(GenericFunctions.ApplicationPath + STPConstants.g_strNavigator_STPConfig_File_Name);
                 XmlDocument document = new XmlDocument();
-                // The whole DataSet that owns the ApplicationSetting table is serialized, not just
+                // The whole DataSet that owns the NavigatorConfig table is serialized, not just
                 // this row, so every other table it holds is written to the file as well. Values
                 // set on the row above reach the file only through this call.
                 document.InnerXml = dr.Table.DataSet.GetXml();

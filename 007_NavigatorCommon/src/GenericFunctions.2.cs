@@ -147,6 +147,9 @@ namespace Navigator.Common
                 // ReadXml infers tables from the element names, so each NODE_ table below exists
                 // only if the decrypted XML has an element of that name.
                 Configuration.Instance.SettingsDS.ReadXml(strReader);
+                // This is also the DataSet the settings screens and Configuration.Save work on (its
+                // NavigatorConfig table) and write back to STPConfig.xml.
+                NavigatorConfiguration = Configuration.Instance.SettingsDS;
 
                 // A missing table gives null here and a NullReferenceException, an empty table
                 // throws IndexOutOfRangeException on Rows[0], and a missing column throws

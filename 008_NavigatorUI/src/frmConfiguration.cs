@@ -31,16 +31,14 @@ namespace Navigator.UI
             // 
             // uctlNavConfig1
             // 
-            this.uctlNavConfig1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.uctlNavConfig1.Dock = System.Windows.Forms.DockStyle.Top;
             this.uctlNavConfig1.Name = "uctlNavConfig1";
             this.uctlNavConfig1.TabIndex = 0;
             // 
-            // panelControls
+            // frmConfiguration: the panel's Select certificate takes the icon of its Parent form,
+            // so it sits on the form itself, above the status bar.
             // 
-            this.panelControls.Controls.Add(this.uctlNavConfig1);
-            // 
-            // frmConfiguration
-            // 
+            this.Controls.Add(this.uctlNavConfig1);
             this.ClientSize = new System.Drawing.Size(this.uctlNavConfig1.Width, this.uctlNavConfig1.Height + this.statusPanel.Height);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

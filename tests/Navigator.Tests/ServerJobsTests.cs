@@ -52,8 +52,8 @@ namespace Navigator.Tests
             writer.Close();
 
             DataSet settings = new DataSet("NavigatorConfig");
-            DataTable table = settings.Tables.Add("ApplicationSetting");
-            foreach (string column in ("AllowPDFDownload BankDownloadFolder CSVPath ConversionPath Download515 Download540 Download541 Download542 Download543 Download544 Download545 Download546 Download547 Download548 DownloadCSV DownloadFolder DownloadInbox FileConversionPath ISOPath OutputFilePath OutputFolderPath ReadWithRemarks STPGateCode SaveLogin SerialNo SigAndDataPath SignPath SplitFolder UploadFileName UploadFolder UploadHistoryFolder UploadPathName UploadRootFile UploadRootPath XLSConversionPath XLSPath ZipDownload ZipUpload").Split(' '))
+            DataTable table = settings.Tables.Add("NavigatorConfig");
+            foreach (string column in ("Download598 ErrorLogPath InValidFilePath ConversionPath Download515 Download540 Download541 Download542 Download543 Download544 Download545 Download546 Download547 Download548 Download59854X DownloadPath DownloadInbox STPFileConvpath ISOFolderPath AllFilesPath OutputFolderPath ReadWithRemarks STPGateCode SaveLoginDetails SerialNo SigAndDatpath SignPath SplitPath UploadFileName UploadPath UploadHistoryPath UploadPathName UploadRootFile UploadRootPath DealXLSFileConvpath XLSFolderPath ZipDownload ZipUpload").Split(' '))
                 table.Columns.Add(column);
             table.Rows.Add(table.NewRow());
             GenericFunctions.NavigatorConfiguration = settings;
