@@ -142,6 +142,26 @@ namespace Navigator.Tests
         }
 
         [Fact]
+        public void PreviewShowsTheGridPagesInThePreviewDialog()
+        {
+            using (Form form = new Form())
+            {
+                Assert.True(new System.Drawing.Printing.PrinterSettings().IsValid, "no printer: .ci/run adds one through CUPS");
+                FlexGrid grid = Bound(form, FilesTable());
+                Array pages = null;
+                WhenOpen<PrintPreviewDialog>(d =>
+                {
+                    d.PrintPreviewControl.Refresh();
+                    // Mono keeps the pages the control shows in this field
+                    pages = (Array)typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .GetValue(d.PrintPreviewControl);
+                });
+                grid.DoPreview(true, true, "Files", "Report", "TEXT");
+                Assert.True(pages != null && pages.Length >= 1);
+            }
+        }
+
+        [Fact]
         public void TotalsAddSumRowsForTheTableAndEachGroup()
         {
             using (Form form = new Form())
