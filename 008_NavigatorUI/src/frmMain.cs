@@ -308,6 +308,7 @@ namespace Navigator.UI
                     // The URLs are read from the success message before IsLogged is set, so a
                     // parse failure is only logged and the user still counts as logged in.
                     SetLicenseConstantsURL(oResult);
+                    Configuration.Instance.LogSTPGateCode = Configuration.Instance.STPGateCode.ToString().Trim().ToUpper();
                     Configuration.Instance.IsLogged = true;
                     oLogMessage.DisplayMessage = "Login Successful for " + Configuration.Instance.STPGateCode;
 

@@ -124,6 +124,24 @@ namespace Navigator.Tests
             return login;
         }
 
+        // A saved login logs in as the main window opens, and its log goes to the code's folder,
+        // where View Logs looks.
+        [Fact]
+        public void SavedLoginLogsInAtStartAndLogsUnderItsCode()
+        {
+            Configuration.Instance.IsLoginDetailsSaved = true;
+            Configuration.Instance.STPGateCode = "abc";
+            Configuration.Instance.LogSTPGateCode = null;
+            LicenseConstants.Instance.STPPassword = frmLogin.HashPasswordForDBase("Password1ABC");
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            m_Main = new frmMain();
+            m_Main.Manager = new Manager();
+            Answering(m_Main.Show);
+            Assert.True(Configuration.Instance.IsLogged);
+            Assert.Equal("ABC", Configuration.Instance.LogSTPGateCode);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(m_Dir, "logs", "ABC"), "*.enc"));
+        }
+
         [Fact]
         public void LoginAcceptedTakesTheServerUrlsAndRefusedStaysOut()
         {
