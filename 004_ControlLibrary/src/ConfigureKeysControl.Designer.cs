@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -326,7 +327,7 @@ namespace ControlLibrary
 		/// <param name="str">Name attribute applied to the menu items</param>
 		private ToolStripMenuItem GetToolStripItem(string str)
 		{
-			foreach (ToolStripMenuItem item in m_MenuStrip.Items)
+			foreach (ToolStripMenuItem item in m_MenuStrip.Items.OfType<ToolStripMenuItem>())
 			{
 				ToolStripMenuItem stripMenuItem = null;
 				if (item.Name == str)
@@ -350,7 +351,7 @@ namespace ControlLibrary
 
 		private ToolStripMenuItem GetChildNode(ToolStripMenuItem item, string str)
 		{
-			foreach (ToolStripMenuItem childitem in item.DropDownItems)
+			foreach (ToolStripMenuItem childitem in item.DropDownItems.OfType<ToolStripMenuItem>())
 			{
 				ToolStripMenuItem stripMenuItem = null;
 				if (childitem.Name == str)
@@ -422,13 +423,13 @@ namespace ControlLibrary
 			}
 			m_Writer.Formatting = Formatting.Indented;
 			m_Writer.WriteStartElement("MenuItems");
-			foreach (ToolStripMenuItem item in m_MenuStrip.Items)
+			foreach (ToolStripMenuItem item in m_MenuStrip.Items.OfType<ToolStripMenuItem>())
 			{
 				m_Writer.WriteStartElement(GetFormattedXmlString(item.Text), string.Empty);
 				WriteAttributes(m_Writer, item);
 				if (item.HasDropDownItems)
 				{
-					foreach (ToolStripMenuItem childItem in item.DropDownItems)
+					foreach (ToolStripMenuItem childItem in item.DropDownItems.OfType<ToolStripMenuItem>())
 					{
 						WriteChildItems(childItem);
 					}
@@ -455,7 +456,7 @@ namespace ControlLibrary
 		{
 			m_Writer.WriteStartElement(GetFormattedXmlString(item.Text), string.Empty);
 			WriteAttributes(m_Writer, item);
-			foreach (ToolStripMenuItem childItem in item.DropDownItems)
+			foreach (ToolStripMenuItem childItem in item.DropDownItems.OfType<ToolStripMenuItem>())
 			{
 				WriteChildItems(childItem);
 			}

@@ -55,7 +55,7 @@ namespace Navigator.Common
 
     public static class EisConstant
     {
-        public const string K_55556 = "X";
+        public static readonly string K_55556 = ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(55556);
         public const string K_NO_VALID_MCX_ISO = "No valid record found in the file.";
     }
 

@@ -82,7 +82,9 @@ namespace Navigator.Tests
             System.IO.File.Delete(file);
             ToolStripMenuItem open = new ToolStripMenuItem("&Open") { Name = "tsmiOpen" };
             MenuStrip strip = new MenuStrip();
-            strip.Items.Add(new ToolStripMenuItem("&File", null, open));
+            // separators among the items, as on the program's own menus
+            strip.Items.Add(new ToolStripMenuItem("&File", null, new ToolStripSeparator(), open));
+            strip.Items.Add(new ToolStripSeparator());
             using (Form form = new Form())
             {
                 ConfigureKeysControl keys = new ConfigureKeysControl(file, strip);
@@ -90,7 +92,7 @@ namespace Navigator.Tests
                 form.Show();
                 Assert.True(System.IO.File.Exists(file));
                 TreeView tree = keys.Controls.OfType<TreeView>().Single();
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
                 keys.Controls.OfType<ComboBox>().Single().Text = "Ctrl+O";
                 Press(keys, "btnApply_Click");
                 Assert.Equal(Keys.Control | Keys.O, open.ShortcutKeys);

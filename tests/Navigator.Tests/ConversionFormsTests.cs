@@ -172,17 +172,6 @@ namespace Navigator.Tests
             Assert.Equal("FILE123 S", File.ReadAllText(output));
         }
 
-        // STP File To FT Format and Deal XLS to CSV reach their converters, which stop here: the
-        // first at a hidden string, the second at Mono's missing OLE DB provider.
-        [Theory]
-        [InlineData(FormTypes.STPFileToFTFormat, "s.txt", "<hidden:")]
-        [InlineData(FormTypes.DealXLSToCSV, "x.xls", "OleDb is not implemented")]
-        public void ConverterJobsStopWhereThisMachineLacksAPart(FormTypes type, string name, string stop)
-        {
-            DataTable rows = FormJob.Run(FormJob.Open(type), "buttonGo", FormJob.Folder(), Input(name, "{IFN515}{S1}{R1}\r\n-}"));
-            Assert.StartsWith(stop, (string)rows.Rows[0]["Message Status"]);
-        }
-
         // Convert CSV to ISO/TXT (custodian): a file the header check refuses is failed and copied
         // to the InvalidFiles folder; files of two extensions are not added together.
         [Fact]

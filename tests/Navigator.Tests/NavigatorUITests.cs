@@ -128,6 +128,10 @@ namespace Navigator.Tests
                             FormJob.Answer(f => { }, item.PerformClick);
                             BaseForms.BaseForm opened = (BaseForms.BaseForm)Assert.Single(main.MdiChildren.Except(before));
                             Assert.EndsWith(opened.ViewName, item.Text.Replace("&", ""), StringComparison.OrdinalIgnoreCase);
+                            // drawn inside a usable MDI area of the main window
+                            MdiClient area = main.Controls.OfType<MdiClient>().Single();
+                            Assert.True(area.ClientSize.Width > 8 && area.ClientSize.Height > 8, "MDI area " + area.Bounds);
+                            Assert.True(area.ClientRectangle.IntersectsWith(opened.Bounds), opened.Bounds + " outside " + area.ClientRectangle);
                             opened.Dispose();
                         }
         }
