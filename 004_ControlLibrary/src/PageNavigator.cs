@@ -498,9 +498,9 @@ namespace ControlLibrary
 		private void txtcurrentpage_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			//Accept only Numbers
-			if(!char.IsNumber(e.KeyChar))
+			if(!char.IsNumber(e.KeyChar) && e.KeyChar != '\b')
 			{
-				// Marking the key as handled drops any character that is not a digit.
+				// Marking the key as handled drops any character that is not a digit or Backspace.
 				e.Handled=true;
 			}			
 			
