@@ -10,9 +10,9 @@ namespace ControlLibrary
     {
         protected override void WndProc(ref Message m)
         {
-            // 516 is the Windows right-button-down message. Dropping it stops the context menu
-            // from opening, while Ctrl+V still pastes.
-            if (m.Msg == 516) return;
+            // 516 is the Windows right-button-down message and 123 is the context-menu message.
+            // Dropping them stops the context menu from opening, while Ctrl+V still pastes.
+            if (m.Msg == 516 || m.Msg == 123) return;
             base.WndProc(ref m);
         }
     }
