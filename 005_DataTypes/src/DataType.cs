@@ -140,7 +140,7 @@ namespace DataTypes
 
         public override string ToString()
         {
-            if( Format != string.Empty )
+            if( !string.IsNullOrEmpty(Format) )
             {
                 // A null provider is passed here. Only the final branch of ToString(format,
                 // provider) uses the provider.
@@ -254,7 +254,7 @@ namespace DataTypes
             string sVal = val.ToString();
             // Only "." is searched for, so a culture whose decimal separator is a comma gives -1
             // and skips the adjustment. Exponent forms such as "1E-05" also have no "." and skip
-            // it.
+            // it; those with a "." skip it when the inspected character is not a digit.
             int nIndex = sVal.IndexOf(".");
             
             if (nIndex > 0)
@@ -266,7 +266,7 @@ namespace DataTypes
                     // This reads the character at decimals + 2 past the point, not decimals + 1.
                     // The digit just after the requested precision is left to Math.Round and
                     // midpointRounding.
-                    if (Int32.Parse(sVal[(sVal.IndexOf(".") + decimals + 2)].ToString()) > 4)
+                    if (Char.IsDigit(sVal[(sVal.IndexOf(".") + decimals + 2)]) && Int32.Parse(sVal[(sVal.IndexOf(".") + decimals + 2)].ToString()) > 4)
                     {
                         string sAddVal = "0.";
                         // The loop writes decimals + 1 zeros after "0.", then a 5. For decimals =
@@ -289,8 +289,7 @@ namespace DataTypes
         /// <summary>
         /// The format codes pick the grouping and the scale. The first letter is the unit: A for
         /// actual, M for millions, L for lakhs (divide by 100000). The second letter is the
-        /// grouping: M for 3,3,3, L for 3,2,2 or 2,3,3. A null format falls back to ToString(),
-        /// which can recurse back here through the static Format.
+        /// grouping: M for 3,3,3, L for 3,2,2. A null format falls back to ToString().
         /// </summary>
         public string ToString(string format, IFormatProvider formatProvider)
         {
@@ -340,9 +339,9 @@ namespace DataTypes
 
             else if (format == "ML")
             {
-                // The first group here has 2 digits, so 123456789000 / 1000000 = 123456.789 shows
-                // as "1,234,56.79".
-                nfi.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                // Indian-style grouping, so 123456789000 / 1000000 = 123456.789 shows
+                // as "1,23,456.79".
+                nfi.CurrencyGroupSizes = new int[] { 3, 2, 2 };
 
                 double Value = m_nValue / 1000000;
 
@@ -360,16 +359,15 @@ namespace DataTypes
 
             else if (format == "LL")
             {
-                nfi.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                nfi.CurrencyGroupSizes = new int[] { 3, 2, 2 };
 
                 return (m_nValue / 100000).ToString("C", nfi);
             }
             else
             {
-                // Any other string is used as a composite format with formatProvider as its only
-                // argument. The amount itself is not used, so the output does not contain the
-                // value.
-                return string.Format(format, formatProvider);
+                // Any other string is used as a numeric format for the amount with
+                // formatProvider.
+                return m_nValue.ToString(format, formatProvider);
             }
         }
 
