@@ -123,7 +123,7 @@ namespace DataTypes
         public int CompareTo(object o)
         {
             OMSCountryDetails stCD = (OMSCountryDetails)o;
-            return this.m_sCountryDetails.CompareTo(stCD.m_sCountryDetails);
+            return string.Compare(this.m_sCountryDetails, stCD.m_sCountryDetails);
         }
 
         #endregion
@@ -195,9 +195,8 @@ namespace DataTypes
 
         public string ToString(global::System.IFormatProvider provider)
         {
-            // The stored text is passed as a composite format string, so braces in it are
-            // interpreted as format items.
-            return string.Format(provider, this.m_sCountryDetails);
+            // The stored text is returned as is; braces in it are not interpreted.
+            return this.ToString();
         }
 
         public object ToType(Type conversionType, global::System.IFormatProvider provider)
