@@ -122,7 +122,7 @@ namespace DataTypes
 
         public override String ToString()
         {
-            if (Format != string.Empty)
+            if (!string.IsNullOrEmpty(Format))
             {
                 return ToString(Format, null);                
             }
@@ -210,7 +210,7 @@ namespace DataTypes
         /// <summary>
         /// "AM"/"AL" show the full amount. "MM"/"ML" divide by one million and "LM"/"LL" divide by
         /// one lakh (100000). The second letter selects the digit grouping. Any other non-null
-        /// format is passed to string.Format, and null falls back to ToString().
+        /// format is used to format the value itself, and null falls back to ToString().
         /// </summary>
         public string ToString(string format, System.IFormatProvider formatProvider)
         {
@@ -250,9 +250,8 @@ namespace DataTypes
                 }
                 else if (format == "ML")
                 {
-                    // The first group size is 2, then 3, and the last size repeats for higher
-                    // digits: 12345678 would be shown as "123,456,78".
-                    numberFormat.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                    // Lakh grouping, 3 digits then pairs, as for "AL".
+                    numberFormat.CurrencyGroupSizes = new int[] { 3, 2, 2 };
                     return (m_nValue / 1000000).ToString("C", numberFormat);
                 }
                 else if (format == "LM")
@@ -263,13 +262,13 @@ namespace DataTypes
                 }
                 else if (format == "LL")
                 {
-                    numberFormat.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                    numberFormat.CurrencyGroupSizes = new int[] { 3, 2, 2 };
                     return (m_nValue / 100000 ).ToString("C", numberFormat);
                 }
 
                 else
                 {
-                    return string.Format(format, formatProvider);
+                    return m_nValue.ToString(format, formatProvider);
                 }
 
             }
@@ -383,11 +382,9 @@ namespace DataTypes
             }
             double nValue = -1;
             parseString = parseString.Replace(",", ".");
-            // On failure TryParse sets nValue to 0 rather than leaving -1, so unparsable text
-            // yields a quantity of 0. The cached text still holds the input after the comma
-            // replacement.
-            Double.TryParse(parseString, out nValue);
-            if (nValue == -1)
+            // Unparsable text yields a quantity of 0. The cached text still holds the input after
+            // the comma replacement.
+            if (!Double.TryParse(parseString, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nValue))
             {
                 nValue = 0;
             }
