@@ -169,9 +169,8 @@ namespace DataTypes
 
         public override string ToString()
         {
-            // A null Format is not equal to String.Empty, so it reaches ToString(null, null),
-            // which calls back here and recurses without end.
-            if (OMSDebitCredit.Format != String.Empty)
+            // A null or empty Format falls back to two fixed decimals.
+            if (!String.IsNullOrEmpty(OMSDebitCredit.Format))
                 return this.ToString(OMSDebitCredit.Format, null);
             else
                 return ToUIString();
@@ -292,9 +291,9 @@ namespace DataTypes
             }
             else if (format == "ML")
             {
-                // Shown in millions, with the first group of 2 digits. For example, 1234 million
-                // gives "12,34.00".
-                m_objCurrencyInfo.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                // Shown in millions, with lakh grouping. For example, 1234 million gives
+                // "1,234.00".
+                m_objCurrencyInfo.CurrencyGroupSizes = new int[] { 3, 2, 2 };
                 double nOutput = m_nValue / 1000000;
                 return nOutput.ToString("C", m_objCurrencyInfo);
             }
@@ -307,15 +306,14 @@ namespace DataTypes
             }
             else if (format == "LL")
             {
-                // Shown in lakhs with a first group of 2. For example, 12345678 gives "1,23.46".
-                m_objCurrencyInfo.CurrencyGroupSizes = new int[] { 2, 3, 3 };
+                // Shown in lakhs with lakh grouping. For example, 12345678 gives "123.46".
+                m_objCurrencyInfo.CurrencyGroupSizes = new int[] { 3, 2, 2 };
                 return (m_nValue / 100000).ToString("C", m_objCurrencyInfo);
             }
             else
             {
-                // For any other code, the format string is returned as composite format text and
-                // the amount is not inserted.
-                return String.Format(format, formatProvider);
+                // For any other code, the amount is formatted with the given format and provider.
+                return m_nValue.ToString(format, formatProvider);
             }
         }
         #endregion
