@@ -146,7 +146,7 @@ namespace DataTypes
 		/// </summary>
 		public override string ToString()
 		{
-            if (Format != string.Empty)
+            if (!string.IsNullOrEmpty(Format))
                 return ToString(Format, null);
             else
                 return ToUIString();
@@ -256,7 +256,7 @@ namespace DataTypes
             }
             if (format == "ML")
             {
-                NumberFormat.CurrencyGroupSizes = new int[3] { 2, 3, 3 };
+                NumberFormat.CurrencyGroupSizes = new int[3] { 3, 2, 2 };
                 return (m_nValue / 1000000.00).ToString("C", NumberFormat);
             }
             if (format == "LM")
@@ -266,10 +266,10 @@ namespace DataTypes
             }
             if (format == "LL")
             {
-                NumberFormat.CurrencyGroupSizes = new int[3] { 2, 3, 3 };
+                NumberFormat.CurrencyGroupSizes = new int[3] { 3, 2, 2 };
                 return (m_nValue / 100000.00).ToString("C", NumberFormat);
             }
-            return string.Format(format, formatProvider);
+            return m_nValue.ToString(format, formatProvider);
         }
 
         #endregion
