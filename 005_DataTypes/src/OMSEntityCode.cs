@@ -137,13 +137,16 @@ namespace DataTypes
 
             try
             {
+                // A null code compares as text, sorting before any other code.
+                if (m_sEntityCode == null || tmpOrderNumber.m_sEntityCode == null)
+                    return string.Compare(m_sEntityCode, tmpOrderNumber.m_sEntityCode);
+
                 // An empty other code skips parsing and compares as text, so any non-empty code
                 // sorts after it.
                 if (tmpOrderNumber.m_sEntityCode == string.Empty)
                     return m_sEntityCode.CompareTo(tmpOrderNumber.m_sEntityCode);
 
-                // A null code makes long.Parse throw ArgumentNullException, which the
-                // FormatException handler does not catch.
+                // Null codes were handled above, so long.Parse only sees non-null text.
                 long l1 = long.Parse(m_sEntityCode);
                 long l2 = long.Parse(tmpOrderNumber.m_sEntityCode);
 
