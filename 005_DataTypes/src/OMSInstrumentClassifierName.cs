@@ -73,11 +73,14 @@ namespace DataTypes
         }
 
 		/// <summary>
-		/// Operands are dereferenced without a null check, so comparing a null reference with ==
-		/// throws.
+		/// Null operands are compared by reference before the fields are read.
 		/// </summary>
 		public static bool operator ==(OMSInstrumentClassifierName stOMSInstrumentClassifierName1, OMSInstrumentClassifierName stOMSInstrumentClassifierName2)
         {
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, stOMSInstrumentClassifierName2))
+                return true;
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, null) || ReferenceEquals(stOMSInstrumentClassifierName2, null))
+                return false;
             return stOMSInstrumentClassifierName1.m_sInstrumentClassifierName == stOMSInstrumentClassifierName2.m_sInstrumentClassifierName;
         }
 
@@ -91,7 +94,7 @@ namespace DataTypes
 
 		public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1, OMSInstrumentClassifierName stOMSInstrumentClassifierName2)
         {
-            return stOMSInstrumentClassifierName1.m_sInstrumentClassifierName != stOMSInstrumentClassifierName2.m_sInstrumentClassifierName;
+            return !(stOMSInstrumentClassifierName1 == stOMSInstrumentClassifierName2);
         }
 
 		public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1, string sInstrumentClassifierName2)
