@@ -164,11 +164,11 @@ namespace DataTypes
             {
                 // An empty other id skips parsing and compares as text, so any non-empty id sorts
                 // after it.
-                if (tmpOrderNumber.m_sEntityId == string.Empty)
-                    return m_sEntityId.CompareTo(tmpOrderNumber.m_sEntityId);
+                if (string.IsNullOrEmpty(tmpOrderNumber.m_sEntityId) || m_sEntityId == null)
+                    return string.Compare(m_sEntityId, tmpOrderNumber.m_sEntityId);
 
-                // A null id makes long.Parse throw ArgumentNullException, which the
-                // FormatException handler does not catch.
+                // A null id on either side is compared as text above, so long.Parse never
+                // receives null.
                 long l1 = long.Parse(m_sEntityId);
                 long l2 = long.Parse(tmpOrderNumber.m_sEntityId);
 
