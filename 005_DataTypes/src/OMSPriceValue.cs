@@ -136,7 +136,7 @@ namespace DataTypes
 		/// </summary>
 		public override string ToString()
 		{
-			if(Format != string.Empty)
+			if(!string.IsNullOrEmpty(Format))
 				return (this.ToString(Format , null));
 			else
 				return (this.ToUIString());
@@ -244,9 +244,9 @@ namespace DataTypes
             }
             else if(format == "ML")
             {
-                // Grouping 2,3,3 on the integer part of millions, so 123456 million shows as
-                // "1,234,56.00".
-                stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{2,3,3};
+                // Grouping 3,2,2 on the integer part of millions, so 123456 million shows as
+                // "1,23,456.00".
+                stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,2,2};
                 double nValue = this.m_nValue / (double)1000000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
@@ -259,15 +259,15 @@ namespace DataTypes
             }
             else if(format == "LL")
             {
-                stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{2,3,3};
+                stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,2,2};
                 double nValue = (double)this.m_nValue / (double)100000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
 
 
-            // Any other code is treated as a composite format string with no arguments and
-            // returned as literal text, not a formatted number.
-            return string.Format(format , formatProvider);
+            // Any other code is treated as a standard or custom numeric format string for the
+            // value.
+            return this.m_nValue.ToString(format , formatProvider);
 	    }
 
 	    #endregion
@@ -374,12 +374,10 @@ namespace DataTypes
             {
                 parseString = "0";
             }
-            // TryParse sets 0 on failure, so the -1 check only fires when the input really was -1,
-            // which then also becomes 0.
+            // Unparsable text becomes 0.
             double nValue = (double)-1;
             parseString = parseString.Replace(",", ".");
-            double.TryParse(parseString, out nValue);
-            if (nValue == (double)-1)
+            if (!double.TryParse(parseString, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nValue))
             {
                 nValue = 0;
             }
