@@ -168,13 +168,13 @@ namespace DataTypes
                 // Against an empty ID the plain string comparison is used, so any non-empty ID
                 // sorts after it.
                 if (f.m_sEntityId == string.Empty)
-                    return m_sEntityId.CompareTo(f.m_sEntityId);
+                    return string.Compare(m_sEntityId, f.m_sEntityId);
 
                 long l1 = -2, l2 = -2;
                 bool i1 = Int64.TryParse(m_sEntityId, out l1);
                 bool i2 = Int64.TryParse(f.m_sEntityId, out l2);
                 if (!i1 && !i2)
-                    return m_sEntityId.CompareTo(f.m_sEntityId);
+                    return string.Compare(m_sEntityId, f.m_sEntityId);
                 if (!i1 || !i2)
                 {
                     if (!i1)
