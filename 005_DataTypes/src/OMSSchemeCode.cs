@@ -133,9 +133,9 @@ namespace DataTypes
                 throw new InvalidCastException("object is not a STPSchemeCode.");
             }
 
-            // If this instance is default its field is null and this throws. The comparison is
-            // culture-sensitive.
-            return m_sSchemeCode.CompareTo(((OMSSchemeCode)obj).m_sSchemeCode);
+            // If this instance is default its field is null and sorts first. The comparison is
+            // ordinal.
+            return string.CompareOrdinal(m_sSchemeCode, ((OMSSchemeCode)obj).m_sSchemeCode);
         }
 
         #endregion
