@@ -94,15 +94,15 @@ namespace DataTypes
 		}
 
 		/// <summary>
-		/// Both branches return the field, so a default value gives null here, unlike ToDBString
-		/// and the string conversion, which give an empty string.
+		/// A default value gives an empty string here, as ToDBString
+		/// and the string conversion do.
 		/// </summary>
 		public override string ToString()
 		{
 			if(m_sOMSTMCode != null)
 				return m_sOMSTMCode;
 			else
-				return (string)m_sOMSTMCode;
+				return string.Empty;
 		}
 
         public string ToDBString()
