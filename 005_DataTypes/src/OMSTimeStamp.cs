@@ -297,7 +297,7 @@ namespace DataTypes
 		public string ToDBString ()
 		{
 			// Milliseconds always print as 000 because the stored value is whole seconds.
-			return ((DateTime)this).ToString ("yyyy-MM-dd HH:mm:ss.fff");
+			return ((DateTime)this).ToString ("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		#region ICompareable Members
 		
