@@ -45,8 +45,8 @@ namespace DataTypes
 		private bool m_ShowDateTime;
 		private bool m_ShowBlank;
 		/// <summary>
-		/// Never assigned in the code here, so it stays 0 and every render is based on BASEDATE
-		/// plus zero seconds.
+		/// Never assigned in the code here, so it stays 0. Renders and TimeStamp read m_TimeStamp
+		/// instead.
 		/// </summary>
 		private int  m_nTimeStamp;
 
@@ -68,7 +68,7 @@ namespace DataTypes
 		}
 		public int TimeStamp
 		{
-			get { return m_nTimeStamp; }
+			get { return (int)m_TimeStamp; }
 		}
 		public OMSTimeStampWrapper(OMSTimeStamp value)
 		{
@@ -280,12 +280,12 @@ namespace DataTypes
 			// and falls back to ToString().
 			if(format =="TWENTY_FOUR")
 			{
-				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds(m_nTimeStamp)).ToString("HH:mm:ss");
+				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp)).ToString("HH:mm:ss");
 			}
 
 			if(format == "TWELVE")
 			{
-				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds(m_nTimeStamp)).ToString("hh:mm:ss tt");
+				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp)).ToString("hh:mm:ss tt");
 			}
 			return ToString();
 		}
