@@ -46,17 +46,16 @@ namespace DataTypes
         }
 
 		/// <summary>
-		/// Operands are dereferenced without a null check, so comparing a null reference with ==
-		/// throws.
+		/// A null reference compares equal only to another null reference.
 		/// </summary>
 		public static bool operator ==(OMSUserNumber stOMSUserNumber1, OMSUserNumber stOMSUserNumber2)
         {
-            return stOMSUserNumber1.m_nOMSUserNumber == stOMSUserNumber2.m_nOMSUserNumber;
+            return ReferenceEquals(stOMSUserNumber1, stOMSUserNumber2) || (!ReferenceEquals(stOMSUserNumber1, null) && !ReferenceEquals(stOMSUserNumber2, null) && stOMSUserNumber1.m_nOMSUserNumber == stOMSUserNumber2.m_nOMSUserNumber);
         }
 
 		public static bool operator !=(OMSUserNumber stOMSUserNumber1, OMSUserNumber stOMSUserNumber2)
         {
-            return !(stOMSUserNumber1.m_nOMSUserNumber == stOMSUserNumber2.m_nOMSUserNumber);
+            return !(stOMSUserNumber1 == stOMSUserNumber2);
         }
 
         public override string ToString()
