@@ -45,8 +45,12 @@ namespace DataTypes
 
 			set
 			{
-				// Bytes are copied over the current buffer without clearing it first. Writing "AB"
-				// over "ABCDE" leaves "ABCDE", and a null or empty value changes nothing.
+				// The current buffer is cleared before the bytes are copied. Writing "AB"
+				// over "ABCDE" leaves "AB", and a null or empty value leaves an empty string.
+				if (m_ByteArray != null)
+				{
+					Array.Clear(m_ByteArray, 0, m_ByteArray.Length);
+				}
 				Methods.Instance.ConvertToByteArray(ref m_ByteArray, value, m_nCapacity);
 			}
 		}
