@@ -129,14 +129,15 @@ namespace DataTypes
         /// <returns></returns>
         public static bool operator ==(STPTagQualifier stSTPTagQualifier1, STPTagQualifier stSTPTagQualifier2)
         {
-            // The left operand is dereferenced, so a null left side throws instead of returning
-            // false.
+            // A null left side equals only another null.
+            if ((object)stSTPTagQualifier1 == null) { return (object)stSTPTagQualifier2 == null; }
             return stSTPTagQualifier1.Equals(stSTPTagQualifier2);
         }
 
         public static bool operator ==(STPTagQualifier stSTPTagQualifier, string sFaxNo)
         {
-            // A null left operand throws; the text comparison is ordinal and case-sensitive.
+            // A null left operand equals only null text; the text comparison is ordinal and case-sensitive.
+            if ((object)stSTPTagQualifier == null) { return (object)sFaxNo == null; }
             return stSTPTagQualifier.StringConversion.Equals(sFaxNo);
         }
 
@@ -148,7 +149,7 @@ namespace DataTypes
         /// <returns></returns>
         public static bool operator !=(STPTagQualifier stSTPTagQualifier1, STPTagQualifier stSTPTagQualifier2)
         {
-            return !stSTPTagQualifier1.Equals(stSTPTagQualifier2);
+            return !(stSTPTagQualifier1 == stSTPTagQualifier2);
         }
 
         public static bool operator !=(STPTagQualifier stSTPTagQualifier, string sFaxNo)
