@@ -330,9 +330,9 @@ namespace RENBEMEX.Controls
         private void LinesPerPage()
         {
             int fontHeight = _Font.Height;
-            // Rows per page come from paper height less the top and bottom margins, divided by the
+            // Rows per page come from page height less the top and bottom margins, divided by the
             // row font height. For example 1100 minus 200 at 9 per row gives 100.
-            _rowsPerPage = (_printingArgs.PageSettings.PaperSize.Height - (_printingArgs.PageSettings.Margins.Top +
+            _rowsPerPage = (_printingArgs.PageBounds.Height - (_printingArgs.PageSettings.Margins.Top +
                         _printingArgs.PageSettings.Margins.Bottom)) / fontHeight;
         }
 
