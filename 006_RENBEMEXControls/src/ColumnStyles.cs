@@ -28,19 +28,21 @@ namespace RENBEMEX.Controls
                 // The profile's column list is rebuilt from scratch, so each kept or hidden column
                 // is written back exactly once below.
                 _flexGrid._comProfile.ClearColumns();
+                int skipped = 0;
                 for (int i = 0; i < savedColumns.Length; i++)
                 {
                     string colName = savedColumns[i].Name;
                     if (!_flexGrid._flex.Cols.Contains(colName))
                     {
-                        // Stops at the first saved name the grid no longer has, so later saved
-                        // columns are not restored either.
-                        break;
+                        // Skips any saved name the grid no longer has; later saved columns are
+                        // still restored, each one place further up.
+                        skipped++;
+                        continue;
                     }
 
                     if (_flexGrid._flex.Cols[colName].Index >= 0 || i >= _flexGrid._flex.Cols.Count)
                     {
-                        _flexGrid._flex.Cols.Move(_flexGrid._flex.Cols[colName].Index, i);
+                        _flexGrid._flex.Cols.Move(_flexGrid._flex.Cols[colName].Index, i - skipped);
                         C1.Win.C1FlexGrid.Column col = _flexGrid._flex.Cols[colName];
                         // A column currently at zero width gets the default width instead of its
                         // saved width.
@@ -70,7 +72,7 @@ namespace RENBEMEX.Controls
                         else if (_flexGrid.IsHiddenColumn(_flexGrid._flex.Cols[i].Name))
                         {
                             isHiddenColumn = true;
-                            break;
+                            continue;
                         }
                     }
 

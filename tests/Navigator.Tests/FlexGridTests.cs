@@ -138,6 +138,11 @@ namespace Navigator.Tests
                 Assert.Equal("Action Status", grid.Grid.Cols[0].Name);
                 Assert.Equal(0, grid.Grid.Cols["Size"].Width);
                 Assert.True(grid.Grid.Cols["File Name"].Width > 0);
+
+                // A saved layout naming a column the grid no longer has restores the rest.
+                new ColumnStyles(grid).GenerateStyles(new[] { new FlexGridColumn("Old", "Old", 50, 0, true),
+                    new FlexGridColumn("Size", "Size", 60, 1, true), new FlexGridColumn("File Name", "File Name", 70, 2, true) });
+                Assert.Equal(new[] { "Size", "File Name" }, new[] { grid.Grid.Cols[0].Name, grid.Grid.Cols[1].Name });
             }
         }
 
