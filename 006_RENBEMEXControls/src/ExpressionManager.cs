@@ -230,18 +230,19 @@ namespace RENBEMEX.Controls
 								break;
 						}
 
-						if(GetExpressionResult(result, expression.expressions))
-						{
-							IDictionaryEnumerator	iEnum	= expression.GetActions().GetEnumerator();
+					}
+				}
 
-							while(iEnum.MoveNext())
-							{
-								DictionaryEntry		de		= (DictionaryEntry)iEnum.Current;
-								Action	action	= (Action)de.Value;
+				if(GetExpressionResult(result, expression.expressions))
+				{
+					IDictionaryEnumerator	iEnum	= expression.GetActions().GetEnumerator();
 
-								arrActions.Add(action);
-							}
-						}
+					while(iEnum.MoveNext())
+					{
+						DictionaryEntry		de		= (DictionaryEntry)iEnum.Current;
+						Action	action	= (Action)de.Value;
+
+						arrActions.Add(action);
 					}
 				}
 			}
@@ -250,13 +251,13 @@ namespace RENBEMEX.Controls
 		}
 
 		/// <summary>
-		/// An empty array gives true. Each operator joins only the two results beside it, and later
-		/// steps overwrite earlier ones: [false, true, true] with [And, And] gives true. An
+		/// An empty array gives true. Results are combined from left to right, each operator joining
+		/// the value so far with the next result: [false, true, true] with [And, And] gives false. An
 		/// operator other than And or Or keeps the previous value.
 		/// </summary>
 		public static bool	GetExpressionResult(bool[] exprResults, Condition[] operators)
 		{
-			bool	retValue	= true;
+			bool	retValue	= exprResults.Length == 0 || exprResults[0];
 
 			if(exprResults.Length == 1)
 			{
@@ -267,11 +268,11 @@ namespace RENBEMEX.Controls
 			{
 				if(operators[i-1] == Condition.And)
 				{
-					retValue	= exprResults[i] && exprResults[i-1];
+					retValue	= retValue && exprResults[i];
 				}
 				else if(operators[i-1] == Condition.Or)
 				{
-					retValue	= exprResults[i] || exprResults[i-1];
+					retValue	= retValue || exprResults[i];
 				}
 			}
 

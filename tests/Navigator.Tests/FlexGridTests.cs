@@ -94,6 +94,12 @@ namespace Navigator.Tests
                     new[] { "Action Status" }, new object[] { Status.Failed }, new RENBEMEX.Controls.Condition[1]);
                 failed.AddAction(new RENBEMEX.Controls.Action("Failure", ActionType.Row, Color.White, Color.Red, null, null, false));
                 grid.AddExpression(failed);
+                // Joined left to right: a failed row named b.csv, which row 1 is not.
+                Expression failedB = new Expression("FailedB", ComparisionType.Object, ExpressionType.EqualTo,
+                    new[] { "Action Status", "File Name", "File Name" }, new object[] { Status.Failed, "b.csv", "b.csv" },
+                    new[] { RENBEMEX.Controls.Condition.And, RENBEMEX.Controls.Condition.And });
+                failedB.AddAction(new RENBEMEX.Controls.Action("FailedB", ActionType.Row, Color.White, Color.Blue, null, null, false));
+                grid.AddExpression(failedB);
                 grid.Grid.Select(-1, -1);
 
                 Bitmap bmp = new Bitmap(grid.Grid.Width, grid.Grid.Height);
