@@ -725,8 +725,9 @@ namespace RENBEMEX.Controls
                 }
                 savefiledialog = null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -786,6 +787,8 @@ namespace RENBEMEX.Controls
                     {
                         object _obj = flexgrid.Grid[rows, colms];
                         _temp = _obj.ToString();
+                        if (_temp.IndexOf(',') >= 0 || _temp.IndexOf('"') >= 0)
+                            _temp = "\"" + _temp.Replace("\"", "\"\"") + "\"";
                     }
                     // Every value, including the last in a row, is followed by a comma.
                     str += _temp + colSeperator;
@@ -1189,7 +1192,7 @@ namespace RENBEMEX.Controls
                             string name = Enum.GetName(column.DataType, Convert.ToInt16(row[column]));
                             strBuilder.Append(name + "|");
                         }
-                        else if (column.DataType == typeof(DateTime))
+                        else if (column.DataType == typeof(DateTime) && row[column] != DBNull.Value)
                         {
                             if (column.ExtendedProperties.ContainsKey("Format"))
                             {
@@ -1233,7 +1236,7 @@ namespace RENBEMEX.Controls
                             string name = Enum.GetName(column.DataType, Convert.ToInt16(row[column]));
                             strBuilder.Append(name + "|");
                         }
-                        else if (column.DataType == typeof(DateTime))
+                        else if (column.DataType == typeof(DateTime) && row[column] != DBNull.Value)
                         {
                             if (column.ExtendedProperties.ContainsKey("Format")
                                 && (string)column.ExtendedProperties["Format"] == "TIME")
@@ -1714,15 +1717,14 @@ namespace RENBEMEX.Controls
                                 if (col.DataType != typeof(DateTime))
                                 {
                                     string text = grid.Editor.Text;
-                                    // Grid row r is written to table row r - 1, which expects one
-                                    // header row and rows in table order.
-                                    DataRow row = dataTable.Rows[e.Row - 1];
+                                    // The value is written to the data row bound to grid row r.
+                                    DataRow row = ((DataRowView)grid.Rows[e.Row].DataSource).Row;
                                     row[dataTable.Columns.IndexOf(col.Name)] = Activator.CreateInstance(col.DataType, new object[] { text });
                                 }
                             }
                             else
                             {
-                                DataRow row = dataTable.Rows[e.Row - 1];
+                                DataRow row = ((DataRowView)grid.Rows[e.Row].DataSource).Row;
                                 // For a combo editor, the selected item's text is used to build
                                 // the value.
                                 ComboBox combo = (ComboBox)grid.Editor.DataBindings.BindableComponent;
@@ -2269,7 +2271,7 @@ namespace RENBEMEX.Controls
             }
             protected override void OnMouseUp(MouseEventArgs e)
             {
-                if ((MouseButtons & MouseButtons.Left) == 0)
+                if ((e.Button & MouseButtons.Left) == 0)
                     return;
                 if (!Visible)
                     return;
@@ -2508,7 +2510,7 @@ namespace RENBEMEX.Controls
 
 		public static bool GetExpressionResult (bool [] exprResults, Condition [] operators)
 		{
-			bool returnResult = true;
+			bool returnResult = exprResults.Length == 0 || exprResults[0];
 
 			if (exprResults.Length == 1) 
 			{
@@ -2519,12 +2521,12 @@ namespace RENBEMEX.Controls
 			{
 				if (operators[i-1] == Condition.And)
 				{
-					returnResult = exprResults [i] && exprResults [i-1];
+					returnResult = exprResults [i] && returnResult;
 				} 
 				else 
 					if (operators[i-1] == Condition.Or)
 				{
-					returnResult = exprResults [i] || exprResults [i-1];
+					returnResult = exprResults [i] || returnResult;
 				}
 			}
 

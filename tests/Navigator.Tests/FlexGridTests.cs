@@ -200,7 +200,7 @@ namespace Navigator.Tests
                 FlexGrid grid = Bound(form, FilesTable());
                 grid.HiddenColumns = new System.Collections.ArrayList { "Size" };
                 grid.Save(path, grid);
-                Assert.Equal(new[] { "File Name,Action Status,", "b.csv,Processed,", "c,d.csv,Failed,", "a.csv,Processed," }, File.ReadAllLines(path));
+                Assert.Equal(new[] { "File Name,Action Status,", "b.csv,Processed,", "\"c,d.csv\",Failed,", "a.csv,Processed," }, File.ReadAllLines(path));
             }
             File.Delete(path);
         }
