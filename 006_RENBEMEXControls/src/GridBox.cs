@@ -48,9 +48,13 @@ namespace RENBEMEX.Controls
         private System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
 
         private delegateGetActions _getActions = null;
+
+        private CellStyle _actionStyle = null;
         public GridBox()
         {
             OwnerDrawCell += OnOwnerDrawCell;
+
+            _actionStyle = Styles.Add("GridBoxAction", Styles.Normal);
             
             SelectionMode = SelectionModeEnum.Row;
             AllowEditing = false;
@@ -74,9 +78,8 @@ namespace RENBEMEX.Controls
 
         ~GridBox()
         {
-            // The finalizer may run on another thread, so DisposeThis marshals to the UI thread
-            // before disposing.
-            DisposeThis(null, null);
+            // The finalizer runs on another thread where managed controls must not be touched;
+            // unmanaged resources are released by the base class finalizer.
         }
 
         private void DisposeThis(Object sender, EventArgs e)
@@ -231,13 +234,14 @@ namespace RENBEMEX.Controls
                 }
                 else
                 {
-                    // Colours and font are set on the grid's shared NewRow style, so each later
+                    // Colours and font are set on the grid's own action style, so each later
                     // matching action overwrites those settings on that style.
-                    CellStyle cs = Styles.NewRow;
+                    CellStyle cs = _actionStyle;
                     cs.BackColor = action.backColor;
                     cs.ForeColor = action.foreColor;
 
                     if (action.font != null) cs.Font = (Font)action.font;
+                    else cs.Font = Styles.Normal.Font;
 
                     e.Style = cs;
                 }
