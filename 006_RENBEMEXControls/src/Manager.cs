@@ -181,14 +181,15 @@ namespace RENBEMEX.Controls
 			:base(_grid)
 		{
 			// Holds one entry per grid column, fixed columns included. Setting Width writes that
-			// column's own width back to the grid by name.
+			// column's own width back to the grid by name, for columns that have a name.
 			_arrColumnStyles= new MyColumnStyles[this._grid.Cols.Count];
 
 			for(int iCnt=0; iCnt < this._grid.Cols.Count; iCnt++)
 			{
 				_arrColumnStyles[iCnt]			= new MyColumnStyles(_grid);
 				_arrColumnStyles[iCnt].HeaderText	= this._grid.Cols[iCnt].Name;
-				_arrColumnStyles[iCnt].Width		= this._grid.Cols[iCnt].Width;
+				if(this._grid.Cols[iCnt].Name != null && this._grid.Cols[iCnt].Name != string.Empty)
+					_arrColumnStyles[iCnt].Width		= this._grid.Cols[iCnt].Width;
 			}
 		}
 
