@@ -15,6 +15,12 @@ namespace Navigator.Common
             "COL_25", "COL_26", "COL_27", "COL_28", "COL_29", "COL_30", "COL_31", "COL_32"
         };
 
+        private static String RowText(object rowData)
+        {
+            String[] cells = rowData as String[];
+            return cells != null ? String.Join(",", cells) : Convert.ToString(rowData);
+        }
+
         /// <summary>
         /// Convert CSV file for MCX , includes both Copy and ISO
         /// </summary>
@@ -80,7 +86,7 @@ namespace Navigator.Common
                         oprRes.Message = "Invalid MCX CSV header.";
                         for (int k = 0; k < csvArray.Length; k++)
                         {
-                            sbText.Append(csvArray[k].ToString());
+                            sbText.Append(RowText(csvArray[k]));
                             sbText.AppendLine();
                         }
                         break;
@@ -105,7 +111,7 @@ namespace Navigator.Common
                         sbErrorMsg.Append(String.Concat("Row ", i, " : FH Sebi no is blank or not registered."));
                         oprRes.Message = sbErrorMsg.ToString();
                         errorCount++;
-                        sbText.Append(csvArray[i].ToString());
+                        sbText.Append(RowText(csvArray[i]));
                         sbText.AppendLine();
                         continue;
                     }
@@ -116,7 +122,7 @@ namespace Navigator.Common
                     if (!isValid.Value)
                     {
                         oprRes.Success = false;
-                        sbText.Append(csvArray[i].ToString());
+                        sbText.Append(RowText(csvArray[i]));
                         sbText.AppendLine();
                         continue;
                     }
