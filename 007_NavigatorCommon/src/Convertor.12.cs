@@ -148,6 +148,8 @@ namespace Navigator.Common
                 }
                 catch (Exception ex)
                 {
+                    Configuration.Instance.DIPDISUpdateDate = sDateNow;
+                    Configuration.Instance.DIPDISCounter = Counter;
                     STPException.Publish(STPException.SetMsg(ex), "Convertor::SaveDIPDIS");
                 }
             }
