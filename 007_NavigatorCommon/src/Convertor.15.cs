@@ -31,7 +31,7 @@ namespace Navigator.Common
 					for (int i = 0; i < arLines.Length; i++)
 					{
 						string line = arLines[i];
-						int position = 0;
+						int position = -1;
 
 						// Leaves position just past the 26th comma, so the new value is inserted
 						// as the 27th field. Example: "a,b,...,z,rest" gives "a,b,...,z,NEW,rest".
