@@ -35,10 +35,9 @@ namespace Navigator.Common
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
                     {
-                        // RemoveEmptyEntries drops empty fields, so a row with a blank column
-                        // shifts later values left and a row with fewer than four fields throws
-                        // IndexOutOfRangeException.
-                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.RemoveEmptyEntries);
+                        // Empty fields are kept so columns stay in place; a row with fewer than
+                        // four fields throws IndexOutOfRangeException.
+                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.None);
                         // The match is ordinal and case-sensitive, and the first matching row wins
                         // when codes are duplicated.
                         if (excahnge == strBreak[0])
@@ -98,7 +97,7 @@ namespace Navigator.Common
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
                     {
-                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.RemoveEmptyEntries);
+                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.None);
                         // A row needs at least two fields here, otherwise indexing throws.
                         if (excahnge == strBreak[0])
                             return strBreak[1];
@@ -153,7 +152,7 @@ namespace Navigator.Common
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
                     {
-                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.RemoveEmptyEntries);
+                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.None);
                         if (exchange == strBreak[0])
                             return strBreak[2];
                     }
@@ -209,7 +208,7 @@ namespace Navigator.Common
                     {
                         // Column 0 is tested before column 1, and a row with a single field throws
                         // before column 1 is compared.
-                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.RemoveEmptyEntries);
+                        strBreak = strSplit[intStrIndex].ToString().Split(new String[] { GeneralConstants.CSVDELIMETER }, StringSplitOptions.None);
                         if (exchange == strBreak[0])
                             return true;
                         else if (exchange == strBreak[1])
