@@ -25,9 +25,11 @@ namespace Navigator.Common
             // File.AppendText below holds the file while the record is written.
             FileStream fileStream = new FileStream((string)LogFileName, FileMode.Append, FileAccess.Write, FileShare.None);
             fileStream.Close();
-            // The writer is closed only at the end of the method, so an exception while writing
-            // any line leaves the file open until the writer is finalized.
+            // The writer is closed in the finally block, so an exception while writing any line
+            // still releases the file.
             StreamWriter writer = File.AppendText((string)LogFileName);
+            try
+            {
 
             writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(60192) + e.Kind + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(60204) + e.Code + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(60212) + e.Text + ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(60220));
             writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(60228));
@@ -138,9 +140,13 @@ namespace Navigator.Common
             writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61810));
             writer.WriteLine(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(61836));
 
-            // Closing the writer flushes the buffered lines; until this point none of the record
-            // is guaranteed to be on disk.
-            writer.Close();
+            }
+            finally
+            {
+                // Closing the writer flushes the buffered lines; until this point none of the record
+                // is guaranteed to be on disk.
+                writer.Close();
+            }
             fileStream = null;
         }
     }
