@@ -164,7 +164,7 @@ namespace Navigator.Common
 
             try
             {
-                IFormatProvider provider = new CultureInfo("AU");
+                IFormatProvider provider = new CultureInfo("en-AU");
 
                 // The provider controls how day and month order is read from the stored text.
                 DateTime asDate = Convert.ToDateTime(value, provider);
@@ -208,7 +208,7 @@ namespace Navigator.Common
             }
             //if the value wasnt castable to a string, just return the current value
             catch (Exception)
-            { returnValue = (string)value; }
+            { returnValue = Convert.ToString(value); }
 
             return returnValue;
         }
