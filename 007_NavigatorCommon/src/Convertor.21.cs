@@ -32,7 +32,7 @@ namespace Navigator.Common
 					for (int lineIndex = 0; lineIndex < lines.Length; lineIndex++)
 					{
 						int occurrence = 1;
-						int position = 0;
+						int position = -1;
 						string line = lines[lineIndex];
 						// Walks forward through the delimiters. On the 29th match the position
 						// moves one past it, so the insert lands at the start of field 30.
