@@ -98,7 +98,7 @@ namespace Navigator.Common
             }
 
             int invalidRowCount = 0;
-            int firstDataRow = 0;
+            int firstDataRow = 1;
             // Every line, including the header, is padded to the full layout here. Later
             // validation then indexes fields the same way whichever layout was uploaded.
             if (headerFields.Length != 36)
@@ -108,7 +108,7 @@ namespace Navigator.Common
                 for (int lineIndex = 0; lineIndex < messagerLines.Length; lineIndex++)
                 {
                     string line = messagerLines[lineIndex];
-                    int position = 0;
+                    int position = -1;
                     // Finds the 34th separator in the line and stops one character past it, so
                     // that position is where the missing stamp-duty value is inserted in a
                     // 35-column line.
@@ -143,8 +143,8 @@ namespace Navigator.Common
             }
             else
             {
-                // Only the 36-column layout starts validation at index 1. For padded layouts the
-                // loop starts at index 0, so the header line passes through the record checks too.
+                // Every layout starts validation at index 1, so the header line is not checked as
+                // a record.
                 firstDataRow = 1;
                 withoutStampDuty = false;
             }
@@ -337,9 +337,10 @@ namespace Navigator.Common
 
                 if (rowInvalid)
                 {
-                    // Invalid lines are appended without a line break, while valid lines get one.
+                    // Invalid lines are appended with a line break, as valid lines are.
                     // oResult.Message is rewritten with all errors gathered so far.
                     strInvalidCSVContent.Append(messagerLines[row].ToString());
+                    strInvalidCSVContent.AppendLine();
                     sbRecords.Append(errorMsg);
                     sbRecords.AppendLine();
                     oResult.Message = sbRecords.ToString();
@@ -357,9 +358,9 @@ namespace Navigator.Common
                 }
             }
 
-            // invalidRowCount is raised only by a bad record key, so this branch needs every line
-            // to have failed that check and no line to have been accepted.
-            if (strValidCSVContent.ToString() == "" && invalidRowCount == messagerLines.Length)
+            // invalidRowCount is raised only by a bad record key, so this branch needs every record
+            // line to have failed that check and no line to have been accepted.
+            if (strValidCSVContent.ToString() == "" && invalidRowCount == messagerLines.Length - firstDataRow)
             {
                 result = false;
                 strValidCSVContent.Append(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(70794));
