@@ -141,7 +141,7 @@ namespace Navigator.Common
                         columnDataISO[4] = "20";
                         columnDataISO[5] = scheme;
                         columnDataISO[6] = "22";
-                        columnDataISO[7] = DateTime.Now.ToString("mmddyyyy");
+                        columnDataISO[7] = DateTime.Now.ToString("MMddyyyy");
 
                         fileName = string.Concat(columnDataISO);
                     }
