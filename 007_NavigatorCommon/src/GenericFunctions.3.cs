@@ -86,13 +86,13 @@ namespace Navigator.Common{
 
             if (lstNode.Count > 0)
             {
-                // Index is not range-checked: an Index at or past the match count, or an element
-                // with no children, throws here instead of returning empty.
-                NodoValor = lstNode[Index].ChildNodes[0];
+                // An Index at or past the match count, or an element with no children, gives an
+                // empty string.
+                NodoValor = lstNode[Index] != null ? lstNode[Index].ChildNodes[0] : null;
 
                 // Only a first child named startDate or endDate is read; any other child gives an
                 // empty string even when it holds text.
-                if ((NodoValor.Name == "startDate" || NodoValor.Name == "endDate")
+                if (NodoValor != null && (NodoValor.Name == "startDate" || NodoValor.Name == "endDate")
                     && (NodoValor.FirstChild != null))
                     strResult = NodoValor.FirstChild.Value;
 
