@@ -43,7 +43,8 @@ namespace Navigator.Common
                 {
                     strErr = "";
 
-                        if (Configuration.Instance.GetConfiguration("Count(*) as Cnt from NavConfig").Rows.Count > 0)
+                        DataTable objCountTable = Configuration.Instance.GetConfiguration("Count(*) as Cnt from NavConfig");
+                        if (objCountTable.Rows.Count > 0 && Convert.ToInt32(objCountTable.Rows[0]["Cnt"]) > 0)
                         {
                             Configuration.Instance.MGovernmentApplicationFlag = Convert.ToString(Configuration.Instance.GetGovernmentFlagFromConfig());
 
@@ -74,7 +75,7 @@ namespace Navigator.Common
                             strErr = Configuration.Instance.ServerName.ToString();
 
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.ServerName) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.ServerName) == true)
                             {
                                 Configuration.Instance.ServerName = "";
                             }
@@ -83,7 +84,7 @@ namespace Navigator.Common
 
                             strErr = Configuration.Instance.DataLogLevel.ToString();
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.DataLogLevel) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.DataLogLevel) == true)
                             {
                                 Configuration.Instance.DataLogLevel = "";
                             }
@@ -93,17 +94,17 @@ namespace Navigator.Common
                            
                             strErr = Configuration.Instance.StateRetentionDays.ToString();
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.StateRetentionDays) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.StateRetentionDays) == true)
                                 Configuration.Instance.StateRetentionDays = "0";
                             Configuration.Instance.AlterNateSMTPCompany1 = Convert.ToString(objDataRow["AlterNateSMTPCompany1"]);
                             strErr = Configuration.Instance.DocumentRetentionDays.ToString();
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.DocumentRetentionDays) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.DocumentRetentionDays) == true)
                                 Configuration.Instance.DocumentRetentionDays = "0";
                             Configuration.Instance.AlterNateSMTPCompany2 = Convert.ToString(objDataRow["AlterNateSMTPCompany2"]);
                             strErr = Configuration.Instance.DataRetentionDays.ToString();
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.DataRetentionDays) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.DataRetentionDays) == true)
                             {
                                 Configuration.Instance.DataRetentionDays = "0";
                                 Configuration.Instance.DataRetentionFlag = "Yes";
@@ -113,7 +114,7 @@ namespace Navigator.Common
 
                             strErr = Configuration.Instance.KeepSentStateCount.ToString();
 
-                            if (Configuration.Instance.isNULL(Configuration.Instance.KeepSentStateCount) == false)
+                            if (Configuration.Instance.isNULL(Configuration.Instance.KeepSentStateCount) == true)
                             {
                                 Configuration.Instance.KeepSentStateCount = "0";
                                 Configuration.Instance.StateRetentionFlag = "Yes";
@@ -368,7 +369,7 @@ namespace Navigator.Common
                         }
                         else
                         {
-                            // Shown when the count query returns no rows. Nothing is loaded and no
+                            // Shown when the count query returns no rows or a zero count. Nothing is loaded and no
                             // exception is raised, so all properties keep their previous values.
                             MessageBox.Show("'NavConfig' Table Does not Exists, Kindly Define your Configuration");
                         }
