@@ -69,9 +69,9 @@ namespace Navigator.Common
 				areaString = areaString.Remove(areaString.IndexOf(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(30830), StringComparison.CurrentCulture), removeCount);
 			}
 			strWriteBytes = GenericFunctions.Instance.GetByteData(areaString);
-			// The stripped bytes are written from iStartCounter for the full stripped length;
+			// The stripped bytes are written from iStartCounter to the end of the stripped data;
 			// iEndCounter is not used here.
-			fs.Write(strWriteBytes, iStartCounter, strWriteBytes.Length);
+			fs.Write(strWriteBytes, iStartCounter, strWriteBytes.Length - iStartCounter);
 			return fs;
 		}
 
