@@ -35,7 +35,7 @@ namespace Navigator.Common {
         /// </summary>
         public void ReadXML(XmlDocument xDoc) {
             // Walks siblings first and descends into the first child only when no sibling is left.
-            // If the named element is never found, the loop does not end on its own.
+            // If a node with neither sibling nor child is reached first, an XmlException is thrown.
             XmlNode current = xDoc.FirstChild;
             while (current.Name != ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(35520)) {
                 if (current.NextSibling != null) {
@@ -43,6 +43,9 @@ namespace Navigator.Common {
                 }
                 else if (current.ChildNodes.Count > 0) {
                     current = current.ChildNodes[0];
+                }
+                else {
+                    throw new XmlException("Message type definitions element not found.");
                 }
             }
 
