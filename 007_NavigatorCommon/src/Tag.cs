@@ -131,7 +131,11 @@ namespace Navigator.Common
                     break;
                 }
             }
-            // When no ValueTag matches the key, matched stays null and this call throws.
+            // When no ValueTag matches the key, an empty string is returned.
+            if (matched == null)
+            {
+                return String.Empty;
+            }
             return matched.GetFileValue(csvValues);
         }
         public string FormatValue(string strCSVValue, string strFormat)
