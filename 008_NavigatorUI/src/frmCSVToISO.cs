@@ -1015,7 +1015,7 @@ namespace Navigator.UI
                                                 // count is 1-based and runs over all messages of
                                                 // this type. Each pass of the while loop builds one
                                                 // output file of at most 50 messages.
-                                                while (count <= NewMessageBase.Count)
+                                                while (count <= NewMessageBase.Count && oResult.Success == true)
                                                 {
                                                     txtSplit = string.Empty;
                                                     for (; count <= NewMessageBase.Count; count++)
@@ -1094,7 +1094,7 @@ namespace Navigator.UI
                                                         zip.Add(sOutputFileName2);
                                                     }
                                                 }
-
+                                                if (oResult.Success == false) { break; }
                                             }
                                             //Move the invalid File created ...
                                             if (sbInvalidCsvLines.ToString() != string.Empty)
@@ -1260,8 +1260,8 @@ namespace Navigator.UI
                                     oResult.Message += "&" + "Invalid Sender Sebi No";
                                 }
                             }
-                            // Zipping and disposing happen only when the file succeeded. On
-                            // failure the compressor is kept and reused for the next file.
+                            // Zipping happens only when the file succeeded. On failure the
+                            // compressor is disposed without zipping, so the next file starts empty.
                             if (oResult.Success == true)
                             {
                                 if (checkBoxZip.Visible == true && checkBoxZip.Checked == true)
@@ -1293,6 +1293,11 @@ namespace Navigator.UI
                                 {
                                     comp.Dispose();
                                 }
+                                comp = null;
+                            }
+                            else
+                            {
+                                if (comp != null) { comp.Dispose(); }
                                 comp = null;
                             }
                         }
