@@ -2679,6 +2679,12 @@ namespace Navigator.UI
         }
         private void DoOperation(object state)
         {
+            // The grid rows and the path controls belong to the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new WaitCallback(DoOperation), new object[] { state });
+                return;
+            }
             string fullPath = string.Empty;
             if (m_Functionality == (ConsolidationFunction.DataAndSignatureInSingleFile))
             {
@@ -2749,6 +2755,7 @@ namespace Navigator.UI
                             // Every file of one run shares the same timestamp suffix, so all files
                             // of one provider and type merge into a single output file.
                             strFileSuffix = this.strCSVSuffix;
+                            isInvalid = false;
                             oResult = (OperationResult)ProcessFile(m_FilesTable.Rows[i]["File Name"].ToString(), strFileSuffix);
                             string fileExtention = m_FilesTable.Rows[i]["File Name"].ToString();
                             // For a zip whose inner file failed to parse, the row is shown as
@@ -3434,8 +3441,8 @@ namespace Navigator.UI
         }
         protected override void UpdateInfo(object sender, EventArgs e)
         {
-            // The work runs on a thread-pool thread. Everything it does to controls goes through
-            // Invoke, and grid data is changed through m_FilesTable.
+            // The work is queued on a thread-pool thread; DoOperation passes itself on to the UI
+            // thread, which owns the controls and the grid's m_FilesTable.
             ThreadPool.QueueUserWorkItem(new WaitCallback(DoOperation));
             base.UpdateInfo(sender, e);
         }
