@@ -423,6 +423,12 @@ namespace Navigator.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DoOperation(object state)
         {
+            // The grid rows and the output path control belong to the UI thread.
+            if ( this.InvokeRequired )
+            {
+                this.Invoke ( new System.Threading.WaitCallback ( DoOperation ), new object[] { state } );
+                return;
+            }
             try
             {
                 string sLogFileError = string.Empty;
