@@ -53,14 +53,14 @@ namespace Navigator.UI
         #endregion
 
         /// <summary>
-        /// Calls from a thread other than the one that owns rtxtLogs are dropped without writing
-        /// anything.
+        /// Calls from a thread other than the one that owns rtxtLogs are passed to that thread
+        /// before writing.
         /// </summary>
         public void ActivityLog(string Log, STPConstants.LogMessageType MType)
         {
 
             if (rtxtLogs.InvokeRequired)
-                return;
+                rtxtLogs.Invoke(new MethodInvoker(delegate { WriteLog(Log, MType); }));
             else
                 WriteLog(Log, MType);
         }
@@ -68,7 +68,7 @@ namespace Navigator.UI
         public void ActivityLog(LogsMessage message)
         {
             if (rtxtLogs.InvokeRequired)
-                return;
+                rtxtLogs.Invoke(new MethodInvoker(delegate { WriteLog(message); }));
             else
                 WriteLog(message);
         }
@@ -83,8 +83,7 @@ namespace Navigator.UI
             string Content = message.DisplayMessage;
             STPConstants.LogMessageType MType = message.LogMessageType;
 
-            // Off the UI thread this reaches ActivityLog, which discards the entry, so neither the
-            // log nor the Manager sees it.
+            // Off the UI thread this reaches ActivityLog, which passes the entry to the UI thread.
             if (this.InvokeRequired)
             {
                 this.ActivityLog(message.DisplayMessage, message.LogMessageType);
