@@ -71,9 +71,9 @@ namespace Navigator.Common
                     for (i = 0; i < csvRows.Length; i++)
                     {
                         line = csvRows[i];
-                        position = 0;
-                        // Walks forward to the 29th comma in the line. The search starts at
-                        // position + 1, so a comma at index 0 is never counted.
+                        position = -1;
+                        // Walks forward to the 29th comma in the line. The first search starts at
+                        // index 0, so a comma there is counted.
                         for (occurrence = 1; occurrence <= delimiterCount; occurrence++)
                         {
                             position = line.IndexOf(delimiter, position + 1);

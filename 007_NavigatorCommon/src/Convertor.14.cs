@@ -42,7 +42,7 @@ namespace Navigator.Common
 					for (int lineIndex = 0; lineIndex < lines.Length; lineIndex++)
 					{
 						int column = 1;
-						int position = 0;
+						int position = -1;
 						string line = lines[lineIndex];
 						while (column <= maxColumns)
 						{

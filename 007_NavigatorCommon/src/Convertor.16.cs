@@ -32,15 +32,14 @@ namespace Navigator.Common
                         for (int index = 0; index < rawInputLines.Length; index++)
                         {
                             string rawInputData = rawInputLines[index];
-                            int position = 0;
+                            int position = -1;
                             int column = 1;
 
                             // Locate the position right after the 26th delimiter.
                             while (column <= maxNonSepColumn)
                             {
                                 // Each search starts one character past the previous hit, so the
-                                // first search begins at index 1 and a delimiter at index 0 is
-                                // never counted.
+                                // first search begins at index 0.
                                 position = rawInputData.IndexOf(delimiter, position + 1);
                                 // With fewer than 26 delimiters, position stays at -1 and the
                                 // Substring calls below throw, which the catch turns into a failed
