@@ -129,13 +129,13 @@ namespace DataTypes
         }
 
         /// <summary>
-        /// The argument must be an OMSAccountNumber, otherwise the cast throws; if this instance is
-        /// default, the null field throws as well.
+        /// The argument must be an OMSAccountNumber, otherwise the cast throws; a default instance's
+        /// null field sorts first.
         /// </summary>
         public int CompareTo(object o)
         {
             OMSAccountNumber number = (OMSAccountNumber) o;
-            return this.m_sAccountNumber.CompareTo(number.m_sAccountNumber);
+            return string.Compare(this.m_sAccountNumber, number.m_sAccountNumber);
         }
 
         /// <summary>

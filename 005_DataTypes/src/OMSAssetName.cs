@@ -126,9 +126,8 @@ namespace DataTypes
 
         #region IComparable Members
         /// <summary>
-        /// A default instance holds null, so calling CompareTo on it throws a
-        /// NullReferenceException. Ordering uses culture-sensitive string comparison, which is not
-        /// the same as the ordinal equality above.
+        /// A default instance holds null, which sorts first. Ordering uses culture-sensitive string
+        /// comparison, which is not the same as the ordinal equality above.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -137,7 +136,7 @@ namespace DataTypes
                 throw new InvalidCastException("object is not a OMSAssetName.");
             }
 
-            return m_sAssetName.CompareTo(((OMSAssetName)obj).m_sAssetName);
+            return string.Compare(m_sAssetName, ((OMSAssetName)obj).m_sAssetName);
         }
         #endregion
 

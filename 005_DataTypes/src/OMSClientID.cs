@@ -174,9 +174,8 @@ namespace DataTypes
             if (!(obj is OMSClientID))
                 throw new InvalidCastException("object is not a OMSClientID.");
 
-            // Culture-aware string order; a default struct with a null id throws
-            // NullReferenceException.
-            return m_sClientId.CompareTo(((OMSClientID)obj).m_sClientId);
+            // Culture-aware string order; a default struct with a null id sorts first.
+            return string.Compare(m_sClientId, ((OMSClientID)obj).m_sClientId);
         }
 
         #endregion

@@ -151,14 +151,14 @@ namespace DataTypes
 
 		/// <summary>
 		/// The argument is cast without a check, so a value of another type throws
-		/// InvalidCastException. If this instance is a default instance, calling CompareTo on its
-		/// null name throws NullReferenceException. The ordering is culture-sensitive.
+		/// InvalidCastException. A default instance's null name sorts first. The ordering is
+		/// culture-sensitive.
 		/// </summary>
 		public int CompareTo(object o)
 		{
 			OMSContractName item = (OMSContractName)o;
 
-			return this.m_sContractName.CompareTo( item.m_sContractName );
+			return string.Compare(this.m_sContractName, item.m_sContractName);
 		}
 
 		#endregion

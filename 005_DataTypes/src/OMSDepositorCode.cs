@@ -104,9 +104,9 @@ namespace DataTypes
 
         public int CompareTo(object obj)
         {
-            // The argument must be an OMSDepositorCode or the cast throws; a default instance
-            // throws because its field is null.
-            return m_sDepositorCode.CompareTo(((OMSDepositorCode)obj).m_sDepositorCode);
+            // The argument must be an OMSDepositorCode or the cast throws; a default instance's
+            // null field sorts first.
+            return string.Compare(m_sDepositorCode, ((OMSDepositorCode)obj).m_sDepositorCode);
         }
 
         #endregion

@@ -104,12 +104,12 @@ namespace DataTypes
 
         /// <summary>
         /// The argument must be an OMSEntityTypeName; the unboxing cast throws otherwise. A default
-        /// instance throws here because its field is null.
+        /// instance's null field sorts first.
         /// </summary>
         public int CompareTo(object o)
         {
             OMSEntityTypeName stOMSEntityTypeName = (OMSEntityTypeName)o;
-            return m_sEntityTypeName.CompareTo(stOMSEntityTypeName.m_sEntityTypeName);
+            return string.Compare(m_sEntityTypeName, stOMSEntityTypeName.m_sEntityTypeName);
         }
 
         public TypeCode GetTypeCode()

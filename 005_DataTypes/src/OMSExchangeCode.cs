@@ -133,14 +133,14 @@ namespace DataTypes
 
         #region IComparable Members
         /// <summary>
-        /// The unchecked cast throws on null or on another type, and a default instance throws
-        /// because its stored string is null.
+        /// The unchecked cast throws on null or on another type; a default instance's null string
+        /// sorts first.
         /// </summary>
         public Int32 CompareTo(Object o)
         {
             OMSExchangeCode stOMSExchangeCode = (OMSExchangeCode)o;
 
-            return m_sExchangeCode.CompareTo(stOMSExchangeCode.m_sExchangeCode);
+            return string.Compare(m_sExchangeCode, stOMSExchangeCode.m_sExchangeCode);
         }
         #endregion
 

@@ -142,9 +142,9 @@ namespace DataTypes
             // for null, since unboxing null to a struct fails.
             OMSSigantureName sInput = (OMSSigantureName)o;
 
-            // On a default instance the field is null and this call throws. The comparison is
+            // On a default instance the field is null and sorts first. The comparison is
             // culture-sensitive.
-            return m_sFormatName.CompareTo(sInput.m_sFormatName);
+            return string.Compare(m_sFormatName, sInput.m_sFormatName);
         }
 
         #endregion

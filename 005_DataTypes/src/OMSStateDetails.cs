@@ -126,13 +126,13 @@ namespace DataTypes
         #region IComparable Members
 
         /// <summary>
-        /// Throws for a default-constructed value, whose text is null, and for any argument that is
-        /// not OMSStateDetails.
+        /// A default-constructed value, whose text is null, sorts first; any argument that is not
+        /// OMSStateDetails throws.
         /// </summary>
         public int CompareTo(object o)
         {
             OMSStateDetails stOMSStateDetails = (OMSStateDetails)o;
-            return this.m_sStateDetails.CompareTo(stOMSStateDetails.m_sStateDetails);
+            return string.Compare(this.m_sStateDetails, stOMSStateDetails.m_sStateDetails);
         }
 
         #endregion
