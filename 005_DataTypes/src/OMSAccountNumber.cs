@@ -203,12 +203,11 @@ namespace DataTypes
         }
 
         /// <summary>
-        /// The account number is used as the format string itself, so a value containing braces
-        /// would be read as placeholders.
+        /// The account number is returned as is; braces in it are not interpreted.
         /// </summary>
         public string ToString(IFormatProvider provider)
         {
-            return string.Format(provider, this.m_sAccountNumber, new object[0]);
+            return this.ToString();
         }
 
         public object ToType(Type conversionType, IFormatProvider provider)
