@@ -53,7 +53,7 @@ namespace Navigator.Common
             return value == null || value == DBNull.Value || value.ToString().Trim().Length == 0;
         }
 
-        // Read and set by GenericFunctions.2.cs.
+        // Read and set by GenericFunctions.ConfigLoading.cs.
         public string BrokerID { get; set; }
         public string BSEArchivePathHO { get; set; }
         public string BSEArchivePathLocal { get; set; }
@@ -124,7 +124,7 @@ namespace Navigator.Common
         public string UBICASACC { get; set; }
         public string UBIRECACC { get; set; }
 
-        // Read and set by GenericFunctions.4.cs.
+        // Read and set by GenericFunctions.NavConfigProperties.cs.
         public string Address1 { get; set; }
         public string Address2 { get; set; }
         public string AddressCheckFormat { get; set; }
@@ -223,7 +223,7 @@ namespace Navigator.Common
         public string TimeZoneValue { get; set; }
         public string Zipcode { get; set; }
 
-        // Read and set by GenericFunctions.5.cs.
+        // Read and set by GenericFunctions.FileWriting.cs.
         public string BillingAlertText { get; set; }
         public bool BillingSeviceEnabled { get; set; }
         public string HistoryFilesPath { get; set; }
@@ -231,7 +231,7 @@ namespace Navigator.Common
         public string UPSShipmentReportMode { get; set; }
         public string UPSWorldShip { get; set; }
 
-        // Read and set by GenericFunctions.6.cs.
+        // Read and set by GenericFunctions.ServiceConfigUpdate.cs.
         public bool EnableArchive { get; set; }
         public bool EnableAudit { get; set; }
         public bool EnableBackup { get; set; }
@@ -256,7 +256,7 @@ namespace Navigator.Common
         public string StationName { get; set; }
         public string WorkingDirectory { get; set; }
 
-        // Read and set by GenericFunctions.7.cs.
+        // Read and set by GenericFunctions.ServiceChecks.cs.
         public string ConsolidationTime { get; set; }
         public string InactivePeriodOnWarnings { get; set; }
         public bool IsEncrptionSupported { get; set; }
