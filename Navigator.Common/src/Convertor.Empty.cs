@@ -1,6 +1,0 @@
-namespace Navigator.Common
-{
-	public partial class Convertor
-	{
-	}
-}
