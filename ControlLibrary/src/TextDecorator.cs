@@ -205,7 +205,7 @@ namespace ControlLibrary
                 string buffer = kea.KeyChar.ToString();
 
                 //Check Validity of keyInput
-                int keycode = (int)kea.KeyChar;
+                int keycode = kea.KeyChar;
                 // Only printable ASCII (32 to 126) passes untouched. Other control characters,
                 // such as backspace, fall through to the checks below.
                 if ((keycode < 32) || (keycode > 126))

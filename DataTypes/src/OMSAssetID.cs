@@ -74,7 +74,7 @@ namespace DataTypes
 		/// </summary>
 		public static OMSAssetID Parse(byte[] dataBytes, short offset)
 		{
-			OMSAssetID omsID = new OMSAssetID(BitConverter.ToInt32(dataBytes, (int)offset));
+			OMSAssetID omsID = new OMSAssetID(BitConverter.ToInt32(dataBytes, offset));
 			return omsID;
 		}
 

@@ -121,7 +121,7 @@ namespace DataTypes
         /// </summary>
         public static bool operator ==(OMSContractSpecification stOMSContractSpecification1, string sContractSpecification)
         {
-            return (string)stOMSContractSpecification1.m_sContractSpecification == (string)sContractSpecification;
+            return stOMSContractSpecification1.m_sContractSpecification == sContractSpecification;
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace DataTypes
 
         public static bool operator !=(OMSContractSpecification stOMSContractSpecification1, string sContractSpecification)
         {
-            return (string)stOMSContractSpecification1.m_sContractSpecification != (string)sContractSpecification; ;
+            return stOMSContractSpecification1.m_sContractSpecification != sContractSpecification; ;
         }
 
 

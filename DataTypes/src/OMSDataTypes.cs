@@ -145,7 +145,7 @@ namespace DataTypes
             // The cached text is filled here when the value was built without one, e.g. by
             // default(OMSQuantity). Because this is a struct, the fill sticks only on the variable
             // the call was made on, not on copies.
-            if (m_nValueString == (OMSValueString)(string)null)
+            if (m_nValueString == (OMSValueString)null)
             {
                 m_nValueString = (OMSValueString)m_nValue.ToString();
             }

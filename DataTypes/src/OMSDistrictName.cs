@@ -74,7 +74,7 @@ namespace DataTypes
 			{
 				try
 				{
-					return (byte)m_ByteArray[index];
+					return m_ByteArray[index];
 				}
 				catch(Exception o)
 				{

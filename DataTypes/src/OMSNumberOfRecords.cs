@@ -55,19 +55,19 @@ namespace DataTypes
 
 		public static OMSNumberOfRecords operator + (OMSNumberOfRecords stOMSNoOfRec1, OMSNumberOfRecords stOMSNoOfRec2) 
 		{
-			int nNoOfRecords = (int) (stOMSNoOfRec1.m_nNoOfRecords + stOMSNoOfRec2.m_nNoOfRecords);
+			int nNoOfRecords = stOMSNoOfRec1.m_nNoOfRecords + stOMSNoOfRec2.m_nNoOfRecords;
 			return new OMSNumberOfRecords(nNoOfRecords);
 		}
 
 		public static OMSNumberOfRecords operator - (OMSNumberOfRecords stOMSNoOfRec1, OMSNumberOfRecords stOMSNoOfRec2) 
 		{
-			int nNoOfRecords = (int) (stOMSNoOfRec1.m_nNoOfRecords - stOMSNoOfRec2.m_nNoOfRecords);
+			int nNoOfRecords = stOMSNoOfRec1.m_nNoOfRecords - stOMSNoOfRec2.m_nNoOfRecords;
 			return new OMSNumberOfRecords(nNoOfRecords);
 		}
 
 		public static OMSNumberOfRecords operator * (OMSNumberOfRecords stOMSNoOfRec1, OMSNumberOfRecords stOMSNoOfRec2) 
 		{
-			int nNoOfRecords = (int) (stOMSNoOfRec1.m_nNoOfRecords * stOMSNoOfRec2.m_nNoOfRecords);
+			int nNoOfRecords = stOMSNoOfRec1.m_nNoOfRecords * stOMSNoOfRec2.m_nNoOfRecords;
 			return new OMSNumberOfRecords(nNoOfRecords);
 		}
 
@@ -77,7 +77,7 @@ namespace DataTypes
 		/// </summary>
 		public static OMSNumberOfRecords operator / (OMSNumberOfRecords stOMSNoOfRec1, OMSNumberOfRecords stOMSNoOfRec2) 
 		{
-			int nNoOfRecords = (int) (stOMSNoOfRec1.m_nNoOfRecords / stOMSNoOfRec2.m_nNoOfRecords);
+			int nNoOfRecords = stOMSNoOfRec1.m_nNoOfRecords / stOMSNoOfRec2.m_nNoOfRecords;
 			return new OMSNumberOfRecords(nNoOfRecords);
 		}
 

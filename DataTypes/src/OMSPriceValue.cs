@@ -239,7 +239,7 @@ namespace DataTypes
             {
                 stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,3,3};
                 // 2500000 becomes 2.5 and shows as "2.50".
-                double nValue = this.m_nValue / (double)1000000;
+                double nValue = this.m_nValue / 1000000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
             else if(format == "ML")
@@ -247,20 +247,20 @@ namespace DataTypes
                 // Grouping 3,2,2 on the integer part of millions, so 123456 million shows as
                 // "1,23,456.00".
                 stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,2,2};
-                double nValue = this.m_nValue / (double)1000000;
+                double nValue = this.m_nValue / 1000000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
             else if(format == "LM")
             {
                 stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,3,3};
                 // One lakh is 100000, so 2500000 shows as "25.00".
-                double nValue = (double)this.m_nValue / (double)100000;
+                double nValue = m_nValue / 100000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
             else if(format == "LL")
             {
                 stGlobalNumberFormatInfo.CurrencyGroupSizes = new int[3]{3,2,2};
-                double nValue = (double)this.m_nValue / (double)100000;
+                double nValue = m_nValue / 100000;
                 return nValue.ToString("C" , stGlobalNumberFormatInfo);
             }
 
@@ -375,7 +375,7 @@ namespace DataTypes
                 parseString = "0";
             }
             // Unparsable text becomes 0.
-            double nValue = (double)-1;
+            double nValue = -1;
             parseString = parseString.Replace(",", ".");
             if (!double.TryParse(parseString, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nValue))
             {

@@ -149,7 +149,7 @@ namespace DataTypes
 			{
 				// Uses TimeFormat itself as the format string, so "TWENTY_FOUR" or "TWELVE" goes
 				// through OMSTimeStamp's own formatting.
-				return ((OMSTimeStamp)OMSTimeStamp.BASEDATE.AddSeconds((int)m_TimeStamp)).ToString(TimeFormat, (IFormatProvider)null);
+				return ((OMSTimeStamp)OMSTimeStamp.BASEDATE.AddSeconds((int)m_TimeStamp)).ToString(TimeFormat, null);
 			}
 
 			if(DateFormatInfo == null)
@@ -280,12 +280,12 @@ namespace DataTypes
 			// and falls back to ToString().
 			if(format =="TWENTY_FOUR")
 			{
-				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp)).ToString("HH:mm:ss");
+				return (OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp).ToString("HH:mm:ss");
 			}
 
 			if(format == "TWELVE")
 			{
-				return ((DateTime)(OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp)).ToString("hh:mm:ss tt");
+				return (OMSTimeStamp.BASEDATE).AddSeconds((int)m_TimeStamp).ToString("hh:mm:ss tt");
 			}
 			return ToString();
 		}

@@ -17,7 +17,7 @@ namespace DataTypes
        /// [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)m_nCapacity,
        /// ArraySubType = UnmanagedType.U1)]
        /// </summary>
-       [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)m_nCapacity, ArraySubType = UnmanagedType.U1)]
+       [MarshalAs(UnmanagedType.ByValArray, SizeConst = m_nCapacity, ArraySubType = UnmanagedType.U1)]
        public byte[] m_ByteArray;
        /// <summary>
        /// Converted from C# const

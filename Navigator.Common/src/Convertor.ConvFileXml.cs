@@ -33,7 +33,7 @@ namespace Navigator.Common
 
             // The same channel, avail date and start time are written twice with different
             // property names, here and again below; the two calls must be kept in step.
-            propertyLine = (string)BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63648), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
+            propertyLine = BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63648), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
             WriteTextLine(streamWriter, propertyLine);
 
             WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63676));
@@ -44,7 +44,7 @@ namespace Navigator.Common
             WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63764));
             WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63786));
 
-            propertyLine = (string)BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63820), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
+            propertyLine = BuildProperty(ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63820), e.ChannelName, FormatDate(ParseValue(e.AvailDate)), e.StartTime);
             WriteTextLine(streamWriter, propertyLine);
 
             WriteTextLine(streamWriter, ljd9ccZiPPtE95WMvZ.iYNmGyfCCcb1HjSuuc.vEYNgLkMPu(63848));

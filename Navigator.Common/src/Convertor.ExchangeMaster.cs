@@ -30,7 +30,7 @@ namespace Navigator.Common
                     // blank lines vanish there.
                     lineContent += reader.ReadLine().ToString() + "\r\n";
                 }
-                strSplit = ((string)lineContent).Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                strSplit = lineContent.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strSplit.Length > 0)
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
@@ -92,7 +92,7 @@ namespace Navigator.Common
                 {
                     lineContent += reader.ReadLine().ToString() + "\r\n";
                 }
-                strSplit = ((string)lineContent).Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                strSplit = lineContent.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strSplit.Length > 0)
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
@@ -147,7 +147,7 @@ namespace Navigator.Common
                 {
                     lineContent += reader.ReadLine().ToString() + "\r\n";
                 }
-                strSplit = ((string)lineContent).Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                strSplit = lineContent.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strSplit.Length > 0)
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)
@@ -201,7 +201,7 @@ namespace Navigator.Common
                 {
                     lineContent += reader.ReadLine().ToString() + "\r\n";
                 }
-                strSplit = ((string)lineContent).Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                strSplit = lineContent.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strSplit.Length > 0)
                 {
                     for (int intStrIndex = 0; intStrIndex < strSplit.Length; intStrIndex++)

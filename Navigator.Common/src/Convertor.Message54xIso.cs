@@ -70,7 +70,7 @@ namespace Navigator.Common
 				string outputFolder;
 				if (bUpload)
 				{
-					outputFolder = (string)Configuration.Instance.UploadFolder;
+					outputFolder = Configuration.Instance.UploadFolder;
 				}
 				else
 				{

@@ -100,7 +100,7 @@ namespace Navigator.Common
                         }
                         else
                         {
-                            userData = (string[])GetFields(csvRows[i]);
+                            userData = GetFields(csvRows[i]);
                             // Data rows copy the trimmed value of field 16 into the new column.
                             // This needs at least 17 fields after splitting, or the index throws.
                             csvRows[i] = csvRows[i].Substring(0, position) + userData[16].Trim() + "," + csvRows[i].Substring(position);
@@ -197,7 +197,7 @@ namespace Navigator.Common
                                 detailFile = htDetailFile[csvRow.DetailKey].ToString();
                             }
 
-                            cCustomer = new CCustomerSerialized((string[])GetFields(csvRow.RawData));
+                            cCustomer = new CCustomerSerialized(GetFields(csvRow.RawData));
 
                             if (bUpload)
                             {

@@ -58,7 +58,7 @@ namespace Navigator.Common{
             lstNode = Xml.GetElementsByTagName(Node);
             if (lstNode.Count > 0)
             {
-                firstnode = lstNode[0] as XmlNode;
+                firstnode = lstNode[0];
                 // OuterXml includes the element's own tags and attributes, not only its inner
                 // content.
                 strResult = firstnode.OuterXml;

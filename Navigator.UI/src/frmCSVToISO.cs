@@ -533,7 +533,7 @@ namespace Navigator.UI
             logsMessage.MethodName = methodName;
             logsMessage.DisplayMessage = displayMessage;
             // A null sender is passed. Only the event args carry the log entry.
-            this.Manager.LogsAddedMethod(null, new UsableEventArgs((object)logsMessage));
+            this.Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
         }
 
         /// <summary>
@@ -1644,13 +1644,13 @@ namespace Navigator.UI
             {
                 oResult.Message = "Operation completed with errors";
                 WriteLog(LogMessageType.Error, "frmCSVToISO_DoOperation", oResult.Message);
-                this.UpdatedEventHandler(this, new UsableEventArgs((object)oResult));
+                this.UpdatedEventHandler(this, new UsableEventArgs(oResult));
             }
             else
             {
                 oResult.Message = "Operation completed successfully";
                 WriteLog(LogMessageType.Success, "frmCSVToISO_DoOperation", oResult.Message);
-                this.UpdatedEventHandler(this, new UsableEventArgs((object)oResult));
+                this.UpdatedEventHandler(this, new UsableEventArgs(oResult));
             }
         }
 
@@ -1800,7 +1800,7 @@ namespace Navigator.UI
                 // WriteLog.
                 LogsMessage logsMessage = new LogsMessage();
                 logsMessage.DisplayMessage = signatureResult;
-                this.Manager.LogsAddedMethod(null, new UsableEventArgs((object)logsMessage));
+                this.Manager.LogsAddedMethod(null, new UsableEventArgs(logsMessage));
                 oResult.Message = signatureResult;
                 return;
             }

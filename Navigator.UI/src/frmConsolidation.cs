@@ -795,13 +795,13 @@ namespace Navigator.UI
                 // When both counts are 0, 0/0 gives NaN, which Convert.ToInt32 cannot take, so the
                 // bar is set to 0 instead. Values where CurrentFileNo exceeds TotalFiles are
                 // ignored, which keeps the bar within 0–100. For example, 3 of 4 gives 75.
-                if (float.IsNaN(((float)CurrentFileNo / (float)TotalFiles)) == true)
+                if (float.IsNaN((CurrentFileNo / (float)TotalFiles)) == true)
                 {
                     progressBar.Value = 0;
                 }
                 else
                 {
-                    progressBar.Value = Convert.ToInt32(((float)CurrentFileNo / (float)TotalFiles) * 100);
+                    progressBar.Value = Convert.ToInt32((CurrentFileNo / (float)TotalFiles) * 100);
                 }
 
                 // DoEvents lets the bar repaint while the caller is still busy.

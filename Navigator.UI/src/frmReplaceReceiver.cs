@@ -53,13 +53,13 @@ namespace Navigator.UI
                 // When both counts are 0, as after Remove All, 0f/0f is NaN and Convert.ToInt32
                 // would throw, so the bar is set to 0. A current count of 1 or more with a total
                 // of 0 fails the first test and changes nothing.
-                if (float.IsNaN(((float)CurrentFileNo / (float)TotalFiles)) == true)
+                if (float.IsNaN((CurrentFileNo / (float)TotalFiles)) == true)
                 {
                     progressBar.Value = 0;
                 }
                 else
                 {
-                    progressBar.Value = Convert.ToInt32(((float)CurrentFileNo / (float)TotalFiles) * 100);
+                    progressBar.Value = Convert.ToInt32((CurrentFileNo / (float)TotalFiles) * 100);
                 }
                 // DoEvents lets the bar repaint while the caller still holds the UI thread.
                 Application.DoEvents();

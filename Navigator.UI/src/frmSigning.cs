@@ -1095,7 +1095,7 @@ namespace Navigator.UI
 
                 if (!isReadyForOperation)
                 {
-                    errorCtrl = (Control)this.gridControl1;
+                    errorCtrl = gridControl1;
                     errrorString = "None of the selected files are eligible for the operation!";
                     return false;
 

@@ -113,7 +113,7 @@ namespace RENBEMEX.Controls
         {
             // Ceiling of rows over rows per page, for example 45 rows at 20 per page gives 2.25,
             // which becomes 3 pages. An exact 40 rows gives 2.
-            float m_Nums = (float)_rows / (float)_rowsPerPage;
+            float m_Nums = _rows / (float)_rowsPerPage;
             int m_CompareNum = (int)m_Nums;
             if (m_CompareNum >= m_Nums)
             {
@@ -344,7 +344,7 @@ namespace RENBEMEX.Controls
 
         private SizeF MeasureString(string text, Font font)
         {
-         return    _printingArgs.Graphics.MeasureString(text, font, (int)1000, _sf);
+         return    _printingArgs.Graphics.MeasureString(text, font, 1000, _sf);
         }
 
         private int GetMaxCharactersPerLine(Font font)

@@ -2313,7 +2313,7 @@ namespace RENBEMEX.Controls
 				c = _style.ForeColor;
 				if (_brFore == null || _brFore.Color != c)
 					_brFore = new SolidBrush(c);
-				Font = (Font)_style.Font;
+				Font = _style.Font;
 			}
             internal void StartDragging(Column col)
             {

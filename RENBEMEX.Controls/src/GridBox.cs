@@ -240,7 +240,7 @@ namespace RENBEMEX.Controls
                     cs.BackColor = action.backColor;
                     cs.ForeColor = action.foreColor;
 
-                    if (action.font != null) cs.Font = (Font)action.font;
+                    if (action.font != null) cs.Font = action.font;
                     else cs.Font = Styles.Normal.Font;
 
                     e.Style = cs;
