@@ -3285,7 +3285,7 @@ namespace Navigator.UI
                                         }
                                         catch (Exception err)
                                         {
-                                            oResult.Success = false; //issue - 6395, flag modified
+                                            oResult.Success = false;
                                             oResult.Message = err.Message;
                                             fail = true;
                                             objLogsMessage = new LogsMessage();
