@@ -16,7 +16,7 @@ namespace DataTypes
         /// One extra character is reserved for the terminator when marshalled as a fixed-size
         /// string.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 50 + 1)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
         private string m_sConfigurationParameterName;
 
         public static int Length

@@ -18,7 +18,7 @@ namespace DataTypes
        /// [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
        /// [DefaultValue(null)]
        /// </summary>
-       [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 10 + 1)]
+       [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
        private string m_sContractName;
        /// <summary>
        /// Converted from C# const

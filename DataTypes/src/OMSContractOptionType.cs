@@ -19,7 +19,7 @@ namespace DataTypes
        /// [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
        /// [DefaultValue(null)]
        /// </summary>
-       [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 2 + 1)]
+       [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
        private string m_sContractOptionType;
        /// <summary>
        /// Converted from C# const

@@ -25,7 +25,7 @@ namespace DataTypes
         /// <summary>
         /// Inline layout of 50 single bytes.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50, ArraySubType = UnmanagedType.U1)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = m_nCapacity, ArraySubType = UnmanagedType.U1)]
         public byte[] m_ByteArray;
         /// <summary>
         /// Byte capacity, not the current text length.

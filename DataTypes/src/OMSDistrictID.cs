@@ -18,7 +18,7 @@ namespace DataTypes
         /// The public array must stay exactly 50 bytes to match the marshalled layout, and the
         /// indexer writes through to it.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50, ArraySubType = UnmanagedType.U1)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = m_nCapacity, ArraySubType = UnmanagedType.U1)]
         public byte[] m_ByteArray;
 
         public static int Length

@@ -18,7 +18,7 @@ namespace DataTypes
 		/// Exposed fixed 50-byte buffer so the struct can be marshalled inline; a default value has
 		/// a null array.
 		/// </summary>
-		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray,SizeConst=50,ArraySubType=System.Runtime.InteropServices.UnmanagedType.U1)]
+		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray,SizeConst=m_nCapacity,ArraySubType=System.Runtime.InteropServices.UnmanagedType.U1)]
 		public byte[]		m_ByteArray;
 
 		public static int Length

@@ -18,7 +18,7 @@ namespace DataTypes
         /// One extra character is reserved for the terminator when marshalled as a fixed-size
         /// string.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20 + 1)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = capacity + 1)]
         private string m_RootString;
 
         public static int Length

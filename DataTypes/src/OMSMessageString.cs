@@ -24,7 +24,7 @@ namespace DataTypes
         /// <summary>
         /// The unmanaged layout is 400 one-byte elements stored inline.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 400, ArraySubType = UnmanagedType.U1)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = m_nCapacity, ArraySubType = UnmanagedType.U1)]
         public byte[] m_ByteArray;
         /// <summary>
         /// This is the byte count, 400. The header comment limits text to 200 characters.

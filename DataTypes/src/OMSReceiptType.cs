@@ -25,7 +25,7 @@ namespace DataTypes
         /// SizeConst fixes the unmanaged size at 50 one-byte elements. An array of any other length
         /// does not match this layout.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=50, ArraySubType = UnmanagedType.U1)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=m_nCapacity, ArraySubType = UnmanagedType.U1)]
         public byte[] m_ByteArray;
         /// <summary>
         /// Reports the byte capacity, not the length of the stored text.

@@ -18,7 +18,7 @@ namespace DataTypes
         /// One extra character is reserved for the terminator when marshalled as a fixed-size
         /// string.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 35 + 1)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
         private string m_sSchemeCode;
 
         public static int Length

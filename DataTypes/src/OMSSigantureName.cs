@@ -18,7 +18,7 @@ namespace DataTypes
         /// The extra character leaves room for a terminator when the struct is marshalled as a
         /// fixed buffer, so 50 usable characters fit.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 50 + 1)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = m_nCapacity + 1)]
         private string m_sFormatName;
 
         public static int Length
