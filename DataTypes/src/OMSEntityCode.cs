@@ -133,34 +133,34 @@ namespace DataTypes
         /// </summary>
         public int CompareTo(object o)
         {
-            OMSEntityCode tmpOrderNumber = (OMSEntityCode)o;
+            OMSEntityCode tmpEntityCode = (OMSEntityCode)o;
 
             try
             {
                 // A null code compares as text, sorting before any other code.
-                if (m_sEntityCode == null || tmpOrderNumber.m_sEntityCode == null)
-                    return string.Compare(m_sEntityCode, tmpOrderNumber.m_sEntityCode);
+                if (m_sEntityCode == null || tmpEntityCode.m_sEntityCode == null)
+                    return string.Compare(m_sEntityCode, tmpEntityCode.m_sEntityCode);
 
                 // An empty other code skips parsing and compares as text, so any non-empty code
                 // sorts after it.
-                if (tmpOrderNumber.m_sEntityCode == string.Empty)
-                    return m_sEntityCode.CompareTo(tmpOrderNumber.m_sEntityCode);
+                if (tmpEntityCode.m_sEntityCode == string.Empty)
+                    return m_sEntityCode.CompareTo(tmpEntityCode.m_sEntityCode);
 
                 // Null codes were handled above, so long.Parse only sees non-null text.
                 long l1 = long.Parse(m_sEntityCode);
-                long l2 = long.Parse(tmpOrderNumber.m_sEntityCode);
+                long l2 = long.Parse(tmpEntityCode.m_sEntityCode);
 
                 if (l1 > l2)
                     return 1;
                 else if (l1 < l2)
                     return -1;
                 // Equal numbers with different text, e.g. "01" and "1", are ordered by text.
-                return (m_sEntityCode.CompareTo(tmpOrderNumber.m_sEntityCode));
+                return (m_sEntityCode.CompareTo(tmpEntityCode.m_sEntityCode));
             }
             catch (FormatException)
             {
                 // Non-numeric codes fall back to culture-aware string order.
-                return (m_sEntityCode.CompareTo(tmpOrderNumber.m_sEntityCode));
+                return (m_sEntityCode.CompareTo(tmpEntityCode.m_sEntityCode));
             }
         }
     }

@@ -158,19 +158,19 @@ namespace DataTypes
         /// </summary>
         public int CompareTo(object o)
         {
-            OMSParticipantID tmpOrderNumber = (OMSParticipantID)o;
+            OMSParticipantID tmpParticipantID = (OMSParticipantID)o;
 
             try
             {
                 // An empty other id skips parsing and compares as text, so any non-empty id sorts
                 // after it.
-                if (string.IsNullOrEmpty(tmpOrderNumber.m_sEntityId) || m_sEntityId == null)
-                    return string.Compare(m_sEntityId, tmpOrderNumber.m_sEntityId);
+                if (string.IsNullOrEmpty(tmpParticipantID.m_sEntityId) || m_sEntityId == null)
+                    return string.Compare(m_sEntityId, tmpParticipantID.m_sEntityId);
 
                 // A null id on either side is compared as text above, so long.Parse never
                 // receives null.
                 long l1 = long.Parse(m_sEntityId);
-                long l2 = long.Parse(tmpOrderNumber.m_sEntityId);
+                long l2 = long.Parse(tmpParticipantID.m_sEntityId);
 
                 if (l1 > l2)
                     return 1;
@@ -178,12 +178,12 @@ namespace DataTypes
                     return -1;
                 // Reached when the numbers are equal but the texts may differ, e.g. "007" and "7",
                 // so the text decides the order.
-                return (m_sEntityId.CompareTo(tmpOrderNumber.m_sEntityId));
+                return (m_sEntityId.CompareTo(tmpParticipantID.m_sEntityId));
             }
             catch (FormatException)
             {
                 // Mixed values such as "12" and "A1" fall back to culture-aware string order.
-                return (m_sEntityId.CompareTo(tmpOrderNumber.m_sEntityId));
+                return (m_sEntityId.CompareTo(tmpParticipantID.m_sEntityId));
             }
         }
 
