@@ -56,9 +56,9 @@ namespace DataTypes
 		/// </summary>
 		/// <param name="stOMSContractType"></param>
 		/// <returns></returns>
-		public static implicit operator char( OMSContractType stOMSContractStatus )
+		public static implicit operator char( OMSContractType stOMSContractType )
 		{
-			return stOMSContractStatus.m_cContractStatus;
+			return stOMSContractType.m_cContractStatus;
 		}
 		#endregion
 
@@ -74,22 +74,22 @@ namespace DataTypes
 		{
 			return m_cContractStatus.GetHashCode();
 		}
-		public static bool operator == ( OMSContractType stOMSContractStatus1,
-			OMSContractType stOMSContractStatus2 )
+		public static bool operator == ( OMSContractType stOMSContractType1,
+			OMSContractType stOMSContractType2 )
 		{
-			return stOMSContractStatus1.m_cContractStatus == stOMSContractStatus2.m_cContractStatus; 
+			return stOMSContractType1.m_cContractStatus == stOMSContractType2.m_cContractStatus; 
 		}
-		public static bool operator == ( OMSContractType stOMSContractStatus, char cContractStatus )
+		public static bool operator == ( OMSContractType stOMSContractType, char cContractStatus )
 		{
-			return stOMSContractStatus.m_cContractStatus == cContractStatus; 
+			return stOMSContractType.m_cContractStatus == cContractStatus; 
 		}
-		public static bool operator != ( OMSContractType stOMSContractStatus1, OMSContractType stOMSContractStatus2 )
+		public static bool operator != ( OMSContractType stOMSContractType1, OMSContractType stOMSContractType2 )
 		{
-			return stOMSContractStatus1.m_cContractStatus != stOMSContractStatus2.m_cContractStatus; 
+			return stOMSContractType1.m_cContractStatus != stOMSContractType2.m_cContractStatus; 
 		}
-		public static bool operator != ( OMSContractType stOMSContractStatus, char cContractStatus )
+		public static bool operator != ( OMSContractType stOMSContractType, char cContractStatus )
 		{
-			return stOMSContractStatus.m_cContractStatus != cContractStatus; 
+			return stOMSContractType.m_cContractStatus != cContractStatus; 
 		}
 		#endregion
 

@@ -22,9 +22,9 @@ namespace DataTypes
 			return new OMSDeliveryUnitFactor(nDeliveryUnitFactor);
 		}
 
-		public static implicit operator double(OMSDeliveryUnitFactor stOMSSequenceNumber)
+		public static implicit operator double(OMSDeliveryUnitFactor stOMSDeliveryUnitFactor)
 		{
-			return stOMSSequenceNumber.m_nDeliveryUnitFactor;
+			return stOMSDeliveryUnitFactor.m_nDeliveryUnitFactor;
 		}
 
 		public override bool Equals(object obj)

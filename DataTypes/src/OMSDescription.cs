@@ -50,12 +50,12 @@ namespace DataTypes
 			return new OMSDescription(sRemarks);
 		}
 
-		public static implicit operator string(OMSDescription stOMSRemarks)
+		public static implicit operator string(OMSDescription stOMSDescription)
 		{
-			if(stOMSRemarks.m_sDescription == null)
+			if(stOMSDescription.m_sDescription == null)
 				return string.Empty;
 			else
-				return stOMSRemarks.m_sDescription;
+				return stOMSDescription.m_sDescription;
 		}
 
 		/// <summary>
@@ -77,24 +77,24 @@ namespace DataTypes
 				return 0;
 		}
 
-		public static bool operator ==(OMSDescription stOMSDescription, OMSDescription stOMSRemarks2)
+		public static bool operator ==(OMSDescription stOMSDescription, OMSDescription stOMSDescription2)
 		{
-			return stOMSDescription.m_sDescription == stOMSRemarks2.m_sDescription;
+			return stOMSDescription.m_sDescription == stOMSDescription2.m_sDescription;
 		}
 
-		public static bool operator ==(OMSDescription stOMSRemarks, string sRemarks)
+		public static bool operator ==(OMSDescription stOMSDescription, string sRemarks)
 		{
-			return stOMSRemarks.m_sDescription == sRemarks;
+			return stOMSDescription.m_sDescription == sRemarks;
 		}
 
-		public static bool operator !=(OMSDescription stOMSDescription, OMSDescription stOMSRemarks2)
+		public static bool operator !=(OMSDescription stOMSDescription, OMSDescription stOMSDescription2)
 		{
-			return stOMSDescription.m_sDescription != stOMSRemarks2.m_sDescription;
+			return stOMSDescription.m_sDescription != stOMSDescription2.m_sDescription;
 		}
 
-		public static bool operator !=(OMSDescription stOMSRemarks, string sRemarks)
+		public static bool operator !=(OMSDescription stOMSDescription, string sRemarks)
 		{
-			return stOMSRemarks.m_sDescription != sRemarks;
+			return stOMSDescription.m_sDescription != sRemarks;
 		}
 
 		public override string ToString()

@@ -88,9 +88,9 @@ namespace DataTypes
             }
         }
 
-        public static implicit operator string(OMSDistrictID stOMSDistrictName)
+        public static implicit operator string(OMSDistrictID stOMSDistrictID)
         {
-            return stOMSDistrictName.StringConversion;
+            return stOMSDistrictID.StringConversion;
         }
 
         #region Object Member's Override
@@ -119,23 +119,23 @@ namespace DataTypes
         #endregion
 
         #region Logical Operator Overloades
-        public static bool operator ==(OMSDistrictID stOMSDistrictName1, OMSDistrictID stOMSDistrictName2)
+        public static bool operator ==(OMSDistrictID stOMSDistrictID1, OMSDistrictID stOMSDistrictID2)
         {
-            return stOMSDistrictName1.Equals(stOMSDistrictName2);
+            return stOMSDistrictID1.Equals(stOMSDistrictID2);
         }
-        public static bool operator ==(OMSDistrictID stOMSDistrictName, string sDistrictName)
+        public static bool operator ==(OMSDistrictID stOMSDistrictID, string sDistrictName)
         {
             // Equals on a string is ordinal. A null string argument gives false rather than an
             // exception.
-            return (stOMSDistrictName.StringConversion.Equals(sDistrictName));
+            return (stOMSDistrictID.StringConversion.Equals(sDistrictName));
         }
-        public static bool operator !=(OMSDistrictID stOMSDistrictName1, OMSDistrictID stOMSDistrictName2)
+        public static bool operator !=(OMSDistrictID stOMSDistrictID1, OMSDistrictID stOMSDistrictID2)
         {
-            return !stOMSDistrictName1.Equals(stOMSDistrictName2);
+            return !stOMSDistrictID1.Equals(stOMSDistrictID2);
         }
-        public static bool operator !=(OMSDistrictID stOMSDistrictName, string sDistrictName)
+        public static bool operator !=(OMSDistrictID stOMSDistrictID, string sDistrictName)
         {
-            return !(stOMSDistrictName.StringConversion.Equals(sDistrictName));
+            return !(stOMSDistrictID.StringConversion.Equals(sDistrictName));
         }
         #endregion
 

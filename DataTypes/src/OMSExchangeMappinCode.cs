@@ -57,12 +57,12 @@ namespace DataTypes
             return new OMSExchangeMappinCode(sExchangeMessageText);
         }
 
-        public static implicit operator string(OMSExchangeMappinCode stOMsExchangeMessageText)
+        public static implicit operator string(OMSExchangeMappinCode stOMSExchangeMappinCode)
         {
             // A default struct holds null, and conversion turns it into an empty string.
-            if (stOMsExchangeMessageText.m_sExchangeMessageText != null)
+            if (stOMSExchangeMappinCode.m_sExchangeMessageText != null)
             {
-                return stOMsExchangeMessageText.m_sExchangeMessageText;
+                return stOMSExchangeMappinCode.m_sExchangeMessageText;
             }
 
             return String.Empty;

@@ -33,9 +33,9 @@ namespace DataTypes
             return new OMSInstrumentNameID(nInstrumentClassifier);
         }
 
-        public static implicit operator int(OMSInstrumentNameID stOMSInstrumentClassifier)
+        public static implicit operator int(OMSInstrumentNameID stOMSInstrumentNameID)
         {
-            return stOMSInstrumentClassifier.m_nInstrumentClassifierID;
+            return stOMSInstrumentNameID.m_nInstrumentClassifierID;
         }
 
         public static bool operator ==(OMSInstrumentNameID stOMSInstrumentNameID1, OMSInstrumentNameID stOMSInstrumentNameID2)

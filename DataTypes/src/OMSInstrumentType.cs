@@ -81,23 +81,23 @@ namespace DataTypes
 		/// <summary>
 		/// The equality operator checking the equality of the two operands.
 		/// </summary>
-		/// <param name="stOMSInstrClass1">The first operand.</param>
-		/// <param name="stOMSInstrClass2">The second operand.</param>
+		/// <param name="stOMSInstrumentType1">The first operand.</param>
+		/// <param name="stOMSInstrumentType2">The second operand.</param>
 		/// <returns>True if equal, false otherwise.</returns>
-		public static bool operator ==(OMSInstrumentType stOMSInstrClass1, OMSInstrumentType stOMSInstrClass2)
+		public static bool operator ==(OMSInstrumentType stOMSInstrumentType1, OMSInstrumentType stOMSInstrumentType2)
 		{
-			return stOMSInstrClass1.m_nInstrumentType == stOMSInstrClass2.m_nInstrumentType;
+			return stOMSInstrumentType1.m_nInstrumentType == stOMSInstrumentType2.m_nInstrumentType;
 		}
 
 		/// <summary>
 		/// The inequality operator checking the inequality of the two operands.
 		/// </summary>
-		/// <param name="stOMSInstrClass1">The first operand.</param>
-		/// <param name="stOMSInstrClass2">The second operand.</param>
+		/// <param name="stOMSInstrumentType1">The first operand.</param>
+		/// <param name="stOMSInstrumentType2">The second operand.</param>
 		/// <returns>True if not equal, false otherwise.</returns>
-		public static bool operator !=(OMSInstrumentType stOMSInstrClass1, OMSInstrumentType stOMSInstrClass2)
+		public static bool operator !=(OMSInstrumentType stOMSInstrumentType1, OMSInstrumentType stOMSInstrumentType2)
 		{
-			return !(stOMSInstrClass1.m_nInstrumentType == stOMSInstrClass2.m_nInstrumentType);
+			return !(stOMSInstrumentType1.m_nInstrumentType == stOMSInstrumentType2.m_nInstrumentType);
 		}
 
 		/// <summary>

@@ -47,10 +47,10 @@ namespace DataTypes
 			return new OMSTMCode (sOMSTMCode);
 		}
 
-		public static implicit operator string(OMSTMCode stOMSAssetName)
+		public static implicit operator string(OMSTMCode stOMSTMCode)
 		{
-			if(stOMSAssetName.m_sOMSTMCode != null)
-				return stOMSAssetName.m_sOMSTMCode;
+			if(stOMSTMCode.m_sOMSTMCode != null)
+				return stOMSTMCode.m_sOMSTMCode;
 			else
 				return string.Empty;
 		}
@@ -73,24 +73,24 @@ namespace DataTypes
 				return 0;
 		}
 
-		public static bool operator == (OMSTMCode stOMSAssetName1, OMSTMCode stOMSAssetName2) 
+		public static bool operator == (OMSTMCode stOMSTMCode1, OMSTMCode stOMSTMCode2) 
 		{
-			return (stOMSAssetName1.m_sOMSTMCode == stOMSAssetName2.m_sOMSTMCode);
+			return (stOMSTMCode1.m_sOMSTMCode == stOMSTMCode2.m_sOMSTMCode);
 		}
 
-		public static bool operator == (OMSTMCode stOMSAssetName1, string sOMSTMCode) 
+		public static bool operator == (OMSTMCode stOMSTMCode1, string sOMSTMCode) 
 		{
-			return (stOMSAssetName1.m_sOMSTMCode == sOMSTMCode);
+			return (stOMSTMCode1.m_sOMSTMCode == sOMSTMCode);
 		}
 
-		public static bool operator != (OMSTMCode stOMSAssetName1, OMSTMCode stOMSAssetName2) 
+		public static bool operator != (OMSTMCode stOMSTMCode1, OMSTMCode stOMSTMCode2) 
 		{
-			return !(stOMSAssetName1.m_sOMSTMCode == stOMSAssetName2.m_sOMSTMCode);
+			return !(stOMSTMCode1.m_sOMSTMCode == stOMSTMCode2.m_sOMSTMCode);
 		}
 
-		public static bool operator != (OMSTMCode stOMSAssetName1, string sOMSTMCode) 
+		public static bool operator != (OMSTMCode stOMSTMCode1, string sOMSTMCode) 
 		{
-			return !(stOMSAssetName1.m_sOMSTMCode == sOMSTMCode);
+			return !(stOMSTMCode1.m_sOMSTMCode == sOMSTMCode);
 		}
 
 		/// <summary>

@@ -21,9 +21,9 @@ namespace DataTypes
             return new OMSUniqueFileID(nSTPExchangeID);
         }
 
-        public static implicit operator long(OMSUniqueFileID stSTPExchangeID)
+        public static implicit operator long(OMSUniqueFileID stOMSUniqueFileID)
         {
-            return stSTPExchangeID.m_nSTPExchangeID;
+            return stOMSUniqueFileID.m_nSTPExchangeID;
         }
 
         public override bool Equals(object obj)
@@ -40,14 +40,14 @@ namespace DataTypes
             return m_nSTPExchangeID.GetHashCode();
         }
 
-        public static bool operator ==(OMSUniqueFileID stSTPExchangeID1, OMSUniqueFileID stSTPExchangeID2)
+        public static bool operator ==(OMSUniqueFileID stOMSUniqueFileID1, OMSUniqueFileID stOMSUniqueFileID2)
         {
-            return stSTPExchangeID1.m_nSTPExchangeID == stSTPExchangeID2.m_nSTPExchangeID;
+            return stOMSUniqueFileID1.m_nSTPExchangeID == stOMSUniqueFileID2.m_nSTPExchangeID;
         }
 
-        public static bool operator !=(OMSUniqueFileID stSTPExchangeID1, OMSUniqueFileID stSTPExchangeID2)
+        public static bool operator !=(OMSUniqueFileID stOMSUniqueFileID1, OMSUniqueFileID stOMSUniqueFileID2)
         {
-            return !(stSTPExchangeID1.m_nSTPExchangeID == stSTPExchangeID2.m_nSTPExchangeID);
+            return !(stOMSUniqueFileID1.m_nSTPExchangeID == stOMSUniqueFileID2.m_nSTPExchangeID);
         }
 
         public override string ToString()
