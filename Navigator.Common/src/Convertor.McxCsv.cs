@@ -15,12 +15,6 @@ namespace Navigator.Common
             "COL_25", "COL_26", "COL_27", "COL_28", "COL_29", "COL_30", "COL_31", "COL_32"
         };
 
-        private static String RowText(object rowData)
-        {
-            String[] cells = rowData as String[];
-            return cells != null ? String.Join(",", cells) : Convert.ToString(rowData);
-        }
-
         /// <summary>
         /// Convert CSV file for MCX , includes both Copy and ISO
         /// </summary>
@@ -86,7 +80,7 @@ namespace Navigator.Common
                         oprRes.Message = "Invalid MCX CSV header.";
                         for (int k = 0; k < csvArray.Length; k++)
                         {
-                            sbText.Append(RowText(csvArray[k]));
+                            sbText.Append(String.Join(GeneralConstants.CSVDELIMETER, (String[])csvArray[k]));
                             sbText.AppendLine();
                         }
                         break;
@@ -111,7 +105,7 @@ namespace Navigator.Common
                         sbErrorMsg.Append(String.Concat("Row ", i, " : FH Sebi no is blank or not registered."));
                         oprRes.Message = sbErrorMsg.ToString();
                         errorCount++;
-                        sbText.Append(RowText(csvArray[i]));
+                        sbText.Append(String.Join(GeneralConstants.CSVDELIMETER, split));
                         sbText.AppendLine();
                         continue;
                     }
@@ -122,7 +116,7 @@ namespace Navigator.Common
                     if (!isValid.Value)
                     {
                         oprRes.Success = false;
-                        sbText.Append(RowText(csvArray[i]));
+                        sbText.Append(String.Join(GeneralConstants.CSVDELIMETER, split));
                         sbText.AppendLine();
                         continue;
                     }
