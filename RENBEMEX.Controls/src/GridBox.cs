@@ -39,12 +39,6 @@ namespace RENBEMEX.Controls
         private string _SearchString = string.Empty;
         public bool _SearchOnKey = false;
 
-        /// <summary>
-        /// Guards against disposing twice when both the finalizer and a marshalled call reach
-        /// DisposeThis.
-        /// </summary>
-        private bool Disposing = false;
-
         private System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
 
         private delegateGetActions _getActions = null;
@@ -74,36 +68,6 @@ namespace RENBEMEX.Controls
             Styles.Fixed.WordWrap = true;
 
             Cols.Fixed = 0;
-        }
-
-        ~GridBox()
-        {
-            // The finalizer runs on another thread where managed controls must not be touched;
-            // unmanaged resources are released by the base class finalizer.
-        }
-
-        private void DisposeThis(Object sender, EventArgs e)
-        {
-            if (this.InvokeRequired)
-            {
-                if (Disposing == false)
-                {
-                    // Re-enters on the UI thread; the flag is checked again there.
-                    this.Invoke(new EventHandler(DisposeThis), new object[] { sender, e });
-                }
-                return;
-            }
-            
-            if (Disposing) { return; }
-            Disposing = true;
-
-            try
-            {
-                this.Dispose();
-            }
-            catch
-            {
-            }
         }
 
         public bool AllowFilter
