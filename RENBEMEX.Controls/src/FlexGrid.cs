@@ -2510,27 +2510,7 @@ namespace RENBEMEX.Controls
 
 		public static bool GetExpressionResult (bool [] exprResults, Condition [] operators)
 		{
-			bool returnResult = exprResults.Length == 0 || exprResults[0];
-
-			if (exprResults.Length == 1) 
-			{
-				return exprResults[0];
-			}
-
-			for (int i = 1; i < exprResults.Length; i ++)
-			{
-				if (operators[i-1] == Condition.And)
-				{
-					returnResult = exprResults [i] && returnResult;
-				} 
-				else 
-					if (operators[i-1] == Condition.Or)
-				{
-					returnResult = exprResults [i] || returnResult;
-				}
-			}
-
-			return returnResult;
+			return ExpressionManager.GetExpressionResult(exprResults, operators);
 		}
 		#endregion
 
