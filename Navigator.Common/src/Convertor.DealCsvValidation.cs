@@ -98,6 +98,8 @@ namespace Navigator.Common
             }
 
             int invalidRowCount = 0;
+            // Every layout starts validation at index 1, so the header line is not checked as a
+            // record.
             int firstDataRow = 1;
             // Every line, including the header, is padded to the full layout here. Later
             // validation then indexes fields the same way whichever layout was uploaded.
@@ -143,9 +145,6 @@ namespace Navigator.Common
             }
             else
             {
-                // Every layout starts validation at index 1, so the header line is not checked as
-                // a record.
-                firstDataRow = 1;
                 withoutStampDuty = false;
             }
 
