@@ -900,12 +900,12 @@ namespace Navigator.UI
                 {
                     DataRow row = m_FilesTable.NewRow();
                     row["File Name"] = files[count];
-                    // A zip is unpacked into a temporary folder only to check what it contains.
-                    // The folder is then deleted, and the zip is added as one row.
+                    // A zip is unpacked into a new temporary folder only to check what it
+                    // contains. The folder is then deleted, and the zip is added as one row.
                     if ((Path.GetExtension(files[count]).ToUpper() == ".ZIP"))
                     {
                         string zipfilename = Convert.ToString(files[count]);
-                        directoryName = Path.GetDirectoryName(zipfilename) + "\\" + Path.GetFileNameWithoutExtension(zipfilename);
+                        directoryName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                         if (!Directory.Exists(directoryName))
                         {
                             Directory.CreateDirectory(directoryName);
@@ -937,9 +937,8 @@ namespace Navigator.UI
                         }
                         
                     }
-                    // containsInvalidFiles is never reset inside the loop. After one bad zip,
-                    // every file later in the same selection is skipped without a message.
-                    if (containsInvalidFiles == string.Empty)
+                    // Only a zip that was itself listed as holding a bad entry is left out.
+                    if (!containsInvalidFiles.Contains(files[count] + ", "))
                     {
                         // File Name is the primary key, so Find spots a duplicate before Add would
                         // throw ConstraintException.
@@ -1339,11 +1338,11 @@ namespace Navigator.UI
                             if ((Path.GetExtension(filename).ToUpper() == ".ZIP"))
                             {
 
-                                // The zip is unpacked into a folder beside it that takes the zip's
-                                // name without extension, for example C:\in\batch.zip becomes
-                                // C:\in\batch. That folder is deleted again after the row is
-                                // processed.
-                                deleteDirPath = Path.GetDirectoryName(filename) + "\\" + Path.GetFileNameWithoutExtension(filename);
+                                // The zip is unpacked into a folder that takes the zip's name
+                                // without extension, inside a new temporary folder, for example
+                                // C:\in\batch.zip goes to <temp>\<random>\batch. That folder is
+                                // deleted again after the row is processed.
+                                deleteDirPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "\\" + Path.GetFileNameWithoutExtension(filename);
 
                                 // The table name is the last path segment of the unzip folder,
                                 // such as "batch". This must match the name that CapicomTest_Load

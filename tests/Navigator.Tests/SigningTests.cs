@@ -63,10 +63,23 @@ namespace Navigator.Tests
             global::Common.XCeedCompressor compressor = new global::Common.XCeedCompressor { ZipFileName = zip, PreservePath = false };
             compressor.AddFilesToProcess(data);
             compressor.Zip();
-            Sign(true, zip);
+            // A zip holding another kind of file is refused; the zip picked after it still comes
+            // in. Folders named like the zips, beside them, are the user's and stay.
+            string bad = Path.Combine(Path.GetDirectoryName(data), "bad.zip");
+            compressor = new global::Common.XCeedCompressor { ZipFileName = bad, PreservePath = false };
+            compressor.AddFilesToProcess(Input("x.csv", "x"));
+            compressor.Zip();
+            foreach (string folder in new[] { Path.ChangeExtension(zip, null), Path.Combine(output, "batch_Signed") })
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "keep.txt"), "k");
+            }
+            Assert.Equal("batch.zip", Path.GetFileName((string)Sign(true, bad, zip).Rows.Cast<DataRow>().Single()["File Name"]));
             Form verify = FormJob.Open(FormTypes.SingVerification);
             DataTable verified = FormJob.Run(verify, "buttonOperation", null, Path.Combine(output, "batch_Signed.zip"));
             Assert.Equal(StatusFlag.Processed, (StatusFlag)verified.Rows[0]["Action Status"]);
+            Assert.True(File.Exists(Path.Combine(Path.ChangeExtension(zip, null), "keep.txt")));
+            Assert.True(File.Exists(Path.Combine(output, "batch_Signed", "keep.txt")));
 
             // A double-click on the verified zip row shows the files it held.
             DataTable contents = null;
