@@ -77,9 +77,10 @@ namespace Navigator.Common
                         for (occurrence = 1; occurrence <= delimiterCount; occurrence++)
                         {
                             position = line.IndexOf(delimiter, position + 1);
-                            // If the line has fewer than 29 commas, position stays at -1. The
-                            // Substring calls below then throw, and the catch turns this into a
-                            // failed oResult.
+                            // If the line has fewer than 29 commas, position stays at -1. A
+                            // data line is then left as it is, for parsing to pass over; on the
+                            // header the Substring calls below throw, and the catch turns this
+                            // into a failed oResult.
                             if (position == -1)
                                 break;
                             if (occurrence == delimiterCount)
@@ -91,6 +92,8 @@ namespace Navigator.Common
                                 break;
                             }
                         }
+                        if (position == -1 && i > 0)
+                            continue;
 
                         if (i == 0)
                         {
@@ -158,11 +161,11 @@ namespace Navigator.Common
                                 // Later rows with that key then go to the new file.
                                 if (CreateNewFileSet(count, (int)htMemberBatch[csvRow.MemberKey]))
                                 {
-                                    // The file name uses 12-hour "hh" time to the second. A
-                                    // rollover within the same second, or the same clock time in
-                                    // the morning and the evening, produces the same name, and
-                                    // rows are then appended to the earlier file.
-                                    htMemberFile[csvRow.MemberKey] = csvRow.MemberKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv";
+                                    // The file name uses 12-hour "hh" time to the second, so the
+                                    // same clock time in the morning and the evening gives the
+                                    // same name. A new batch adds its number, so a rollover within
+                                    // the same second still gets a file of its own.
+                                    htMemberFile[csvRow.MemberKey] = csvRow.MemberKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + ((int)htMemberBatch[csvRow.MemberKey] + 1) + ".csv";
                                     htMemberBatch[csvRow.MemberKey] = (int)htMemberBatch[csvRow.MemberKey] + 1;
                                 }
                             }
@@ -184,7 +187,7 @@ namespace Navigator.Common
                                     count = (int)htrecord[csvRow.DetailKey];
                                     if (CreateNewFileSet(count, (int)htDetailBatch[csvRow.DetailKey]))
                                     {
-                                        htDetailFile[csvRow.DetailKey] = csvRow.DetailKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv";
+                                        htDetailFile[csvRow.DetailKey] = csvRow.DetailKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + ((int)htDetailBatch[csvRow.DetailKey] + 1) + ".csv";
                                         htDetailBatch[csvRow.DetailKey] = (int)htDetailBatch[csvRow.DetailKey] + 1;
                                     }
                                 }

@@ -41,9 +41,10 @@ namespace Navigator.Common
                                 // Each search starts one character past the previous hit, so the
                                 // first search begins at index 0.
                                 position = rawInputData.IndexOf(delimiter, position + 1);
-                                // With fewer than 26 delimiters, position stays at -1 and the
-                                // Substring calls below throw, which the catch turns into a failed
-                                // result.
+                                // With fewer than 26 delimiters, position stays at -1. A data
+                                // line is then left as it is, for the validation below to pass
+                                // over; on the header the Substring call below throws, which the
+                                // catch turns into a failed result.
                                 if (position == -1)
                                     break;
                                 if (column == maxNonSepColumn)
@@ -56,6 +57,8 @@ namespace Navigator.Common
                                 }
                                 column++;
                             }
+                            if (position == -1 && index > 0)
+                                continue;
 
                             // Line 0 is the header, so it gets a fixed column name, not a derived
                             // value. A file with no lines skips the loop, but the bad-data step
