@@ -1173,11 +1173,13 @@ namespace Navigator.UI
                 uctlActivityLog.ActivityLog("Consolidation process stopped", STPConstants.LogMessageType.Normal);
 
             }
-            catch (System.Net.WebException webException)
+            // A file that cannot be read or unzipped also ends the run here: the error is logged
+            // and the consolidation time is not saved.
+            catch (Exception exception)
             {
                 LogsMessage objLogs = new LogsMessage();
                 objLogs.LogMessageType = Common.STPConstants.LogMessageType.Error;
-                objLogs.Exception = webException.Message.ToString();
+                objLogs.Exception = exception.Message.ToString();
                 objLogs.ExceptionTime = System.DateTime.Now.ToString("dd-MM-yy HH:mm:ss.fff");
                 objLogs.ModuleName = "Navigator";
                 objLogs.MethodName = "btnConsolidate_Click()";

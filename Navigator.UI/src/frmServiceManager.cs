@@ -159,9 +159,10 @@ namespace Navigator.UI
 			if(myService.Status.Equals(ServiceControllerStatus.Stopped))
 			{
 				myService.Start();
-				// WaitForStatus is called with no timeout, so this call blocks the UI thread until
-				// the service reaches the target state.
-				myService.WaitForStatus(ServiceControllerStatus.Running);
+				// WaitForStatus blocks the UI thread until the service reaches the target state.
+				// A service that does not get there within the timeout throws, and the click
+				// handler reports it.
+				myService.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 			}
 			GetServiceStatus();
 		}
@@ -171,7 +172,7 @@ namespace Navigator.UI
 			if(myService.Status.Equals(ServiceControllerStatus.Running))
 			{
 				myService.Stop();
-				myService.WaitForStatus(ServiceControllerStatus.Stopped);
+				myService.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
 			}
 			GetServiceStatus();
 		}

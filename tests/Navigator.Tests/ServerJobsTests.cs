@@ -198,6 +198,13 @@ namespace Navigator.Tests
             Assert.Equal("a", File.ReadAllText(Path.Combine(day, "IFN515", "a.txt")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(day, "IFN598", "b.txt")));
             Assert.Contains("Navigator server", Field<PelteVex.Ticker>(navigator, "tickerNavigator").Caption);
+
+            // Consolidate stops at a zip it cannot open and keeps the last consolidation time.
+            File.WriteAllText(Path.Combine(day, "IFN515", "c.zip"), "not a zip");
+            Configuration.Instance.AutoConsolidationType = "FULL";
+            Configuration.Instance.LastConsolidationDate = "";
+            typeof(frmNavigator).GetMethod("btnConsolidate_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(navigator, new object[] { null, EventArgs.Empty });
+            Assert.Equal("", Configuration.Instance.LastConsolidationDate);
         }
     }
 }
