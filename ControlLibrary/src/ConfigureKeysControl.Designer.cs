@@ -285,6 +285,8 @@ namespace ControlLibrary
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
 			TreeNode node = trViewActions.SelectedNode;
+			if (node == null)
+				return;
 			string key = "MenuItems\\" + node.FullPath;
 			if (newMenus.ContainsKey(key))
 			{
@@ -638,6 +640,8 @@ namespace ControlLibrary
 		{
 
 			TreeNode node = trViewActions.SelectedNode;
+			if (node == null)
+				return;
 			string key = "MenuItems\\" + node.FullPath;
 			if (newMenus.ContainsKey(key))
 			{
@@ -647,7 +651,7 @@ namespace ControlLibrary
 					key = key.Replace("\\", "/");
 					m_Navigator.MoveToRoot();
 					m_Navigator.Compile(key);
-					configNode.AssignedShortcut = cmbAssigenedShortcuts.Text.Trim();
+					configNode.AssignedShortcut = string.Empty;
 					XPathNavigator xNav = m_Navigator.SelectSingleNode(key);
 					xNav.MoveToAttribute("ShortCut", string.Empty);
 					xNav.SetValue(string.Empty);

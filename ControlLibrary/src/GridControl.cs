@@ -1005,9 +1005,8 @@ namespace ControlLibrary
                 saveFile.FileName = m_InitialFileName;
                 if (saveFile.ShowDialog() == DialogResult.OK)
                 {
-                    // The file is written on a thread-pool thread so the UI stays responsive.
-                    // Everything that touches controls from there goes through SetCursor, which
-                    // marshals back to the UI thread.
+                    // The save is queued on a thread-pool thread, which hands it back to the UI
+                    // thread, since it reads the grid.
                     ThreadPool.UnsafeQueueUserWorkItem(AyncSave, saveFile.FileName);
                 }
                 saveFile = null;
@@ -1023,8 +1022,8 @@ namespace ControlLibrary
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         public void SetCursor(object cur, EventArgs e)
         {
-            // This is called from the background save thread. Invoke re-enters on the UI thread,
-            // because control cursors may only be set there.
+            // Called from another thread, Invoke re-enters on the UI thread, because control
+            // cursors may only be set there.
             if (this.InvokeRequired)
             {
                 this.Invoke(new EventHandler(SetCursor), cur, e);
@@ -1053,17 +1052,23 @@ namespace ControlLibrary
         /// <param name="state">The state.</param>
         private void AyncSave(object state)
         {
+            // Save reads the grid's columns and data source, which belong to the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new WaitCallback(AyncSave), state);
+                return;
+            }
             try
             {
                 string filename = state as string;
-                // If Save throws, the catch below runs without resetting the cursor, so the wait
-                // cursor stays.
                 SetCursor(Cursors.WaitCursor, null);
                 Save(filename);
                 SetCursor(Cursors.Default, null);
             }
-            catch
+            catch (Exception ex)
             {
+                SetCursor(Cursors.Default, null);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -1082,7 +1087,7 @@ namespace ControlLibrary
                 string data = string.Empty;
                 string strDelimiter = ",";
                // The hard cast assumes the grid is bound through a CustomDataView. Any other
-               // source throws here, and AyncSave catches and drops that exception.
+               // source throws here, and AyncSave catches it and shows its message.
                IBindingList iBindingList = ((CustomDataView)flexDataGrid.DataSource).DataView;
                // Values are read through property descriptors looked up by column name. Every
                // visible grid column name must therefore match a property of the bound list's

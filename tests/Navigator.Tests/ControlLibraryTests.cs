@@ -70,6 +70,24 @@ namespace Navigator.Tests
             {
                 grid.DataSource = table;
                 typeof(GridControl).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null).Invoke(grid, new object[] { file });
+
+                // A save that fails says so and puts the cursor back.
+                string shown = null;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
+                        {
+                            shown = (string)FormJob.Get(box, "msgbox_text");
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    typeof(GridControl).GetMethod("AyncSave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { file + "_missing/x.csv" });
+                }
+                Assert.Contains("x.csv", shown);
+                Assert.Equal(Cursors.Default, grid.flexDataGrid.Grid.Cursor);
             }
             Assert.Equal(new[] { "File Name", "f0,", "f1,", "f2," }, System.IO.File.ReadAllLines(file));
             System.IO.File.Delete(file);
@@ -92,10 +110,24 @@ namespace Navigator.Tests
                 form.Show();
                 Assert.True(System.IO.File.Exists(file));
                 TreeView tree = keys.Controls.OfType<TreeView>().Single();
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
-                keys.Controls.OfType<ComboBox>().Single().Text = "Ctrl+O";
+                ComboBox shortcut = keys.Controls.OfType<ComboBox>().Single();
+                tree.SelectedNode = null;
+                // with no item selected, Apply and Reset do nothing
+                Press(keys, "btnApply_Click");
+                Press(keys, "btnReset_Click");
+                TreeNode item = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+                tree.SelectedNode = item;
+                shortcut.Text = "Ctrl+O";
                 Press(keys, "btnApply_Click");
                 Assert.Equal(Keys.Control | Keys.O, open.ShortcutKeys);
+
+                // Reset clears the shortcut; the item shows none when selected again.
+                Press(keys, "btnReset_Click");
+                tree.SelectedNode = tree.Nodes[0];
+                tree.SelectedNode = item;
+                Assert.Equal("", shortcut.Text);
+                shortcut.Text = "Ctrl+O";
+                Press(keys, "btnApply_Click");
                 keys.Save();
             }
             open.ShortcutKeys = Keys.None;
