@@ -156,20 +156,20 @@ namespace RENBEMEX.Controls
 
 							case ComparisionType.Numeric :
 							{
-								// An empty cell counts as 0. Non-integer text throws out of this
-								// method. Convert.ToInt64 rounds a double cell, 2.5 to 2.
+								// An empty cell counts as 0. Fractions are compared as they are;
+								// text that is not a number throws out of this method.
 								if(colVal.ToString().Length == 0)
 								{
 									colVal	= "0";
 								}
-								long	colValLong	= System.Convert.ToInt64(colVal);
-								long	textValLong	= System.Int64.Parse(testValue.ToString().Trim());
+								decimal	colValNumber	= System.Convert.ToDecimal(colVal);
+								decimal	textValNumber	= System.Decimal.Parse(testValue.ToString().Trim());
 
 								switch(expression.expressionType)
 								{
 									case ExpressionType.EqualTo :
 
-										if(colValLong == textValLong)
+										if(colValNumber == textValNumber)
 										{
 											result[i]	= true;
 										}
@@ -177,7 +177,7 @@ namespace RENBEMEX.Controls
 
 									case ExpressionType.LessThan :
 
-										if(colValLong < textValLong)
+										if(colValNumber < textValNumber)
 										{
 											result[i]	= true;
 										}
@@ -185,7 +185,7 @@ namespace RENBEMEX.Controls
 
 									case ExpressionType.LessThanAndEqualTo :
 
-										if(colValLong <= textValLong)
+										if(colValNumber <= textValNumber)
 										{
 											result[i]	= true;
 										}
@@ -193,7 +193,7 @@ namespace RENBEMEX.Controls
 
 									case ExpressionType.MoreThan :
 
-										if(colValLong > textValLong)
+										if(colValNumber > textValNumber)
 										{
 											result[i]	= true;
 										}
@@ -202,7 +202,7 @@ namespace RENBEMEX.Controls
 
 									case ExpressionType.MoreThanAndEqualTo :
 
-										if(colValLong >= textValLong)
+										if(colValNumber >= textValNumber)
 										{
 											result[i]	= true;
 										}

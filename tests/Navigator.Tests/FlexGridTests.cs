@@ -107,6 +107,19 @@ namespace Navigator.Tests
                 Func<int, Color> rowColour = r => bmp.GetPixel(grid.Grid.GetCellRect(r, 2, false).Right - 5, grid.Grid.GetCellRect(r, 2, false).Top + 3);
                 Assert.Equal(Color.Red.ToArgb(), rowColour(2).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), rowColour(1).ToArgb());
+
+                // A numeric rule compares fractions as they are, against decimal text.
+                DataTable amounts = new DataTable();
+                amounts.Columns.Add("Amount", typeof(double));
+                amounts.Rows.Add(2.5);
+                FlexGrid numbers = Bound(form, amounts);
+                Expression over = new Expression("Over", ComparisionType.Numeric, ExpressionType.MoreThan,
+                    new[] { "Amount" }, new object[] { "2.4" }, new RENBEMEX.Controls.Condition[1]);
+                over.AddAction(new RENBEMEX.Controls.Action("Over", ActionType.Row, Color.White, Color.Red, null, null, false));
+                numbers.AddExpression(over);
+                ExpressionManager manager = (ExpressionManager)typeof(FlexGrid).GetField("expressionManager",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(numbers);
+                Assert.Single(manager.GenerateActions(1, 0, null));
             }
         }
             /// <summary>Acts on the modal dialog of type T once it is open, then closes it.</summary>
