@@ -174,9 +174,8 @@ namespace DataTypes
 
         public string ToDBString()
         {
-            // The string is culture-dependent, so a comma decimal separator can reach the database
-            // text.
-            return (m_nValue.ToString());
+            // The invariant culture keeps "." as the decimal separator in the database text.
+            return (m_nValue.ToString(CultureInfo.InvariantCulture));
         }
 
         public string ToUIString()
@@ -243,11 +242,12 @@ namespace DataTypes
         #endregion IComparer Members
 
         /// <summary>
-        /// Rounds by first looking at the decimal text, then calling Math.Round. If the digit two
-        /// places past the requested precision is 5 or more, half a unit of the next place is added
-        /// before rounding. With decimals = 2 and a value of 1.2349, the digit at index "." + 4 is
-        /// 9, so 0.0005 is added, giving 1.2354, which rounds to 1.24. The text comes from
-        /// ToString(), so a non-empty static Format changes the string this method inspects.
+        /// Rounds by first looking at the decimal text, then calling Math.Round. If the digit just
+        /// past the requested precision is 5 or more, a 5 one place further on is added before
+        /// rounding, so a value that double holds a little below its text still rounds up. With
+        /// decimals = 2, 2.675 has 5 at index "." + 3, so 0.0005 is added, giving 2.6755, which
+        /// rounds to 2.68; 1.2349 has 4 there and rounds to 1.23. The text comes from ToString(),
+        /// so a non-empty static Format changes the string this method inspects.
         /// </summary>
         public static OMSValue Round(OMSValue val, int decimals, MidpointRounding midpointRounding)
         {
@@ -261,12 +261,10 @@ namespace DataTypes
             {
                 // The length check keeps the indexed digit inside the string. When the value has
                 // too few fractional digits, nothing is added and Math.Round alone decides.
-                if (sVal.Length > (nIndex + decimals + 2))
+                if (sVal.Length > (nIndex + decimals + 1))
                 {
-                    // This reads the character at decimals + 2 past the point, not decimals + 1.
-                    // The digit just after the requested precision is left to Math.Round and
-                    // midpointRounding.
-                    if (Char.IsDigit(sVal[(sVal.IndexOf(".") + decimals + 2)]) && Int32.Parse(sVal[(sVal.IndexOf(".") + decimals + 2)].ToString()) > 4)
+                    // This reads the digit just after the requested precision.
+                    if (Char.IsDigit(sVal[(sVal.IndexOf(".") + decimals + 1)]) && Int32.Parse(sVal[(sVal.IndexOf(".") + decimals + 1)].ToString()) > 4)
                     {
                         string sAddVal = "0.";
                         // The loop writes decimals + 1 zeros after "0.", then a 5. For decimals =

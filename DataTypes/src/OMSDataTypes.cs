@@ -147,7 +147,7 @@ namespace DataTypes
             // the call was made on, not on copies.
             if (m_nValueString == (OMSValueString)null)
             {
-                m_nValueString = (OMSValueString)m_nValue.ToString();
+                m_nValueString = (OMSValueString)m_nValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             // The database form keeps only the whole part of the cached text, with no rounding:
             // "12.75" gives "12" and "-3.9" gives "-3". Text with no '.' is returned unchanged.

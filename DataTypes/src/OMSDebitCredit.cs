@@ -186,9 +186,9 @@ namespace DataTypes
         #region Implementation of IDBInterface
         public string ToDBString()
         {
-            // Uses the culture-dependent default double text, for example 1234.5 can become
-            // "1234,5" under a comma-decimal culture.
-            return m_nValue.ToString();
+            // The invariant culture keeps "." as the decimal separator whatever the machine's
+            // culture, for example 1234.5 gives "1234.5".
+            return m_nValue.ToString(CultureInfo.InvariantCulture);
         }
         #endregion
 

@@ -161,9 +161,9 @@ namespace DataTypes
 		{
 			string strReturn = "";
 
-			// Uses double's default ToString under the current culture: full precision and no
-			// grouping.
-			strReturn += m_nValue.ToString();
+			// Uses double's default ToString under the invariant culture: full precision, no
+			// grouping and "." as the decimal separator.
+			strReturn += m_nValue.ToString(CultureInfo.InvariantCulture);
 
 			return strReturn;
 		}

@@ -457,8 +457,8 @@ namespace DataTypes
 		#region IParseable<OMSTimeStamp> Members
 		
 		/// <summary>
-		/// Never throws on bad text: TryParseExact leaves DateTime.MinValue on failure, and
-		/// converting that to seconds from the base can overflow the int cast.
+		/// Never throws on bad text: text that does not match the format gives the base time,
+		/// timestamp 0.
 		/// </summary>
 		public OMSTimeStamp Parse(string parseString, string formatString)
 		{
@@ -473,7 +473,10 @@ namespace DataTypes
 			{
 				formatString = FORMAT_STRING;
 			}
-			DateTime.TryParseExact(parseString,formatString,null,System.Globalization.DateTimeStyles.None, out dtTemp);
+			if(!DateTime.TryParseExact(parseString,formatString,null,System.Globalization.DateTimeStyles.None, out dtTemp))
+			{
+				dtTemp = BASEDATE;
+			}
 			return ((OMSTimeStamp) dtTemp);
 			
 		}

@@ -17,6 +17,20 @@ namespace Navigator.Tests
             Assert.Equal("12345678.90", price.ToUIString());
         }
 
+        // Amounts go to the database with a point under any culture, round at their precision,
+        // and a time that does not match its format parses as timestamp 0.
+        [Fact]
+        public void AmountsRoundAndKeepTheirPointAndBadTimesParseAsZero()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.Equal("1234.5", new OMSDebitCredit(1234.5).ToDBString()); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(1.23, (double)OMSValue.Round(1.2349, 2, System.MidpointRounding.AwayFromZero));
+            Assert.Equal(2.68, (double)OMSValue.Round(2.675, 2, System.MidpointRounding.AwayFromZero));
+            Assert.Equal(0, (int)new OMSTimeStamp().Parse("not a date", ""));
+        }
+
         [Fact]
         public void SebiRegistrationNumberIsCutToItsCapacity()
         {
