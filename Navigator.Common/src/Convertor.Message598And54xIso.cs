@@ -165,8 +165,8 @@ namespace Navigator.Common
                                     // same clock time in the morning and the evening gives the
                                     // same name. A new batch adds its number, so a rollover within
                                     // the same second still gets a file of its own.
-                                    htMemberFile[csvRow.MemberKey] = csvRow.MemberKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + ((int)htMemberBatch[csvRow.MemberKey] + 1) + ".csv";
                                     htMemberBatch[csvRow.MemberKey] = (int)htMemberBatch[csvRow.MemberKey] + 1;
+                                    htMemberFile[csvRow.MemberKey] = csvRow.MemberKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + htMemberBatch[csvRow.MemberKey] + ".csv";
                                 }
                             }
                             else
@@ -187,8 +187,8 @@ namespace Navigator.Common
                                     count = (int)htrecord[csvRow.DetailKey];
                                     if (CreateNewFileSet(count, (int)htDetailBatch[csvRow.DetailKey]))
                                     {
-                                        htDetailFile[csvRow.DetailKey] = csvRow.DetailKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + ((int)htDetailBatch[csvRow.DetailKey] + 1) + ".csv";
                                         htDetailBatch[csvRow.DetailKey] = (int)htDetailBatch[csvRow.DetailKey] + 1;
+                                        htDetailFile[csvRow.DetailKey] = csvRow.DetailKey + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + htDetailBatch[csvRow.DetailKey] + ".csv";
                                     }
                                 }
                                 else

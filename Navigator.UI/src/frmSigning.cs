@@ -900,6 +900,7 @@ namespace Navigator.UI
                 {
                     DataRow row = m_FilesTable.NewRow();
                     row["File Name"] = files[count];
+                    string invalidBefore = containsInvalidFiles;
                     // A zip is unpacked into a new temporary folder only to check what it
                     // contains. The folder is then deleted, and the zip is added as one row.
                     if ((Path.GetExtension(files[count]).ToUpper() == ".ZIP"))
@@ -938,7 +939,7 @@ namespace Navigator.UI
                         
                     }
                     // Only a zip that was itself listed as holding a bad entry is left out.
-                    if (!containsInvalidFiles.Contains(files[count] + ", "))
+                    if (containsInvalidFiles == invalidBefore)
                     {
                         // File Name is the primary key, so Find spots a duplicate before Add would
                         // throw ConstraintException.

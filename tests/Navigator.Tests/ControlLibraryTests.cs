@@ -72,21 +72,9 @@ namespace Navigator.Tests
                 typeof(GridControl).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null).Invoke(grid, new object[] { file });
 
                 // A save that fails says so and puts the cursor back.
-                string shown = null;
-                using (Timer timer = new Timer { Interval = 100 })
-                {
-                    timer.Tick += delegate
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
-                        {
-                            shown = (string)FormJob.Get(box, "msgbox_text");
-                            box.Close();
-                        }
-                    };
-                    timer.Start();
-                    typeof(GridControl).GetMethod("AyncSave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { file + "_missing/x.csv" });
-                }
-                Assert.Contains("x.csv", shown);
+                FormJob.Messages.Clear();
+                FormJob.Answer(f => { }, () => typeof(GridControl).GetMethod("AyncSave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { file + "_missing/x.csv" }));
+                Assert.Contains("x.csv", FormJob.Messages.Single());
                 Assert.Equal(Cursors.Default, grid.flexDataGrid.Grid.Cursor);
             }
             Assert.Equal(new[] { "File Name", "f0,", "f1,", "f2," }, System.IO.File.ReadAllLines(file));
